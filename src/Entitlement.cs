@@ -1,0 +1,27 @@
+using System;
+using System.Text;
+
+namespace Selvaria
+{
+	public class Entitlement
+	{
+		public string Symbol;
+		public string Decription;
+		public DateTime LstTrDate;
+		public DateTime ExDate;
+
+		public void set(string[] col)
+		{
+			Symbol = col[0];
+			// The description arrives Base64-encoded UTF-8. Malformed Base64 throws
+			// FormatException.
+			byte[] barray = Convert.FromBase64String(col[1]);
+			string s = System.Text.Encoding.UTF8.GetString(barray);
+			
+			Decription = s;
+			// The null provider means month abbreviations are matched in the current culture.
+			LstTrDate = DateTime.ParseExact(col[2], "dd-MMM-yyyy", null);
+			ExDate = DateTime.ParseExact(col[3], "dd-MMM-yyyy", null);
+		}
+	}
+}

@@ -1,0 +1,899 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Diagnostics;
+using System.Drawing.Imaging;
+using System.Net.Sockets;
+using System.Text;
+using System.IO;
+using System.Data;
+using System.Threading;
+using System.Windows.Forms;
+
+
+
+namespace Selvaria
+{
+    public partial class  Main : System.Windows.Forms.Form
+    {
+
+        #region claiming
+
+            #region time storing
+        
+                string Datafor5001 = "";
+                string lastSendString = "";
+                DateTime LastDateTime = DateTime.Now;
+                private System.ComponentModel.BackgroundWorker oWorker = new System.ComponentModel.BackgroundWorker();
+        
+            #endregion
+        
+            public void getMessage(){
+                string tmpMessage = "";
+                while (running){
+                    try{
+                        int sockLen = oSocket.ReceiveBufferSize;
+                        byte[] RecData = new byte[sockLen];
+                        serverStream = oSocket.GetStream();
+                        serverStream.Read(RecData, 0, sockLen);
+                        String RecString = Encoding.ASCII.GetString(RecData);
+                        readData += RecString.Trim(new char[] { '\0' });
+
+                        if (readData.Contains("$")){
+                            readData = readData.Trim('\0');
+                            String[] spData = readData.Split('$');
+                            for (int k = 0; k < spData.Length - 1; k++){
+                                try{
+                                    if (spData[k].Contains("~HISTRADE|")){
+                                        String Zipstring = CompressString.UnZip(spData[k].Replace("~HISTRADE|", ""));
+                                        oHistoryTrade.update1(Zipstring);
+                                        continue;
+                                    }
+
+                                    if (spData[k].Contains("~ABOUTUS|")){
+                                        Info.Login.AboutUS = spData[k].Replace("~ABOUTUS|", "");
+                                        continue;
+                                    }
+
+                                    if (spData[k].Contains("~LISTWITHDRAW|")){
+                                        String newData = spData[k].Replace("~LISTWITHDRAW|", "");
+                                        oCashWithDrawal.UpdateView(newData);
+                                        continue;
+                                    }
+
+                                    if (spData[k].Contains("~SYMBOLS|")){
+                                        oMarketWatch.SetSymbolGrid(spData[k]);
+                                        continue;
+                                    }
+
+                                    if (spData[k].Contains("~HGRAPH|")){
+                                        try{
+                                            var newData = CompressString.UnZip(spData[k].Replace("~HGRAPH|", "")).Split('*');
+                                            var symbol = newData[0];
+
+                                            for (var i = 1; i < newData.Length - 1; i++){
+                                                var tmpList = newData[i].Split(',');
+                                                oHistoryDataSet.Add(symbol, tmpList[1], tmpList[2], tmpList[3], tmpList[4], tmpList[5], tmpList[0]);
+                                            }
+                                            oHistoryDataSet.Save();
+                                            oGraphHistory.updateNew(symbol);
+                                        }
+                                        catch (Exception ex) { }
+                                        continue;
+                                    }
+
+                                    if (spData[k].Contains("~T25|")){
+                                        oTop25.update(spData[k].Replace("~T25|", ""));
+                                        continue;
+                                    }
+
+                                    if (spData[k].Contains("~SL01|")){
+                                        oSecondLevelPwd.update(spData[k]);
+                                        continue;
+                                    }
+
+                                    if (spData[k].Contains("~SL02|")){
+                                        oSecondLevelPwd.update(spData[k]);
+                                        continue;
+                                    }
+
+                                    if (spData[k].Contains("EXG-STAT|")){
+                                        oMarketWatch.SetIndexData(spData[k]);
+                                        continue;
+                                    }
+
+                                    else if (spData[k].Contains("~ULA") || spData[k].Contains("~LLA")){
+                                        String[] spMessage = spData[k].Split('|');
+                                        MessageData tmpMD = new MessageData(2);
+                                        tmpMD.MessageString = spData[k];
+                                        tmpMD.MessageArray = spMessage;
+
+                                        oMessageWindow.MessageQueue_Enqueue(tmpMD);
+                                        continue;
+                                    }
+
+                                    else if (spData[k].Contains("~EntitleDiv|")){
+                                        String Ent = spData[k].Replace("~EntitleDiv|", "");
+                                        foreach (String ent in Ent.Split(new Char[] { '*' }, StringSplitOptions.RemoveEmptyEntries)){
+                                            String[] entdata = ent.Split(new Char[] { '|' });
+                                            Entitlement tempEnt = new Entitlement();
+                                            tempEnt.set(entdata);
+                                            ht_Dividend[entdata[0]] = tempEnt;
+                                        }
+
+                                        if (oDividend != null){
+                                            oDividend.update(Ent);
+                                        }
+                                        continue;
+                                    }
+
+                                    else if (spData[k].Contains("~INTRADAY|")){
+                                        try{
+                                            String[] data = spData[k].Replace("~INTRADAY|", "").Split('|');
+                                            double low;
+                                            double.TryParse(data[1], out low);
+                                            double high;
+                                            double.TryParse(data[2], out high);
+                                            Int32 count = Convert.ToInt32(data[3]);
+                                            IntradayGraphData tmpIntraGraphData;
+                                            if (oIntradayDataContainer.ContainsKey(data[0])){
+                                                tmpIntraGraphData = oIntradayDataContainer[data[0]];
+                                            }
+                                            else{
+                                                tmpIntraGraphData = new IntradayGraphData(data[0]);
+                                            }
+                                            if (count != 0){
+                                                tmpIntraGraphData.SetHighLowCount(high, low, count);
+                                            }
+                                            foreach (string pt in data[4].Split(new Char[] { '\n', '*' }, StringSplitOptions.RemoveEmptyEntries)){
+                                                string[] tmpstr = pt.Split(',');
+                                                double last = 0;
+                                                double.TryParse(tmpstr[1], out last);
+                                                Int32 tmpvol = Convert.ToInt32(tmpstr[2]);
+                                                tmpIntraGraphData.Add(last, tmpstr[0], tmpstr[2]);
+                                            }
+                                            oIntradayDataContainer.Remove(data[0]);
+                                            oIntradayDataContainer.Add(data[0], tmpIntraGraphData);
+                                            if (oGraphIntraday.getSymbol() == data[0]) oGraphIntraday.update(tmpIntraGraphData);
+                                            if (SymbolSumSymbol == data[0]) oSymbolSummary.UpdateGraph(tmpIntraGraphData);
+                                        }
+                                        catch { }
+                                        continue;
+                                    }
+                                    else if (spData[k].Contains("~MKTSUM")){
+                                        //~MKTSUM|SDM-0119|50.25|Circuit Buy|11118|50.25|200|8891|12111|50.00|200|4181|17521|50.35|1503|10|5652|49.15|50.30|0.00|0.35||Y|$
+                                        String layout = spData[k].Replace("~MKTSUM|", "");
+                                        oSymbolSummary.UpdateMktSummary(layout);
+                                    }
+                                    if (spData[k].Contains("~CINTRA|")){
+                                        try{
+                                            String[] data = CompressString.UnZip(spData[k].Replace("~CINTRA|", "")).Split('|');
+                                            double low;
+                                            double.TryParse(data[1], out low);
+                                            double high;
+                                            double.TryParse(data[2], out high);
+                                            Int32 count = Convert.ToInt32(data[3]);
+                                            IntradayGraphData tmpIntraGraphData;
+                                            if (oIntradayDataContainer.ContainsKey(data[0])){
+                                                tmpIntraGraphData = oIntradayDataContainer[data[0]];
+                                            }
+                                            else{
+                                                tmpIntraGraphData = new IntradayGraphData(data[0]);
+                                            }
+                                            if (count != 0){
+                                                tmpIntraGraphData.SetHighLowCount(high, low, count);
+                                            }
+                                            foreach (string pt in data[4].Split(new Char[] { '\n', '*' }, StringSplitOptions.RemoveEmptyEntries)){
+                                                string[] tmpstr = pt.Split(',');
+                                                double last = 0;
+                                                double.TryParse(tmpstr[1], out last);
+                                                Int32 tmpvol = Convert.ToInt32(tmpstr[2]);
+                                                tmpIntraGraphData.Add(last, tmpstr[0], tmpstr[2]);
+                                            }
+                                            oIntradayDataContainer.Remove(data[0]);
+                                            oIntradayDataContainer.Add(data[0], tmpIntraGraphData);
+                                            if (oGraphIntraday.getSymbol() == data[0]) oGraphIntraday.update(tmpIntraGraphData);
+                                            if (SymbolSumSymbol == data[0]) oSymbolSummary.UpdateGraph(tmpIntraGraphData);
+
+                                        }
+                                        catch { }
+                                        continue;
+                                    }
+                                    else if (spData[k].Contains("~CAPITALSTAKE|")){
+                                        try{
+                                            String[] data = spData[k].Split(':', '|');
+                                            String URL = data[data.Length - 2];
+                                            URL = "http:" + URL.Replace("\\", "").Replace("\"", "").Replace("}", "");
+                                            if (data.Length > 6 && data[6].Length > 2)
+                                            {
+                                                URL += "&symbol=" + data[6];
+                                            }
+                                            
+                                            OpenWebAddress(URL);
+                                        }
+                                        catch { }
+                                        continue;
+                                    }
+                                    else if (spData[k].Contains("~WEBXS_SELVARIA|")){
+                                        OpenWebAddress(AES.Decrypt(spData[k].Split('|')[1], Info.Login.SessionID));
+                                    }
+
+                                    if (spData[k].Contains("~BALANCE|")){
+                                        try{
+                                            String data = spData[k].Replace("~BALANCE|", "");
+                                            oCashWithDrawal.update(data);
+                                        }
+                                        catch { }
+                                    }
+
+                                    else if (spData[k].Contains("~DISCONNECTED|")){
+                                        try{
+                                            tmpMessage = spData[k].Replace("~DISCONNECTED|", "");
+                                            MarketWatch.oSocket.Close();
+                                            oSocket.Close();
+                                            running = false;
+                                            break;
+                                        }
+                                        catch { }
+                                    }
+                                    else if (spData[k].Contains("~ONLINELIST")){
+                                        if (oClientList != null) {
+                                            oClientList.update(spData[k]);
+                                        }
+                                    }
+                                    else if (spData[k].Contains("~CLIENTINFO|")){
+                                        oClientInfo.update(spData[k]);
+                                    }
+                                    else if (spData[k].Contains("~TICKER|")){
+                                        Ticker = spData[k].Split('|')[5];
+                                    }
+                                    else if (spData[k].Contains("~AU")){
+                                        oMessageWindow.updateAnnou(spData[k]);
+                                    }
+                                    else if (spData[k].Contains("~OrderPlace|")){
+                                        try{
+                                            String[] datai = spData[k].Split('|');
+
+                                            if (datai.Length > 14 && datai[14].Contains("venue")){
+                                                continue;
+                                            }
+
+                                            if (datai[1] == Para.SelectedClient){
+                                                send("~EQUATION|" + datai[1] + "$" + "~HOLDING|" + datai[1] + "$");
+                                            }
+
+                                            MessageData tmpMD = new MessageData(1);
+                                            tmpMD.MessageString = spData[k];
+                                            tmpMD.MessageArray = datai;
+
+                                            oMessageWindow.MessageQueue_Enqueue(tmpMD);
+
+                                            if (datai[14].Contains("filled")){
+                                                if (datai[2] == "E" || datai[2] == "I"){
+                                                    if (!oTradeLog.IsDisposed){
+                                                        oTradeLog.InsertOrder(datai);
+                                                    }
+                                                }
+                                            }
+
+                                            if (datai[2] == "C" || datai[2] == "E"){
+                                                try{
+                                                    if (datai[17] == "NDM"){
+                                                        if (!oNDMOutstanding.IsDisposed){
+                                                            oNDMOutstanding.remove(datai[11]);
+                                                        }
+                                                    }
+                                                    else{
+                                                        if (!oOutStanding.IsDisposed){
+                                                            oOutStanding.remove(datai[11]);
+                                                        }
+                                                        if (!oOpenOrder.IsDisposed){
+                                                            oOpenOrder.remove(datai[11]);
+                                                        }
+                                                    }
+                                                }
+                                                catch { }
+                                                htOrderno.Remove(datai[10]);
+                                            }
+
+                                            if (datai[2] == "I"){
+                                                if (datai[17] == "NDM"){
+                                                    if (!oNDMOutstanding.IsDisposed){
+                                                        try{
+                                                            oNDMOutstanding.add(spData[k]);
+                                                        }
+                                                        catch { }
+                                                    }
+                                                }
+                                                else{
+                                                    if (!oOutStanding.IsDisposed){
+                                                        try{
+                                                            oOutStanding.add(spData[k]);
+                                                        }
+                                                        catch { }
+                                                    }
+                                                    if (!oOpenOrder.IsDisposed){
+                                                        try{
+                                                            oOpenOrder.add(spData[k]);
+                                                        }
+                                                        catch { }
+                                                    }
+                                                }
+
+                                                String[] tmpPara = new String[] { datai[1], datai[12], datai[15], datai[17], datai[10], datai[11], datai[5], " ", datai[6] };
+                                                htOrderno[datai[10]] = tmpPara;
+
+                                            }
+                                        }
+                                        catch { }
+                                    }
+
+                                    else if (spData[k].Contains("~COMPANYINFO|")){
+                                        Info.Login.CompanyInfo = AES.Decrypt(spData[k].Split('|')[1], "COMPANYINFO");
+                                        String[] coData = Info.Login.CompanyInfo.Split('|');
+                                        Info.Login.CompanyName = coData[1];
+                                        Info.Login.FixId = coData[7];
+                                        Info.Login.MEMID = coData[10];
+                                        Info.Login.CDC_PARTID = coData[11];
+                                    }
+
+                                    else if (spData[k].Contains("~ARISK|")){
+                                        String data = spData[k].Replace("~ARISK|", "");
+                                        oAccountRisk.update(data);
+                                    }
+                                    else if (spData[k].Contains("~CCLST|")){
+                                        try{
+                                            String data = spData[k].Replace("~CCLST|", "");
+
+                                            String zipData = CompressString.UnZip(data);
+                                            foreach (String tmpData in zipData.Split(new Char[] { '*' }, StringSplitOptions.RemoveEmptyEntries)){
+                                                String[] tradeData = tmpData.Split(new Char[] { '|' });
+                                                Client tempClient = new Client();
+                                                tempClient.Dealer = tradeData[0];
+                                                tempClient.Code = tradeData[1];
+                                                tempClient.Kats = tradeData[2];
+                                                tempClient.Title = tradeData[3];
+                                                ht_ListedClient[tradeData[1]] = tempClient;
+                                                Info.Login.Client_Kats[tempClient.Code] = tempClient.Kats;
+                                                Info.Login.Kats_Client[tempClient.Kats] = tempClient.Code;
+                                            }
+                                        }
+                                        catch (Exception ex){
+                                        }
+                                    }
+                                    else if (spData[k].Contains("~TRECHOLDER")){
+                                        String[] tmpTRE = spData[k].Replace("~TRECHOLDER|", "").Split(new Char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
+                                        for (int tk = 0; tk < tmpTRE.Length; tk++){
+                                            ht_ListedTRECHolder.Add(tmpTRE[tk], tmpTRE[tk]);
+                                        }
+                                    }
+
+                                    if (spData[k].Contains("~TRADERLIST|")){
+                                        try{
+                                            String data = spData[k].Replace("~TRADERLIST|", "");
+                                            foreach (String tmpData in data.Split(new Char[] { '*' }, StringSplitOptions.RemoveEmptyEntries)){
+                                                String[] tradeData = tmpData.Split(new Char[] { '|' });
+                                                Client tempClient = new Client();
+                                                tempClient.Dealer = tradeData[0];
+                                                tempClient.Code = tradeData[1];
+                                                tempClient.Kats = tradeData[2];
+                                                tempClient.Title = tradeData[3];
+                                                ht_ListedClient[tradeData[1]] = tempClient;
+                                                Info.Login.Client_Kats[tempClient.Code] = tempClient.Kats;
+                                                Info.Login.Kats_Client[tempClient.Kats] = tempClient.Code;
+
+                                            }
+                                        }
+                                        catch (Exception ex){
+                                        }
+                                    }
+                                    else if (spData[k].Contains("~TRADERLISTCOMP|")){
+                                        lblClientCount.Text = String.Format("Client(s)..{0}", ht_ListedClient.Count);
+                                        ClientListComplete = true;
+                                    }
+
+                                    if (spData[k].Contains("~CHANGEPWD")){
+                                        String[] data = spData[k].Split('|');
+                                        MessageData tmpMD = new MessageData(3);
+                                        tmpMD.MessageString = data[3];
+                                        oMessageWindow.MessageQueue_Enqueue(tmpMD);
+                                        if (oChangePwd != null){
+                                            oChangePwd.update(data);
+                                        }
+                                    }
+
+                                    else if (spData[k].Contains("~ETFFORMATION|")){
+                                        String[] data = spData[k].Split(new Char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
+                                        ETFContainer.oContainer.Add(data[1], data[2]);
+                                    }
+
+                                    else if (spData[k].Contains("~LOGO|")){
+                                        String[] data = spData[k].Split(new Char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
+                                        byte[] Bytes2 = Convert.FromBase64String(data[1]);
+                                        Stream stream1 = new MemoryStream(Bytes2);
+                                        Image tmpImage1 = Image.FromStream(stream1);
+                                        bitmapBB = new Bitmap(tmpImage1);
+                                    }
+
+                                    else if (spData[k].Contains("~SECTOR01|")){
+                                        foreach (String tmpData in spData[k].Replace("~SECTOR01|", "").Split(new Char[] { '*' }, StringSplitOptions.RemoveEmptyEntries)){
+                                            String[] tradeData = tmpData.Split(new Char[] { '|' });
+                                            Sector tempSector = new Sector();
+                                            tempSector.Code = tradeData[0];
+                                            tempSector.Title = tradeData[1];
+                                            tempSector.Book = tradeData[2];
+                                            Info.Login.oSectorList.Add(tradeData[0], tempSector);
+                                        }
+                                    }
+
+                                    else if (spData[k].Contains("~SYMBOL01|")){
+                                        foreach (String tmpData in spData[k].Replace("~SYMBOL01|", "").Split(new Char[] { '*' }, StringSplitOptions.RemoveEmptyEntries)){
+                                            String[] tradeData = tmpData.Split(new Char[] { '|' });
+                                            Symbols tempSym = new Symbols();
+                                            tempSym.Code = tradeData[0];
+                                            tempSym.Title = tradeData[1];
+                                            tempSym.MarginAllow = (tradeData[2] == "Y");
+                                            tempSym.SectorCode = tradeData[3];
+                                            Info.Login.oSymbolList[tradeData[0]] = tempSym;
+                                            if (tradeData[0].Contains("-")){
+                                                Info.Login.oSymbolListFut[tradeData[0]] = tempSym;
+                                                string tmp = tradeData[0].Substring(tradeData[0].IndexOf('-') + 1, 3);
+                                                if (!FutContract.Contains(tmp)){
+                                                    FutContract.Add(tmp);
+                                                }
+                                            }
+                                        }
+                                    }
+
+                                    else if (spData[k].Contains("~CAPSPARA")){
+                                        String[] data = spData[k].Replace("~CAPSPARA|", "").Split(new string[] { "*" }, StringSplitOptions.None);
+                                        foreach (String tmpData in data){
+                                            String[] tradeData = tmpData.Split(new string[] { "|" }, StringSplitOptions.None);
+                                            CapInfo tmpInfo = new CapInfo();
+                                            decimal result1 = 0;
+                                            decimal.TryParse(tradeData[1], out result1);
+                                            tmpInfo.UpperCap = result1;
+                                            decimal.TryParse(tradeData[2], out result1);
+                                            tmpInfo.LowerCap = result1;
+                                            decimal.TryParse(tradeData[3], out result1);
+                                            tmpInfo.MinCap = result1;
+                                            Caps.dictionary.Add(tradeData[0], tmpInfo);
+                                        }
+                                    }
+
+                                    else if (spData[k].Contains("~INDEXDATA")){
+                                        try{
+                                            String[] indexdata = spData[k].Replace("~INDEXDATA|", "").Split(new string[] { "|" }, StringSplitOptions.None);
+                                            for (int tk = 0; tk < indexdata.Length - 1; tk++){
+                                                FillIndeces(indexdata[tk]);
+                                            }
+                                        }
+                                        catch (Exception ex){
+                                            ErrorLog.WriteError("main.getmesasge(~INDEXDATA)", ex.ToString());
+                                        }
+                                    }
+
+                                    else if (spData[k].Contains("~HOLDING|")){
+                                        try{
+                                            if (oHolding != null && !oHolding.IsDisposed){
+                                                String data = spData[k].Replace("~HOLDING|", "");
+                                                oHolding.update(data);
+                                            }
+                                        }
+                                        catch { }
+                                    }
+                                    else if (spData[k].Contains("~MARGINEQ|")){
+                                        try{
+                                            String data = spData[k].Replace("~MARGINEQ|", "");
+                                            oTradeMarginEq.update(data);
+                                        }
+                                        catch { }
+                                    }
+
+                                    else if (spData[k].Contains("~EQUATION|")){
+                                        try{
+                                            if (oNetEquity != null && !oNetEquity.IsDisposed){
+                                                String data = spData[k].Replace("~EQUATION|", "");
+                                                oNetEquity.update(data);
+                                            }
+                                        }
+                                        catch { }
+                                    }
+
+                                    else if (spData[k].Contains("~PRICELST|")){
+                                        String data = CompressString.UnZip(spData[k].Replace("~PRICELST|", ""));
+                                        oPriceList.update(data);
+                                    }
+                                    else if (spData[k].Contains("~COUTSTANDING|")){
+                                        String data = CompressString.UnZip(spData[k].Replace("~COUTSTANDING|", ""));
+                                        oOutStanding.update(data);
+                                        oOpenOrder.update(data);
+                                    }
+                                    else if (spData[k].Contains("~CPSX_CANCEL|")){
+                                        String data = CompressString.UnZip(spData[k].Replace("~CPSX_CANCEL|", ""));
+                                        oAutoCanceledOrder.update(data);
+                                    }
+                                    else if (spData[k].Contains("~CNDMOUTST|")){
+                                        String data = CompressString.UnZip(spData[k].Replace("~CNDMOUTST|", ""));
+                                        oNDMOutstanding.update(data);
+                                    }
+                                    else if (spData[k].Contains("~CNDMREQ|")){
+                                        String data = CompressString.UnZip(spData[k].Replace("~CNDMREQ|", ""));
+                                        oNDMRequest.update(data);
+                                    }
+                                    else if (spData[k].Contains("~CTRADELOG|")){
+                                        String data = CompressString.UnZip(spData[k].Replace("~CTRADELOG|", ""));
+                                        processTradelog(data);
+                                    }
+                                    else if (spData[k].Contains("~TRADELOG|")){
+                                        String data = spData[k].Replace("~TRADELOG|", "");
+                                        processTradelog(data);
+                                    }
+                                    else if (spData[k].Contains("~RECTI|")){
+                                        String data = spData[k].Replace("~RECTI|", "");
+                                        oRectificationOrder.update(data);
+                                    }
+
+                                    else if (spData[k].Contains("~TLOGCMP|")){
+                                        oTradeLog.update();
+                                    }
+
+                                    else if (spData[k].Contains("~TNETPOS|")){
+                                        String data = spData[k].Replace("~TNETPOS|", "");
+                                        oTradingSummary.update(data);
+                                    }
+                                    else if (spData[k].Contains("~CLGR|")){
+                                        try{
+                                            var criptedBytes = spData[k].Replace("~CLGR|", "");
+                                            var data = CompressString.UnZip(criptedBytes);
+                                            oStatement.Update(data);
+                                        }
+                                        catch { }
+                                    }
+                                    else if (spData[k].Contains("~SWPF|")){
+                                        try{
+                                            String data = spData[k].Replace("~SWPF|", "");
+                                            oSymbolPortFolio.Update(data);
+                                        }
+                                        catch { }
+                                    }
+                                    else if (spData[k].Contains("~NEP|")){
+                                        try{
+                                            String data = spData[k].Replace("~NEP|", "");
+                                            oCompletePosition.Update(data);
+                                        }
+                                        catch { }
+                                    }
+                                    else if (spData[k].Contains("~OEP|")){
+                                        try{
+                                            String data = spData[k].Replace("~OEP|", "");
+                                            oOpenPosition.Update(data);
+                                        }
+                                        catch { }
+                                    }
+                                }
+                                catch (Exception ex){
+                                    ex.ToString();
+                                }
+                            }
+                            readData = spData[spData.Length - 1];
+                        }
+                    }
+                    catch (Exception ex){
+                        if (ex.Message.Contains("non-connected sockets") ||
+                            ex.Message.Contains("dispose") ||
+                                ex.Message.Contains("aborted") || !oSocket.Connected){
+                            break;
+                        }
+                    }
+                }
+
+                oSocket.Close();
+                timer1.Enabled = false;
+                MarketWatch.isClosing = false;
+                ClosingChildWindows();
+                if (tmpMessage.Length > 10){
+                    DialogResult res = MessageBox.Show(this, String.Format("{0} - Do you wish to login again ?", tmpMessage), Program.oTheme.Title, MessageBoxButtons.YesNo);
+                    if (res == DialogResult.Yes){
+                        Thread.Sleep(50); //wait and then call new program again
+                        Process.Start(Program.thisApplicationName, String.Format("{0} {1}", Info.Login.LoginID, Info.Login.UnPwd));
+                        Environment.Exit(0);
+                    }
+                    else{
+                        Environment.Exit(0);
+                    }
+                    return;
+                }
+
+                DialogResult dr = MessageBox.Show(this, "You have been disconnected from server - Do you wish to login again ?", "Selvaria", MessageBoxButtons.YesNo);
+                if (dr == DialogResult.Yes){
+                    Thread.Sleep(50);
+                    Process.Start("Selvaria.exe", String.Format("{0} {1}", Info.Login.LoginID, Info.Login.UnPwd));
+                    Environment.Exit(0);
+                }
+                else{
+                    Environment.Exit(0);
+                }
+            }
+
+
+
+            public void getMessageFG(){
+                while (running){
+                    try{
+                        int sockLen = oSocket.ReceiveBufferSize;
+                        byte[] RecData = new byte[sockLen];
+                        serverStream = oSocket.GetStream();
+                        serverStream.Read(RecData, 0, sockLen);
+                        String RecString = Encoding.ASCII.GetString(RecData);
+                        readData += RecString.Trim(new char[] { '\0' });
+
+                        if (readData.Contains("$")){
+                            readData = readData.Trim('\0');
+                            String[] spData = readData.Split('$');
+                            for (int k = 0; k < spData.Length - 1; k++){
+                                try{
+                                    if (spData[k].Contains("~GFPW|")){
+                                        String[] Data = spData[k].Split('|');
+                                        lblFPMessage.Text = Data[1];
+                                        if (Data[1].Contains("Invalid")){
+                                            cmdPwdRequest.Enabled = true;
+                                            txtFPUserID.Enabled = true;
+                                            txtFPCNIC.Enabled = true;
+                                            txtFPEmail.Enabled = true;
+                                            txtFPServer.Enabled = true;
+                                            txtFPMobile.Enabled = true;
+                                        }
+                                        try{
+                                            oSocket.Close();
+                                        }
+                                        catch { }
+                                        break;
+                                    }
+                                    else if (spData[k].Contains("~SU|")){
+                                        String[] Data = spData[k].Split('|');
+                                        lblSUMessage.Text = Data[1];
+                                        if (Data[1].Contains("Invalid")){
+                                            cmdPwdRequest.Enabled = true;
+                                            txtFPUserID.Enabled = true;
+                                            txtFPCNIC.Enabled = true;
+                                            txtFPEmail.Enabled = true;
+                                            txtFPServer.Enabled = true;
+                                            txtFPMobile.Enabled = true;
+                                        }
+                                        try{
+                                            oSocket.Close();
+                                        }
+                                        catch { }
+                                        break;
+                                    }
+                                }
+                                catch (Exception ex){
+                                    ex.ToString();
+                                }
+                            }
+                            readData = spData[spData.Length - 1];
+                        }
+                    }
+                    catch (Exception ex){
+                        if (ex.Message.Contains("non-connected sockets") ||
+                            ex.Message.Contains("dispose") ||
+                                ex.Message.Contains("aborted") || !oSocket.Connected){
+                            break;
+                        }
+                    }
+                }
+
+                oSocket.Close();
+            }
+
+
+            private void processTradelog(String data){
+                try{
+                    if (!oTradeLog.IsDisposed){
+                        String[] trade = data.Split(new char[] { '*' });
+
+                        for (int i = 0; i < trade.Length; i++){
+                            if (trade[i].Length > 1){
+                                String[] str = trade[i].Split(new string[] { "|" }, StringSplitOptions.None);
+                                TradeLogDataSet tmp = new TradeLogDataSet(str);
+                                TradeLogDataSet.th_Data[str[8]] = tmp;
+                                int result;
+                                if (int.TryParse(str[8], out result)){
+                                    if (result > TradeLogDataSet.MaxCount){
+                                        TradeLogDataSet.MaxCount = result;
+                                    }
+                                }
+                                oTradeLogData.Add(str);
+                            }
+                        }
+                    }
+                }
+                catch { }
+            }
+
+
+            private static void OpenWebAddress(String address){
+                Uri uri;
+                if (Uri.TryCreate(address, UriKind.Absolute, out uri) &&
+                    (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps)){
+                    Process.Start(uri.AbsoluteUri);
+                }
+            }
+
+
+            private void openDisclaimer(){
+                if (Program.oTheme.Disclaimer){
+                    Disclaimer dc = new Disclaimer();
+                    dc.StartPosition = FormStartPosition.CenterScreen;
+                    dc.ShowDialog(this);
+                }
+            }
+
+            private void openForcePwdChange(){
+                ForceChangePwd fcp = new ForceChangePwd(this);
+                fcp.StartPosition = FormStartPosition.CenterScreen;
+                fcp.ShowDialog(this);
+            }
+
+            private void openSecondLevelPwd(){
+                if (oSecondLevelPwd == null){
+                    oSecondLevelPwd = new SecondLevelPwd(this);
+                }
+                oSecondLevelPwd.StartPosition = FormStartPosition.CenterScreen;
+                oSecondLevelPwd.ShowDialog(this);
+            }
+
+
+
+            private void settingObjects(){
+                if (oMarketWatch == null){
+                    oMarketWatch = new MarketWatch(this);
+                    oMarketWatch.MdiParent = this;
+                }
+
+                if (oMessageWindow == null){
+                    oMessageWindow = new MessageWindows(this);
+                    oMessageWindow.MdiParent = this;
+                }
+                if (oDividend == null){
+                    oDividend = new Dividend(this);
+                    oDividend.MdiParent = this;
+                }
+                if (oOutStanding == null){
+                    oOutStanding = new Outstanding(this);
+                    oOutStanding.MdiParent = this;
+                }
+                if (oOpenOrder == null){
+                    oOpenOrder = new OpenOrder(this);
+                    oOpenOrder.MdiParent = this;
+                }
+                if (oNDMRequest == null){
+                    oNDMRequest = new NDMRequest(this);
+                    oNDMRequest.MdiParent = this;
+                }
+                if (oNDMOutstanding == null){
+                    oNDMOutstanding = new NDMOutstanding(this);
+                    oNDMOutstanding.MdiParent = this;
+                }
+                if (oRectificationOrder == null){
+                    oRectificationOrder = new RectificationOrder(this);
+                    oRectificationOrder.MdiParent = this;
+                }
+                if (oTradeLog == null){
+                    oTradeLog = new TradeLog(this);
+                    oTradeLog.MdiParent = this;
+                }
+                if (oMbp == null){
+                    oMbp = new MBP(this);
+                    oMbp.MdiParent = this;
+                }
+                if (oGraphHistory == null){
+                    oGraphHistory = new GraphHistory(this);
+                    oGraphHistory.MdiParent = this;
+                }
+                if (oGraphIntraday == null){
+                    oGraphIntraday = new GraphIntraday(this);
+                    oGraphIntraday.MdiParent = this;
+                }
+                if (oOrder == null){
+                    oOrder = new Order(this);
+                    oOrder.MdiParent = this;
+                }
+                if (oAdvanceOrder == null){
+                    oAdvanceOrder = new AdvanceOrder(this);
+                    oAdvanceOrder.MdiParent = this;
+                }
+                if (oNDMOrder == null){
+                    oNDMOrder = new NDMOrder(this);
+                    oNDMOrder.MdiParent = this;
+                }
+                if (oHeartBeat == null){
+                    oHeartBeat = new HeartBeat(this);
+                }
+            }
+
+
+            private void DeleteOldFiles(){
+                String[] files = Directory.GetFiles(GlobalPath + "\\Data");
+                for (int i = 0; i < files.Length; i++){
+                    try{
+                        if (files[i].Contains("Listed")){
+                            FileInfo tmpFI = new FileInfo(files[i]);
+                            if (tmpFI.LastWriteTime < DateTime.Now.AddDays(-15))
+                                tmpFI.Delete();
+                        }
+                        else if (!files[i].Contains(DateTime.Now.ToString("yyyyMMdd-"))){
+                            File.Delete(files[i]);
+                        }
+                    }
+                    catch { }
+                }
+            }
+
+        #endregion
+
+            private string _id = "";
+            private string _pwd = "";
+            private string returndata = "";
+            #region [ Private Methods & Functions ]
+
+            private void SplashForm()
+            {
+                Splash xForm = new Splash();
+                xForm.ShowDialog();
+            } // SplashForm
+
+            #endregion
+        
+        
+            #region [ Public Constructors, Methods & Functions ]
+
+            public Main(){
+                Thread mySplashThread = new Thread(new ThreadStart(this.SplashForm));
+                if (!Program.oTheme.DefaultTheme){
+                    this.Visible = Program.oTheme.DefaultTheme;
+                    mySplashThread.IsBackground = true;
+                    mySplashThread.Start();
+                }
+
+                InitializeComponent();
+
+                try{
+                    System.Drawing.Icon ic = System.Drawing.Icon.ExtractAssociatedIcon(System.Reflection.Assembly.GetExecutingAssembly().Location);
+                    this.Icon = ic;
+                }
+                catch { }
+                GlobalPath = Application.StartupPath;
+                createFolders();
+
+                String[] args = Environment.GetCommandLineArgs();
+                if (args.Length == 3){
+                    id = args[1];
+                    pwd = args[2];
+                }
+
+                settingObjects();
+
+                while (mySplashThread.IsAlive){
+                    Thread.Sleep(100);
+                }
+
+                this.Visible = true;
+                this.TopMost = true;
+                this.Focus();
+                this.BringToFront();
+                this.Activate();
+                this.txtUserID.Text = Selvaria.Properties.Settings.Default.LastClient;
+                if (this.txtUserID.Text.Length > 2){
+                    this.txtPassword.Focus();
+                }
+                else{
+                    this.txtUserID.Focus();
+                }
+                this.TopMost = false;
+            }
+
+        #endregion
+    }
+}
