@@ -10,10 +10,6 @@ using System.Net.Sockets;
 using System.Web;
 using System.Data;
 using Microsoft.Win32;
-using vbAccelerator.Components.MDI;
-using vbAccelerator.Components.Controls;
-using C1.Win.C1Chart;
-using C1.Win.C1FlexGrid;
 
 
 namespace Selvaria

@@ -105,7 +105,7 @@ namespace Selvaria
 					Directory.CreateDirectory(Application.StartupPath + "\\Settings");
 				}			
 
-				string fn = Application.StartupPath + "\\Settings\\" + this.Name + ".inf";
+				string fn = Application.StartupPath + "/Settings/" + this.Name + ".inf";
 				if(File.Exists(fn))
 				{
 					FileStream fs = new FileStream(fn,

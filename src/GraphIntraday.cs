@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
 using System.Threading;
-using Selvaria.Protocol;
 using System.Collections;
 using C1.Win.C1Chart;
 

@@ -27,7 +27,7 @@ namespace Selvaria
         {
             // Must build the same dated name as Save; if the day changes between Save and Load,
             // the saved file is not seen.
-            string dataFileName = Main.GlobalPath + @"\Data\" + DateTime.Now.ToString("yyyyMMdd-") + fileName + ".vt";
+            string dataFileName = Main.GlobalPath + "/Data/" + DateTime.Now.ToString("yyyyMMdd-") + fileName + ".vt";
             if (File.Exists(dataFileName))
             {
                 FileStream fs = File.OpenRead(dataFileName);
@@ -62,7 +62,7 @@ namespace Selvaria
             // throwing.
             try
             {
-                string dataFileName = Main.GlobalPath + @"\Data\" + fileName + ".vt";
+                string dataFileName = Main.GlobalPath + "/Data/" + fileName + ".vt";
                 if (File.Exists(dataFileName))
                 {
                     FileStream fs = File.OpenRead(dataFileName);

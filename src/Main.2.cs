@@ -7,9 +7,7 @@ using System.IO;
 
 using System.Threading;
 using Selvaria.Info;
-using Selvaria.iMarketWatch;
 using Symbol_Search;
-using Selvaria.FileIO;
 
 namespace Selvaria
 {
@@ -159,8 +157,8 @@ namespace Selvaria
         {
             try
             {
-                string url1 = "http://primary.example/selvaria_ws/server.php?wsdl";    //Main
-                string url2 = "http://backup.example/selvaria_ws/server.php?wsdl";     //backup
+                string url1 = Properties.Settings.Default.ServerListUrl;          //Main
+                string url2 = Properties.Settings.Default.ServerListBackupUrl;    //backup
                 
                 string serverShortName = txtServerIP.Text.ToLower();
                 // Short-circuit OR: the backup service is only called when the primary one fails

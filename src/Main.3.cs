@@ -477,7 +477,7 @@ namespace Selvaria
         {
             try
             {
-                if (File.Exists("Settings\\server.inf"))
+                if (File.Exists("Settings/server.inf"))
                 {
                     string[] lst = File.ReadAllLines("Settings\\server.inf");
                     // A file with only the name line is ignored, so an empty list never replaces

@@ -307,7 +307,7 @@ namespace Selvaria
                 Directory.CreateDirectory(@"Settings");
             }
 
-            if (File.Exists(@"Settings\ColorScheme.inf"))
+            if (File.Exists("Settings/ColorScheme.inf"))
             {
                 file = new FileStream(@"Settings\ColorScheme.inf", FileMode.Open, FileAccess.Read);
                 sr = new StreamReader(file);

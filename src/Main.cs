@@ -588,10 +588,13 @@ namespace Selvaria
                     }
                 }
 
+                // Exit stops the loop too; the exit itself closes the windows and ends the program.
+                if (!running && tmpMessage == "") return;
+
                 oSocket.Close();
                 timer1.Enabled = false;
                 MarketWatch.isClosing = false;
-                ClosingChildWindows();
+                Invoke((MethodInvoker)ClosingChildWindows);
                 if (tmpMessage.Length > 10){
                     DialogResult res = MessageBox.Show(this, String.Format("{0} - Do you wish to login again ?", tmpMessage), Program.oTheme.Title, MessageBoxButtons.YesNo);
                     if (res == DialogResult.Yes){
@@ -869,8 +872,8 @@ namespace Selvaria
 
                 String[] args = Environment.GetCommandLineArgs();
                 if (args.Length == 3){
-                    id = args[1];
-                    pwd = args[2];
+                    Program.ID = args[1];
+                    Program.PWD = args[2];
                 }
 
                 settingObjects();

@@ -1,4 +1,3 @@
-using SelvaRiaClient;
 namespace Selvaria
 {
     public partial class NDMOrder:BaseClassDocking

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 using System.IO;
-using SelvaRiaClient;
 
 namespace Selvaria
 {
@@ -546,7 +545,7 @@ namespace Selvaria
                 {
                     Directory.CreateDirectory(path: Application.StartupPath + "\\Settings");
                 }
-                if (File.Exists(path: Application.StartupPath + "\\Settings\\" + Name + ".inf"))
+                if (File.Exists(path: Application.StartupPath + "/Settings/" + Name + ".inf"))
                 {
                     var fileStream = new FileStream(path: Application.StartupPath + "\\Settings\\" + Name + ".inf", mode: FileMode.Open,
                         access: FileAccess.Read);

@@ -8,7 +8,7 @@ using System.Text;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Net.Sockets;
-namespace Info
+namespace Selvaria.Info
 {
     /// <summary>
     /// Process-wide session state for the logged-in user; every member is static, so a second login

@@ -1,0 +1,45 @@
+using System;
+using System.Windows.Forms;
+
+namespace Selvaria
+{
+    public class OpenOrder : BaseClassDocking
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        public OpenOrder(Main me)
+        {
+            Me = me;
+            InitializeComponent();
+        }
+
+        public void update(string data)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void add(string msg)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void remove(string orderId)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void SaveColumnInfo()
+        {
+            throw new NotImplementedException();
+        }
+
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            this.ClientSize = new System.Drawing.Size(600, 300);
+            this.Name = "OpenOrder";
+            this.Text = "Open Orders";
+            this.ResumeLayout(false);
+        }
+    }
+}

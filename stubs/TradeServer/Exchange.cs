@@ -1,0 +1,218 @@
+// Stand-in trading server for Selvaria: the exchange it simulates, with one order book per symbol
+// and market, price-time matching and the day's trades.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace TradeServer
+{
+    /// <summary>
+    /// A listed symbol and its day. [SYMBOLS] code|title|margin allowed (Y/N)|sector|previous
+    /// close|shares (for the index weights)
+    /// </summary>
+    public class Symbol
+    {
+        public string Code, Title, Sector;
+        public bool Margin;
+        public double PrevClose, Shares;
+        public double Last, Open, High, Low, Value, LastVol;
+        public long Volume;
+        public int Trades;
+        public string LastTime = "";
+
+        public Symbol(string[] f)
+        {
+            Code = f[0]; Title = f[1]; Margin = f[2] == "Y"; Sector = f[3];
+            PrevClose = Num.D(f[4]); Shares = Num.D(f[5]);
+            Last = PrevClose;
+        }
+
+        public double Change { get { return Last - PrevClose; } }
+    }
+
+    public class Order
+    {
+        public long Id;
+        public string ClientOrderId, User, Client, Symbol, Market, Side, Type, Status = "queued";
+        public double Price, Qty, Remaining;
+        public DateTime Time;
+
+        public bool Buy { get { return Side == "BUY" || Side.StartsWith("LBUY"); } }
+    }
+
+    public class Trade
+    {
+        public long Ticket;
+        public string Symbol, Market;
+        public double Price, Qty;
+        public DateTime Time;
+        public Order BuyOrder, SellOrder;
+    }
+
+    public class Book
+    {
+        public readonly List<Order> Bids = new List<Order>();
+        public readonly List<Order> Asks = new List<Order>();
+    }
+
+    public class Exchange
+    {
+        public readonly Dictionary<string, Symbol> Symbols = new Dictionary<string, Symbol>();
+        public readonly Dictionary<string, Book> Books = new Dictionary<string, Book>();
+        public readonly List<Order> Orders = new List<Order>();
+        public readonly List<Trade> Trades = new List<Trade>();
+        /// <summary>[CAPS] market|upper %|lower %|minimum move: the day's price band.</summary>
+        public readonly Dictionary<string, double[]> Caps = new Dictionary<string, double[]>();
+
+        /// <summary>Raised for every new, changed, cancelled or (partly) filled order.</summary>
+        public event Action<Order> OrderChanged = delegate { };
+        /// <summary>Raised for every trade, after both orders were updated.</summary>
+        public event Action<Trade> Traded = delegate { };
+        /// <summary>Raised when the resting orders of a symbol and market change.</summary>
+        public event Action<string, string> BookChanged = delegate { };
+
+        private long nextOrderId = 1000;
+        private long nextTicket = 5000;
+
+        public Exchange(Data data)
+        {
+            foreach (string[] f in data["CAPS"])
+            {
+                Caps[f[0]] = new[] { Num.D(f[1]), Num.D(f[2]), Num.D(f[3]) };
+            }
+            foreach (string[] f in data["SYMBOLS"])
+            {
+                Symbols[f[0]] = new Symbol(f);
+            }
+        }
+
+        public Book BookOf(string symbol, string market)
+        {
+            Book book;
+            string key = symbol + "^" + market;
+            if (!Books.TryGetValue(key, out book))
+            {
+                Books[key] = book = new Book();
+            }
+            return book;
+        }
+
+        /// <summary>
+        /// The band the terminal computes too: the previous close plus or minus the market's
+        /// percentage, but at least the minimum move (none for ETFs).
+        /// </summary>
+        public double Upper(Symbol s, string market) { return Band(s, market, 0, 1); }
+        public double Lower(Symbol s, string market) { return Band(s, market, 1, -1); }
+
+        private double Band(Symbol s, string market, int index, int sign)
+        {
+            double[] cap;
+            if (!Caps.TryGetValue(market, out cap) && !Caps.TryGetValue("REG", out cap))
+            {
+                cap = new[] { 7.5, 7.5, 1 };
+            }
+            double min = s.Code.EndsWith("ETF") ? 0 : cap[2];
+            return Math.Round(s.PrevClose + sign * Math.Max(s.PrevClose * cap[index] / 100, min) + 0.00001, 2);
+        }
+
+        /// <summary>
+        /// Rests a new order and matches it against the opposite side: the best price first, the
+        /// oldest order first at one price, each trade at the resting order's price.
+        /// </summary>
+        public void Place(Order o)
+        {
+            o.Id = ++nextOrderId;
+            o.Remaining = o.Qty;
+            o.Time = DateTime.UtcNow;
+            Orders.Add(o);
+            Book book = BookOf(o.Symbol, o.Market);
+            (o.Buy ? book.Bids : book.Asks).Add(o);
+            OrderChanged(o);
+            Match(o.Symbol, o.Market);
+            BookChanged(o.Symbol, o.Market);
+        }
+
+        public void Cancel(Order o)
+        {
+            Book book = BookOf(o.Symbol, o.Market);
+            book.Bids.Remove(o);
+            book.Asks.Remove(o);
+            o.Status = "cancelled";
+            OrderChanged(o);
+            BookChanged(o.Symbol, o.Market);
+        }
+
+        /// <summary>A change of price or volume loses the order's time priority.</summary>
+        public void Change(Order o, double price, double qty)
+        {
+            double done = o.Qty - o.Remaining;
+            o.Price = price;
+            o.Qty = qty;
+            o.Remaining = qty - done;
+            o.Time = DateTime.UtcNow;
+            o.Status = "changed";
+            Book book = BookOf(o.Symbol, o.Market);
+            List<Order> side = o.Buy ? book.Bids : book.Asks;
+            side.Remove(o);
+            side.Add(o);
+            OrderChanged(o);
+            Match(o.Symbol, o.Market);
+            BookChanged(o.Symbol, o.Market);
+        }
+
+        /// <summary>Bids best (highest) first, asks best (lowest) first, then by time.</summary>
+        public List<Order> Sorted(List<Order> side, bool bids)
+        {
+            return (bids ? side.OrderByDescending(x => x.Price) : side.OrderBy(x => x.Price))
+                .ThenBy(x => x.Time).ThenBy(x => x.Id).ToList();
+        }
+
+        private void Match(string symbol, string market)
+        {
+            Book book = BookOf(symbol, market);
+            while (true)
+            {
+                Order bid = Sorted(book.Bids, true).FirstOrDefault();
+                Order ask = Sorted(book.Asks, false).FirstOrDefault();
+                if (bid == null || ask == null || bid.Price < ask.Price)
+                {
+                    return;
+                }
+                Order resting = bid.Time < ask.Time || (bid.Time == ask.Time && bid.Id < ask.Id) ? bid : ask;
+                Trade t = new Trade
+                {
+                    Ticket = ++nextTicket, Symbol = symbol, Market = market, Price = resting.Price,
+                    Qty = Math.Min(bid.Remaining, ask.Remaining), Time = DateTime.UtcNow,
+                    BuyOrder = bid, SellOrder = ask
+                };
+                foreach (Order o in new[] { bid, ask })
+                {
+                    o.Remaining -= t.Qty;
+                    o.Status = o.Remaining == 0 ? "filled" : "partially filled";
+                    if (o.Remaining == 0)
+                    {
+                        book.Bids.Remove(o);
+                        book.Asks.Remove(o);
+                    }
+                }
+                Symbol s;
+                if (Symbols.TryGetValue(symbol, out s))
+                {
+                    if (s.Trades == 0) s.Open = s.High = s.Low = t.Price;
+                    s.Last = t.Price;
+                    s.High = Math.Max(s.High, t.Price);
+                    s.Low = Math.Min(s.Low, t.Price);
+                    s.Volume += (long)t.Qty;
+                    s.Value += t.Qty * t.Price;
+                    s.LastVol = t.Qty;
+                    s.LastTime = t.Time.ToString("HH:mm:ss");
+                    s.Trades++;
+                }
+                Trades.Add(t);
+                OrderChanged(bid);
+                OrderChanged(ask);
+                Traded(t);
+            }
+        }
+    }
+}

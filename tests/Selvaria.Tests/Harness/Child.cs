@@ -1,0 +1,101 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Text;
+using Xunit;
+using Xunit.Sdk;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Selvaria.Tests
+{
+    /// <summary>
+    /// Runs a test in a program of its own: the terminal keeps its session in static state and
+    /// ends its process on exit, so every test that drives it starts it afresh. A test begins with
+    /// <c>if (Child.Fork(this)) return;</c>: the test run starts a new process, in a fresh copy of
+    /// the output folder, that runs the same test method and reports how it went.
+    /// </summary>
+    public static class Child
+    {
+        public static bool InChild;
+
+        public static bool Fork(object test, [CallerMemberName] string method = null)
+        {
+            if (InChild)
+            {
+                return false;
+            }
+            StringBuilder output;
+            using (Process p = Start(test.GetType(), method, out output))
+            {
+                if (!p.WaitForExit(240000))
+                {
+                    p.Kill();
+                    p.WaitForExit();
+                    throw new XunitException("timed out\n" + output);
+                }
+                p.WaitForExit();
+                if (p.ExitCode != 0)
+                {
+                    throw new XunitException(output.ToString());
+                }
+            }
+            return true;
+        }
+
+        /// <summary>Starts the test method of the type in a new process and returns it; what it
+        /// prints is collected in output.</summary>
+        public static Process Start(Type type, string method, out StringBuilder output)
+        {
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            string dir = Path.Combine(Path.GetTempPath(), "selvaria-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            Directory.CreateDirectory(dir);
+            foreach (string f in Directory.GetFiles(bin))
+            {
+                File.Copy(f, Path.Combine(dir, Path.GetFileName(f)));
+            }
+            ProcessStartInfo psi = new ProcessStartInfo("mono",
+                string.Format("--debug \"{0}\" --run:{1}::{2}", Path.Combine(dir, "Selvaria.Tests.exe"), type.FullName, method));
+            psi.WorkingDirectory = dir;
+            psi.UseShellExecute = false;
+            psi.RedirectStandardOutput = true;
+            psi.RedirectStandardError = false;
+            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            Process p = Process.Start(psi);
+            StringBuilder lines = output = new StringBuilder();
+            p.OutputDataReceived += (o, e) => { lock (lines) lines.AppendLine(e.Data); };
+            p.BeginOutputReadLine();
+            return p;
+        }
+
+        /// <summary>The child's entry: --run:Type::Method runs that method and exits 0, or 1 on failure.</summary>
+        public static int Main(string[] args)
+        {
+            Console.SetError(Console.Out);
+            InChild = true;
+            string[] target = args[0].Substring("--run:".Length).Split(new[] { "::" }, StringSplitOptions.None);
+            try
+            {
+                Type type = typeof(Child).Assembly.GetType(target[0], true);
+                object test = Activator.CreateInstance(type);
+                type.GetMethod(target[1]).Invoke(test, null);
+                Console.WriteLine("passed");
+                Console.Out.Flush();
+                Environment.Exit(0);
+            }
+            catch (TargetInvocationException ex)
+            {
+                Console.WriteLine(ex.InnerException);
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine(ex);
+            }
+            Console.Out.Flush();
+            Environment.Exit(1);
+            return 1;
+        }
+    }
+}
