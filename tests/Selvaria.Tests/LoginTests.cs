@@ -138,7 +138,7 @@ namespace Selvaria.Tests
         }
 
         /// <summary>Runs in a process of its own against the server of the test; ends with the exit.</summary>
-        public void ExitScenario()
+        internal void ExitScenario()
         {
             Main main = App.Start(false);
             App.Login("ALI");
@@ -174,7 +174,7 @@ namespace Selvaria.Tests
             }
         }
 
-        public void DisconnectScenario()
+        internal void DisconnectScenario()
         {
             App.Start(false);
             App.Login("ALI");

@@ -80,7 +80,7 @@ namespace Selvaria.Tests
             {
                 Type type = typeof(Child).Assembly.GetType(target[0], true);
                 object test = Activator.CreateInstance(type);
-                type.GetMethod(target[1]).Invoke(test, null);
+                type.GetMethod(target[1], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(test, null);
                 Console.WriteLine("passed");
                 Console.Out.Flush();
                 Environment.Exit(0);
