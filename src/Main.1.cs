@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Net.Sockets;
-using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -23,8 +22,42 @@ namespace Selvaria
         public static System.Drawing.Bitmap bitmapBB;
         public static NotifyAnnouncement oNotifyAnnouncement;
 
-        [DllImport("user32.dll")]
-        static extern bool GetLastInputInfo(ref tagLASTINPUTINFO plii);
+        /// <summary>
+        /// Stands in for user32's GetLastInputInfo, which Mono does not have: the tick count of the
+        /// last key or mouse message this program received, recorded by InputWatch.
+        /// </summary>
+        static bool GetLastInputInfo(ref tagLASTINPUTINFO plii)
+        {
+            plii.dwTime = InputWatch.LastInput;
+            return true;
+        }
+
+        /// <summary>Records the last input; it starts watching at its first use (on the UI thread).</summary>
+        internal class InputWatch : IMessageFilter
+        {
+            public static int LastInput = Environment.TickCount;
+            private static System.Drawing.Point pointer = Control.MousePosition;
+
+            static InputWatch()
+            {
+                Application.AddMessageFilter(new InputWatch());
+            }
+
+            /// <summary>
+            /// Keys and mouse messages (WM_KEYFIRST..WM_KEYLAST, WM_MOUSEFIRST..WM_MOUSELAST); a
+            /// WM_MOUSEMOVE counts only when the pointer moved, as a window shown under it gets one too.
+            /// </summary>
+            public bool PreFilterMessage(ref Message m)
+            {
+                if ((m.Msg >= 0x100 && m.Msg <= 0x109) || (m.Msg > 0x200 && m.Msg <= 0x20E)
+                    || (m.Msg == 0x200 && pointer != Control.MousePosition))
+                {
+                    pointer = Control.MousePosition;
+                    LastInput = Environment.TickCount;
+                }
+                return false;
+            }
+        }
         #endregion Session
 
         #region Windows

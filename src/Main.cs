@@ -657,12 +657,13 @@ namespace Selvaria
                                         String[] Data = spData[k].Split('|');
                                         lblSUMessage.Text = Data[1];
                                         if (Data[1].Contains("Invalid")){
-                                            cmdPwdRequest.Enabled = true;
-                                            txtFPUserID.Enabled = true;
-                                            txtFPCNIC.Enabled = true;
-                                            txtFPEmail.Enabled = true;
-                                            txtFPServer.Enabled = true;
-                                            txtFPMobile.Enabled = true;
+                                            cmdSignSubmit.Enabled = true;
+                                            txtSUName.Enabled = true;
+                                            txtSUEmail.Enabled = true;
+                                            txtSUCity.Enabled = true;
+                                            txtSUCountry.Enabled = true;
+                                            txtSUMobile.Enabled = true;
+                                            txtSUServer.Enabled = true;
                                         }
                                         try{
                                             oSocket.Close();
@@ -736,7 +737,9 @@ namespace Selvaria
             private void openForcePwdChange(){
                 ForceChangePwd fcp = new ForceChangePwd(this);
                 fcp.StartPosition = FormStartPosition.CenterScreen;
+                oChangePwd = fcp;   // the ~CHANGEPWD reply goes to the dialog while it shows
                 fcp.ShowDialog(this);
+                oChangePwd = null;
             }
 
             private void openSecondLevelPwd(){
