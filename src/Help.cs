@@ -53,9 +53,9 @@ namespace Selvaria
             this.grd[12, 0] = "F9";
             this.grd[12, 1] = "Net Equity / Exposure Equation - Summary of Exposure";
             this.grd[13, 0] = "F10";
-            this.grd[13, 1] = "Cancel Order - Cancel Order window to cancel last places order";
+            this.grd[13, 1] = "Change Order - Change Order window to change last places order";
             this.grd[14, 0] = "F11";
-            this.grd[14, 1] = "Change Order - Change Order window to change last places order";
+            this.grd[14, 1] = "Cancel Order - Cancel Order window to cancel last places order";
         }
 
         protected override void Dispose(bool disposing)

@@ -687,6 +687,7 @@ namespace Selvaria
             // mnuTickerVisible
             // 
             this.mnuTickerVisible.Checked = true;
+            this.mnuTickerVisible.CheckOnClick = true;
             this.mnuTickerVisible.CheckState = System.Windows.Forms.CheckState.Checked;
             this.mnuTickerVisible.Name = "mnuTickerVisible";
             this.mnuTickerVisible.Size = new System.Drawing.Size(163, 22);

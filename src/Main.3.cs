@@ -621,9 +621,9 @@ namespace Selvaria
             }
 
             this.lblTicker.Location = new Point(location, 2);
-            // The ticker panel shows only once there is more than 10 characters of text. Nothing
-            // here hides it again.
-            if (Main.Ticker.Length > 10 && this.panelTicker.Visible==false)
+            // The ticker panel shows only once there is more than 10 characters of text, unless
+            // Services > Ticker has hidden it.
+            if (Main.Ticker.Length > 10 && this.panelTicker.Visible==false && mnuTickerVisible.Checked)
             {
                 this.panelTicker.Visible = true;
             }
@@ -767,7 +767,7 @@ namespace Selvaria
 
         private void nmuContents_Click(object sender, EventArgs e)
         {
-            string file = Main.ApplicationPath + "\\UserManual.chm";
+            string file = Main.ApplicationPath + "/UserManual.chm";
             if (!File.Exists(file))
             {
                 DownLoader f = new DownLoader();

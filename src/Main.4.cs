@@ -19,10 +19,10 @@ namespace Selvaria
 
         public static string ApplicationVersion = "2.5.2";
         /// <summary>
-        /// CodeBase is a URI, so GetDirectoryName returns a path that starts with "file:\". The
-        /// Replace strips that prefix so the result can be used as a plain directory path.
+        /// CodeBase is a URI, so GetDirectoryName returns a path that starts with "file:\" ("file:/"
+        /// under Mono). The Replaces strip that prefix so the result can be used as a plain path.
         /// </summary>
-        public static string ApplicationPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase).Replace("file:\\", "");
+        public static string ApplicationPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase).Replace("file:\\", "").Replace("file:", "");
         public static bool ClientListComplete = false;
         public static TimeSpan ts = new TimeSpan(0);
 

@@ -640,6 +640,7 @@ namespace Selvaria
                         try
                         {
                             tw.WriteLine("{0} {1}", dt.ToString("HH:mm:ss"), msg);
+                            tw.Flush();
                         }
                         catch { }
                     }

@@ -194,7 +194,7 @@ namespace Selvaria.Properties
             get { return (string)this["NDMSummaryUrl"]; }
         }
 
-        [ApplicationScopedSetting, DefaultSettingValue("http://localhost:5080/")]
+        [ApplicationScopedSetting, DefaultSettingValue("http://localhost:5080/download/")]
         public string DownloadUrl
         {
             get { return (string)this["DownloadUrl"]; }
