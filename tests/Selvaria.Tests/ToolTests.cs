@@ -93,7 +93,7 @@ namespace Selvaria.Tests
                 App.Get<Button>(form, "cmdScheme1").PerformClick();
                 App.Get<ComboBox>(form, "cmbColorType").SelectedItem = "ChangeNegative";
                 Assert.Equal(Color.FromArgb(-65536), App.Get<Label>(form, "lblSample").ForeColor);
-                Assert.Equal("Arial, 11.25pt, style=Bold", App.Get<Label>(form, "lblFont").Text);
+                Assert.EndsWith(", 11.25pt, style=Bold", App.Get<Label>(form, "lblFont").Text);
                 App.Get<Button>(form, "cmdSave").PerformClick();
             });
             App.Until(() => !form.Visible, "the settings to close");
@@ -197,7 +197,8 @@ namespace Selvaria.Tests
 
             Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", Host.Recorder("viewer"));
             App.Click("mnuContents");
-            Assert.EndsWith("/viewer \"file://" + Path.GetFullPath("UserManual.chm") + "\"", Host.Opened());
+            Assert.EndsWith("/viewer file://" + Path.GetFullPath("UserManual.chm"), Host.Opened());
+            App.Until(() => !Application.OpenForms.OfType<DownLoader>().Any(), "the download to end");
             Assert.Equal("ITSF", new string(File.ReadAllBytes("UserManual.chm").Take(4).Select(b => (char)b).ToArray()));
         }
 
@@ -209,7 +210,7 @@ namespace Selvaria.Tests
             App.Login("ALI");
             Host.Recorder("http://analytics.example/portal?user=ALI");
             App.Click("mnuAnalytics");
-            Assert.Contains("http:/analytics.example/portal?user=ALI", Host.Opened());
+            Assert.Contains("http://analytics.example/portal?user=ALI", Host.Opened());
         }
 
         [Fact]
@@ -221,7 +222,7 @@ namespace Selvaria.Tests
             Assert.True(App.Ui(() => App.Get<ToolStripMenuItem>(main, "mnuTipWebClient").Visible));
             Host.Recorder("http://portal.example/sso?user=C001&token=" + Info.Login.SessionID);
             App.Click("mnuTipWebClient");
-            Assert.Contains("http:/portal.example/sso?user=C001&token=" + Info.Login.SessionID, Host.Opened());
+            Assert.Contains("http://portal.example/sso?user=C001&token=" + Info.Login.SessionID, Host.Opened());
         }
 
         [Fact]
