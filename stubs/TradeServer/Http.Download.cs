@@ -10,19 +10,24 @@ namespace TradeServer
     {
         /// <summary>
         /// The user manual, of which the stand-in has no material: a blank placeholder with the
-        /// compiled-help signature. Any other file is not there (the connection closes unanswered).
+        /// compiled-help signature; and the Notification.exe stand-in built beside this server. Any
+        /// other file is not there (the connection closes unanswered).
         /// </summary>
         private byte[] Pagedownload(string url, ref string contentType)
         {
             string file = Path.GetFileName(url.Split('?')[0]);
-            if (file != "UserManual.chm")
+            contentType = "application/octet-stream";
+            if (file == "UserManual.chm")
+            {
+                byte[] manual = new byte[16384];
+                Encoding.ASCII.GetBytes("ITSF").CopyTo(manual, 0);
+                return manual;
+            }
+            if (file != "Notification.exe")
             {
                 throw new FileNotFoundException(file);
             }
-            contentType = "application/octet-stream";
-            byte[] manual = new byte[16384];
-            Encoding.ASCII.GetBytes("ITSF").CopyTo(manual, 0);
-            return manual;
+            return File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file));
         }
     }
 }
