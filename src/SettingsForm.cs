@@ -195,7 +195,6 @@ namespace Selvaria
                 this.Controls.Add(colors[i]);
             }
 
-            AddCaption("Colour scheme", 280, 160);
             this.cmbColorType = new ComboBox();
             this.cmbColorType.DropDownStyle = ComboBoxStyle.DropDownList;
             this.cmbColorType.Items.AddRange(new object[] { "Normal", "Alternate", "BlinkBuy", "BlinkSell", "FontBuy", "FontSell",
@@ -205,6 +204,7 @@ namespace Selvaria
             this.cmbColorType.Size = new Size(120, 21);
             this.cmbColorType.SelectedIndexChanged += new EventHandler(this.cmbColorType_SelectedIndexChanged);
             this.Controls.Add(this.cmbColorType);
+            AddCaption("Colour scheme", 280, 160);
 
             this.lblSample = new Label();
             this.lblSample.BorderStyle = BorderStyle.FixedSingle;
