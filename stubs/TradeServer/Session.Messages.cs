@@ -60,26 +60,48 @@ namespace TradeServer
         }
 
         /// <summary>
-        /// The day's announcements, each as Base64 of a flat JSON object and its number in the day
-        /// (the terminal notifies those above the number it has read). [ANNOUNCEMENTS] posting
-        /// time|symbol|type|title|attachments (a,b)|and for a board meeting (type BM...): held in
-        /// days from today|held time|held place|period ended
+        /// The day's announcements so far, sent after login as already known: their number 0 raises
+        /// no notice (the terminal notifies an announcement whose number is above the number it
+        /// has read).
         /// </summary>
         void Welcome2Announcements()
         {
-            int number = 0;
             foreach (string[] a in Server.Data["ANNOUNCEMENTS"])
             {
-                string json = string.Format("{{\"AnnouncementId\":\"{0}\",\"SymbolCode\":\"{1}\",\"AnnouncementType\":\"{2}\","
-                    + "\"AnnouncementTitle\":\"{3}\",\"PostingDate\":\"{4:yyyy-MM-dd}\",\"PostingTime\":\"{5}\",\"Attachment\":\"{6}\"",
-                    ++number, a[1], a[2], a[3], DateTime.Today, a[0], a[4].Replace(',', '|'));
-                if (a[2].StartsWith("BM"))
-                {
-                    json += string.Format(",\"Held-Date\":\"{0:yyyy-MM-dd}\",\"Held-Time\":\"{1}\",\"Held-Place\":\"{2}\",\"Period-Ended\":\"{3}\"",
-                        DateTime.Today.AddDays(int.Parse(a[5])), a[6], a[7], a[8]);
-                }
-                Send("~AU|" + Convert.ToBase64String(Encoding.UTF8.GetBytes(json + "}")) + "|" + number);
+                SendAnnouncement(a, 0);
             }
+        }
+
+        /// <summary>
+        /// The exchange publishes an announcement, a record as in [ANNOUNCEMENTS]: it joins the day's
+        /// list and every session gets it as new, with its number in the day.
+        /// </summary>
+        public static void Announce(Server server, string record)
+        {
+            string[] a = record.Split('|');
+            server.Data["ANNOUNCEMENTS"].Add(a);
+            foreach (Session s in server.Sessions)
+            {
+                s.SendAnnouncement(a, server.Data["ANNOUNCEMENTS"].Count);
+            }
+        }
+
+        /// <summary>
+        /// An announcement as Base64 of a flat JSON object. [ANNOUNCEMENTS] posting time|symbol|type|
+        /// title|attachments (a,b)|and for a board meeting (type BM...): held in days from today|
+        /// held time|held place|period ended
+        /// </summary>
+        private void SendAnnouncement(string[] a, int number)
+        {
+            string json = string.Format("{{\"AnnouncementId\":\"{0}\",\"SymbolCode\":\"{1}\",\"AnnouncementType\":\"{2}\","
+                + "\"AnnouncementTitle\":\"{3}\",\"PostingDate\":\"{4:yyyy-MM-dd}\",\"PostingTime\":\"{5}\",\"Attachment\":\"{6}\"",
+                Server.Data["ANNOUNCEMENTS"].IndexOf(a) + 1, a[1], a[2], a[3], DateTime.Today, a[0], a[4].Replace(',', '|'));
+            if (a[2].StartsWith("BM"))
+            {
+                json += string.Format(",\"Held-Date\":\"{0:yyyy-MM-dd}\",\"Held-Time\":\"{1}\",\"Held-Place\":\"{2}\",\"Period-Ended\":\"{3}\"",
+                    DateTime.Today.AddDays(int.Parse(a[5])), a[6], a[7], a[8]);
+            }
+            Send("~AU|" + Convert.ToBase64String(Encoding.UTF8.GetBytes(json + "}")) + "|" + number);
         }
 
         /// <summary>

@@ -97,8 +97,12 @@ namespace Selvaria.Tests
             Assert.True(Array.IndexOf(titles, " Credit of final cash dividend") < Array.IndexOf(titles, " Board meeting to consider the half-yearly accounts"));
             Assert.Contains(titles, t => t.StartsWith(" OGDC : Oil and Gas Development Company"));
             Assert.Contains(" Held : Held-Date:" + DateTime.Today.AddDays(3).ToString("yyyy-MM-dd") + " Held-Time:11:00 Held-Place:Islamabad", titles);
-            App.Until(() => Host.Launched().Count(a => a[0] == "NOTIFY") == 2, "the tray notices", 30000, false);
-            Assert.Contains(Host.Launched(), a => a.SequenceEqual(new[] { "NOTIFY", "Selvaria", "HBL", " Credit of final cash dividend" }));
+
+            // The exchange publishes a new one: it goes on top and raises a tray notice.
+            lock (App.Server.Sync) Stand.Session.Announce(App.Server, "11:15|PPL|FCV1003|Book closure for the interim dividend|PPL-BC-3.pdf||||");
+            App.Until(() => Host.Launched().Any(), "the tray notice", 30000, false);
+            Assert.Equal(new[] { "NOTIFY", "Selvaria", "PPL", " Book closure for the interim dividend" }, Host.Launched().Single());
+            Assert.StartsWith(" PPL : Pakistan Petroleum", Column(annou, 0)[0]);
 
             App.Ui(() =>
             {
@@ -117,7 +121,7 @@ namespace Selvaria.Tests
                 Host.Raise(App.Get<NotifyIcon>(main, "notifyIcon1"), "OnBalloonTipClicked", EventArgs.Empty);
                 Assert.True(window.Visible);
             });
-            App.Until(() => Host.Launched().Any(a => a.SequenceEqual(new[] { "GRAPH", "Selvaria", "https://dps.psx.com.pk/download/attachment/HBL-DIV-2.pdf" })), "the attachment", 30000, false);
+            App.Until(() => Host.Launched().Any(a => a.SequenceEqual(new[] { "GRAPH", "Selvaria", "https://dps.psx.com.pk/download/attachment/PPL-BC-3.pdf" })), "the attachment", 30000, false);
             Host.KillLaunched();
         }
     }
