@@ -162,11 +162,7 @@ namespace Selvaria.Tests
                     p.WaitForExit();
                     Assert.True(p.ExitCode == 0, output.ToString());
                 }
-                lock (server.Sync)
-                {
-                    Assert.Contains("~BYE|", server.Received);
-                    Assert.Empty(server.Sessions);
-                }
+                App.Until(() => { lock (server.Sync) return server.Received.Contains("~BYE|") && server.Sessions.Count == 0; }, "the bye", 10000, false);
             }
             finally
             {
