@@ -1,30 +1,13 @@
-using System;
-using System.Windows.Forms;
-
 namespace Selvaria
 {
-    public class AutoCanceledOrder : BaseClassDocking
+    /// <summary>
+    /// The orders the exchange cancelled by itself, for instance at the end of the trading day:
+    /// their reports come with ~CPSX_CANCEL, asked for each time the window shows.
+    /// </summary>
+    public class AutoCanceledOrder : Outstanding
     {
-        private System.ComponentModel.IContainer components = null;
-
-        public AutoCanceledOrder(Main me)
+        public AutoCanceledOrder(Main me) : base(me, "AutoCanceledOrder", "Auto Canceled Order", "~CPSX_CANCEL|$")
         {
-            Me = me;
-            InitializeComponent();
-        }
-
-        public void update(string data)
-        {
-            throw new NotImplementedException();
-        }
-
-        private void InitializeComponent()
-        {
-            this.SuspendLayout();
-            this.ClientSize = new System.Drawing.Size(600, 300);
-            this.Name = "AutoCanceledOrder";
-            this.Text = "Auto Canceled Order";
-            this.ResumeLayout(false);
         }
     }
 }

@@ -1,45 +1,10 @@
-using System;
-using System.Windows.Forms;
-
 namespace Selvaria
 {
-    public class OpenOrder : BaseClassDocking
+    /// <summary>The open orders, the same rows as Outstanding in a window of its own (Ctrl+F3).</summary>
+    public class OpenOrder : Outstanding
     {
-        private System.ComponentModel.IContainer components = null;
-
-        public OpenOrder(Main me)
+        public OpenOrder(Main me) : base(me, "OpenOrder", "Open Orders", "~COUTSTANDING|$")
         {
-            Me = me;
-            InitializeComponent();
-        }
-
-        public void update(string data)
-        {
-            throw new NotImplementedException();
-        }
-
-        public void add(string msg)
-        {
-            throw new NotImplementedException();
-        }
-
-        public void remove(string orderId)
-        {
-            throw new NotImplementedException();
-        }
-
-        public void SaveColumnInfo()
-        {
-            throw new NotImplementedException();
-        }
-
-        private void InitializeComponent()
-        {
-            this.SuspendLayout();
-            this.ClientSize = new System.Drawing.Size(600, 300);
-            this.Name = "OpenOrder";
-            this.Text = "Open Orders";
-            this.ResumeLayout(false);
         }
     }
 }

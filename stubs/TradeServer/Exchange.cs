@@ -30,14 +30,25 @@ namespace TradeServer
         public double Change { get { return Last - PrevClose; } }
     }
 
+    /// <summary>
+    /// An order. Type is LIMIT, STOPLOSS or MIT; Status is the terminal's report text: "queued",
+    /// "Accepted" (a stop-loss or MIT order waiting for its trigger), "activated", "changed",
+    /// "partially filled", "filled" or "canceled". CancelId is the client order id of the cancel
+    /// request, the order's own when the exchange cancelled it by itself.
+    /// </summary>
     public class Order
     {
         public long Id;
-        public string ClientOrderId, User, Client, Symbol, Market, Side, Type, Status = "queued";
-        public double Price, Qty, Remaining;
+        public string ClientOrderId, User, Client, Symbol, Market, Side, Type = "LIMIT", Status = "queued", CancelId = "";
+        public double Price, Qty, Remaining, LastQty, LastPrice;
         public DateTime Time;
 
         public bool Buy { get { return Side == "BUY" || Side.StartsWith("LBUY"); } }
+
+        /// <summary>Resting in the book or waiting for its trigger.</summary>
+        public bool Open { get { return Status != "filled" && Status != "canceled"; } }
+
+        public bool CanceledByExchange { get { return Status == "canceled" && CancelId == ClientOrderId; } }
     }
 
     public class Trade
@@ -60,9 +71,13 @@ namespace TradeServer
         public readonly Dictionary<string, Symbol> Symbols = new Dictionary<string, Symbol>();
         public readonly Dictionary<string, Book> Books = new Dictionary<string, Book>();
         public readonly List<Order> Orders = new List<Order>();
+        /// <summary>Stop-loss and MIT orders waiting for the last price to reach theirs.</summary>
+        public readonly List<Order> Waiting = new List<Order>();
         public readonly List<Trade> Trades = new List<Trade>();
         /// <summary>[CAPS] market|upper %|lower %|minimum move: the day's price band.</summary>
         public readonly Dictionary<string, double[]> Caps = new Dictionary<string, double[]>();
+        /// <summary>Ends the trading day at the data file's close time, once a session scheduled it.</summary>
+        public System.Threading.Timer DayEnd;
 
         /// <summary>Raised for every new, changed, cancelled or (partly) filled order.</summary>
         public event Action<Order> OrderChanged = delegate { };
@@ -117,7 +132,8 @@ namespace TradeServer
 
         /// <summary>
         /// Rests a new order and matches it against the opposite side: the best price first, the
-        /// oldest order first at one price, each trade at the resting order's price.
+        /// oldest order first at one price, each trade at the resting order's price. A stop-loss
+        /// or MIT order waits outside the book until its trigger (see Match).
         /// </summary>
         public void Place(Order o)
         {
@@ -125,11 +141,26 @@ namespace TradeServer
             o.Remaining = o.Qty;
             o.Time = DateTime.UtcNow;
             Orders.Add(o);
-            Book book = BookOf(o.Symbol, o.Market);
-            (o.Buy ? book.Bids : book.Asks).Add(o);
-            OrderChanged(o);
+            if (o.Type == "LIMIT")
+            {
+                Rest(o, "queued");
+            }
+            else
+            {
+                o.Status = "Accepted";
+                Waiting.Add(o);
+                OrderChanged(o);
+            }
             Match(o.Symbol, o.Market);
             BookChanged(o.Symbol, o.Market);
+        }
+
+        private void Rest(Order o, string status)
+        {
+            Book book = BookOf(o.Symbol, o.Market);
+            (o.Buy ? book.Bids : book.Asks).Add(o);
+            o.Status = status;
+            OrderChanged(o);
         }
 
         public void Cancel(Order o)
@@ -137,9 +168,20 @@ namespace TradeServer
             Book book = BookOf(o.Symbol, o.Market);
             book.Bids.Remove(o);
             book.Asks.Remove(o);
-            o.Status = "cancelled";
+            Waiting.Remove(o);
+            o.Status = "canceled";
             OrderChanged(o);
             BookChanged(o.Symbol, o.Market);
+        }
+
+        /// <summary>The end of the trading day: the exchange cancels every open order by itself.</summary>
+        public void EndOfDay()
+        {
+            foreach (Order o in Orders.Where(o => o.Open).ToList())
+            {
+                o.CancelId = o.ClientOrderId;
+                Cancel(o);
+            }
         }
 
         /// <summary>A change of price or volume loses the order's time priority.</summary>
@@ -153,8 +195,10 @@ namespace TradeServer
             o.Status = "changed";
             Book book = BookOf(o.Symbol, o.Market);
             List<Order> side = o.Buy ? book.Bids : book.Asks;
-            side.Remove(o);
-            side.Add(o);
+            if (side.Remove(o))
+            {
+                side.Add(o);
+            }
             OrderChanged(o);
             Match(o.Symbol, o.Market);
             BookChanged(o.Symbol, o.Market);
@@ -176,7 +220,15 @@ namespace TradeServer
                 Order ask = Sorted(book.Asks, false).FirstOrDefault();
                 if (bid == null || ask == null || bid.Price < ask.Price)
                 {
-                    return;
+                    Order due = Waiting.FirstOrDefault(w => w.Symbol == symbol && w.Market == market && Triggered(w));
+                    if (due == null)
+                    {
+                        return;
+                    }
+                    Waiting.Remove(due);
+                    due.Time = DateTime.UtcNow;
+                    Rest(due, "activated");
+                    continue;
                 }
                 Order resting = bid.Time < ask.Time || (bid.Time == ask.Time && bid.Id < ask.Id) ? bid : ask;
                 Trade t = new Trade
@@ -188,6 +240,8 @@ namespace TradeServer
                 foreach (Order o in new[] { bid, ask })
                 {
                     o.Remaining -= t.Qty;
+                    o.LastQty = t.Qty;
+                    o.LastPrice = t.Price;
                     o.Status = o.Remaining == 0 ? "filled" : "partially filled";
                     if (o.Remaining == 0)
                     {
@@ -213,6 +267,20 @@ namespace TradeServer
                 OrderChanged(ask);
                 Traded(t);
             }
+        }
+
+        /// <summary>
+        /// A stop-loss buys once the last price has risen to its price and sells once it has
+        /// fallen to it; a market-if-touched order the other way round.
+        /// </summary>
+        private bool Triggered(Order o)
+        {
+            Symbol s;
+            if (!Symbols.TryGetValue(o.Symbol, out s))
+            {
+                return false;
+            }
+            return o.Buy == (o.Type == "STOPLOSS") ? s.Last >= o.Price : s.Last <= o.Price;
         }
     }
 }

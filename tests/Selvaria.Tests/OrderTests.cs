@@ -1,0 +1,243 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using C1.Win.C1FlexGrid;
+using Xunit;
+
+namespace Selvaria.Tests
+{
+    /// <summary>The order jobs: entry, fill, change, cancel and bunch orders, against the stand-in.</summary>
+    public class OrderTests
+    {
+        [Fact]
+        public void PlacesAnOrderAndRefusesOrRejectsBadOnes()
+        {
+            if (Child.Fork(this)) return;
+            LogIn("ALI");
+            Order order = Open("mnuBuy");
+            Assert.Equal("Invalid volume.", Submit(order, "OGDC", "C001", "", "99.00"));
+            Assert.Equal("Client code (C003) not allowed.", Submit(order, "OGDC", "C003", "100", "99.00"));
+            Assert.Empty(App.Received("~ORDER"));
+
+            Assert.Equal("Order has been sent.", Submit(order, "OGDC", "C001", "100", "99.00"));
+            string queued = Report("Buy Order # XALI", "of 100 OGDC Queued @ 99.00 for account # C001");
+            string[] f = Raw(queued);
+            App.Click("mnuOutStanding");
+            Outstanding outstanding = App.Form<Outstanding>();
+            App.Until(() => Row(outstanding, f[11]) > 0, "the order in Outstanding");
+
+            App.Click("mnuSell");
+            Assert.Equal("Order has been sent.", Submit(App.Form<Order>(), "OGDC", "C002", "100", "120"));
+            Report("Sell Order # XALI", "Rejected  @ 120.00 for account # C002 Due to (Price outside the band 92.50 - 107.50)");
+        }
+
+        [Fact]
+        public void CrossingOrdersTradeAndLeaveOutstanding()
+        {
+            if (Child.Fork(this)) return;
+            LogIn("ALI");
+            Submit(Open("mnuSell"), "UBL", "C001", "100", "150.00");
+            string[] sell = Raw(Report("Queued @ 150.00 for account # C001"));
+            App.Click("mnuOutStanding");
+            Outstanding outstanding = App.Form<Outstanding>();
+            App.Until(() => Row(outstanding, sell[11]) > 0, "the sell order in Outstanding");
+
+            App.Click("mnuBuy");
+            Submit(App.Form<Order>(), "UBL", "C002", "100", "150.00");
+            Report("Sell Order # " + sell[11] + " of 100 UBL Filled @ 150.00 - Remaining 0 for account # C001");
+            Report("Buy Order # XALI", "of 100 UBL Filled @ 150.00 - Remaining 0 for account # C002");
+            App.Until(() => Row(outstanding, sell[11]) < 0, "the filled order to leave Outstanding");
+
+            App.Click("mnuTradeLog");
+            TradeLog log = App.Form<TradeLog>();
+            App.Until(() => Row(log, "UBL", "Symbol") > 0 && App.Get<C1FlexGrid>(log, "grd").Rows.Count == 3, "the trade in Executed Orders");
+            App.Ui(() => Assert.Equal(new[] { "C001 SELL 150", "C002 BUY 150" }, Enumerable.Range(1, 2).Select(i =>
+                string.Format("{0} {1} {2}", App.Get<C1FlexGrid>(log, "grd")[i, "Client"], App.Get<C1FlexGrid>(log, "grd")[i, "Side"], App.Get<C1FlexGrid>(log, "grd")[i, "Rate"])).OrderBy(x => x)));
+        }
+
+        [Fact]
+        public void ChangesTheNewestOwnOrder()
+        {
+            if (Child.Fork(this)) return;
+            LogIn("ALI");
+            Order order = Open("mnuBuy");
+            Submit(order, "OGDC", "C001", "100", "99.00");
+            string[] f = Raw(Report("Queued @ 99.00 for account # C001"));
+            App.Click("mnuChange");
+            App.Until(() => App.Get<Button>(order, "cmdSubmit").Text == "Change", "the change window");
+            App.Ui(() =>
+            {
+                Assert.StartsWith("Change Order", order.Text);
+                Assert.Equal(new[] { f[11], f[10], "C001", "100", "99.00" }, new[] { "txtOrderNum", "txtKseOrder", "txtAccount", "txtVolume", "txtPrice" }
+                    .Select(t => App.Get<TextBox>(order, t).Text));
+                Assert.False(App.Get<TextBox>(order, "txtSymbol").Enabled);
+            });
+            Assert.Equal("Order has been sent.", Submit(order, null, null, "200", "99.25"));
+            Report("Order # " + f[11] + " of 200 OGDC changed @ 99.25 for account # C001 Changed by ALI");
+            App.Ui(() => Assert.False(order.Visible));
+            Assert.Equal(99.25, App.Server.Exchange.Orders.Single(o => o.ClientOrderId == f[11]).Price);
+        }
+
+        [Fact]
+        public void CancelsTheNewestOwnOrder()
+        {
+            if (Child.Fork(this)) return;
+            LogIn("ALI");
+            Submit(Open("mnuSell"), "HBL", "C001", "50", "103.00");
+            string[] f = Raw(Report("Queued @ 103.00 for account # C001"));
+            App.Click("mnuOutStanding");
+            Outstanding outstanding = App.Form<Outstanding>();
+            App.Until(() => Row(outstanding, f[11]) > 0, "the order in Outstanding");
+            App.Click("mnuCancel");
+            Order order = App.Form<Order>();
+            App.Until(() => App.Get<Button>(order, "cmdSubmit").Text == "Cancel" && App.Get<TextBox>(order, "txtOrderNum").Text == f[11], "the cancel window");
+            Assert.Equal("Order has been sent.", Submit(order, null, null, "50", "103.00"));
+            Report("Sell Order # " + f[11] + " of 50 HBL Cancelled @ 103.00 for account # C001 by ALI");
+            App.Until(() => Row(outstanding, f[11]) < 0, "the order to leave Outstanding");
+        }
+
+        [Fact]
+        public void SendsABunchOfOrders()
+        {
+            if (Child.Fork(this)) return;
+            LogIn("ALI");
+            App.Click("mnuAdvBuyOrder");
+            AdvanceOrder bunch = App.Form<AdvanceOrder>();
+            string status = App.Ui(() =>
+            {
+                App.Get<TextBox>(bunch, "txtSymbol").Text = "PPL";
+                string[][] lines = { new[] { "C001", "100", "84.00" }, new[] { "C002", "200", "84.50" } };
+                for (int i = 0; i < 2; i++)
+                {
+                    App.Get<TextBox[]>(bunch, "txtClient")[i].Text = lines[i][0];
+                    App.Get<TextBox[]>(bunch, "txtVolume")[i].Text = lines[i][1];
+                    App.Get<TextBox[]>(bunch, "txtPrice")[i].Text = lines[i][2];
+                }
+                App.Get<Button>(bunch, "cmdSubmit").PerformClick();
+                return App.Get<ToolStripStatusLabel>(bunch, "toolStripStatusLabel1").Text;
+            });
+            Assert.Equal("2 orders have been sent.", status);
+            Report("Buy Order # XALI", "of 100 PPL Queued @ 84.00 for account # C001");
+            Report("Buy Order # XALI", "of 200 PPL Queued @ 84.50 for account # C002");
+        }
+
+        /// <summary>
+        /// The better price trades first, then the older order at one price; a rest stays open. A
+        /// stop-loss sell waits until the last price falls to its own.
+        /// </summary>
+        [Fact]
+        public void MatchesByPriceThenTimeWithPartialFills()
+        {
+            if (Child.Fork(this)) return;
+            LogIn("ALI");
+            Order order = Open("mnuBuy");
+            Submit(order, "OGDC", "C001", "100", "99.00");
+            Report("Queued @ 99.00 for account # C001");
+            App.Click("mnuSell");
+            Submit(order, "OGDC", "C002", "100", "99.00", "STOPLOSS");
+            string[] stop = Raw(Report("Sell-SL Order # XALI", "of 100 OGDC Accepted @ 99.00 for account # C002"));
+            App.Click("mnuSell");
+            Submit(order, "OGDC", "C001", "700", "99.00");
+            string[] sell = Raw(Report("Sell Order # XALI", "of 700 OGDC Queued"));
+            Report("Sell Order # " + sell[11] + " of 500 OGDC Filled @ 99.50 - Remaining 200");
+            Report("Buy Order # XALI", "of 500 OGDC Filled @ 99.50 - Remaining 0 for account # C002");
+            Report("Sell Order # " + sell[11] + " of 200 OGDC Filled @ 99.00 - Remaining 0");
+            Report("Sell-SL Order # " + stop[11] + " of 100 OGDC Activated @ 99.00");
+            Report("Sell Order # " + stop[11] + " of 100 OGDC Filled @ 99.00 - Remaining 0 for account # C002");
+            Assert.DoesNotContain(Messages(), m => m.Item1.StartsWith("Buy") && m.Item1.Contains("Filled") && m.Item1.Contains("C001"));
+            Assert.Equal(900, App.Server.Exchange.Orders.Single(o => o.Client == "C003" && o.Symbol == "OGDC" && o.Buy).Remaining);
+        }
+
+        /// <summary>
+        /// Characters 1-3 of the 10-character client order id name the placer ("SLF" a client for
+        /// himself): change and cancel take only the login's own orders, here and at the stand-in.
+        /// </summary>
+        [Fact]
+        public void OnlyTheLoginsOwnOrdersAreChangedOrCancelled()
+        {
+            if (Child.Fork(this)) return;
+            LogIn("C001");
+            Order order = Open("mnuBuy");
+            App.Later(() => Submit(order, "KEL", null, "1000", "3.20"));
+            Assert.StartsWith("Order Placement Confirmation: The following order is going to place in account C001", App.Answer("OK"));
+            string[] own = Raw(Report("Queued @ 3.20 for account # C001 Initiated by C001"));
+            Assert.Matches("^XSLF[0-9]{6}$", own[11]);
+
+            string foreign = string.Join("|", own.Take(10)) + "|999|XSAR000999|" + string.Join("|", own.Skip(12));
+            App.Server.Sessions.Single().Send(foreign.Replace("|3.20|", "|3.21|"));
+            Report("Order # XSAR000999", "Queued @ 3.21");
+            App.Click("mnuChange");
+            App.Until(() => App.Get<Button>(order, "cmdSubmit").Text == "Change", "the change window");
+            App.Ui(() => Assert.Equal(own[11], App.Get<TextBox>(order, "txtOrderNum").Text));
+            App.Click("mnuCancel");
+            App.Until(() => App.Get<Button>(order, "cmdSubmit").Text == "Cancel", "the cancel window");
+            App.Ui(() => Assert.Equal(own[11], App.Get<TextBox>(order, "txtOrderNum").Text));
+
+            App.Ui(() => order.init("F", "KEL", "BUY", "Cancel Order", "LIMIT", "REG", "999", "XSAR000999", "3.21", "1000", "C001", " "));
+            Submit(order, null, null, "1000", "3.21");
+            Report("Order # XSAR000999", "Rejected", "Due to (Order not found)");
+        }
+
+        internal static void LogIn(string user)
+        {
+            App.Start();
+            App.Login(user);
+            App.Until(() => Main.ClientListComplete, "the client list");
+        }
+
+        internal static Order Open(string menu)
+        {
+            App.Click(menu);
+            return App.Form<Order>();
+        }
+
+        /// <summary>Fills the order window, clicks its button and returns the status text.</summary>
+        internal static string Submit(Order order, string symbol, string client, string volume, string price, string type = null)
+        {
+            return App.Ui(() =>
+            {
+                if (type != null) App.Get<ComboBox>(order, "cmbType").Text = type;
+                if (symbol != null) App.Get<TextBox>(order, "txtSymbol").Text = symbol;
+                if (client != null) App.Get<TextBox>(order, "txtAccount").Text = client;
+                App.Get<TextBox>(order, "txtVolume").Text = volume;
+                App.Get<TextBox>(order, "txtPrice").Text = price;
+                App.Get<Button>(order, "cmdSubmit").PerformClick();
+                return App.Get<ToolStripStatusLabel>(order, "toolStripStatusLabel1").Text;
+            });
+        }
+
+        /// <summary>The message grid's rows as shown text and raw report.</summary>
+        internal static Tuple<string, string>[] Messages()
+        {
+            return App.Ui(() =>
+            {
+                C1FlexGrid g = App.Get<MessageWindows>(App.Main, "oMessageWindow").grdMessage;
+                return Enumerable.Range(0, g.Rows.Count).Select(i => Tuple.Create("" + g[i, 1], "" + g[i, 2])).ToArray();
+            });
+        }
+
+        /// <summary>Waits for the message shown with all the parts and returns its raw report.</summary>
+        internal static string Report(params string[] parts)
+        {
+            Tuple<string, string> m = null;
+            App.Until(() => (m = Messages().FirstOrDefault(r => parts.All(r.Item1.Contains))) != null,
+                "the message " + string.Join(" ... ", parts));
+            return m.Item2;
+        }
+
+        internal static string[] Raw(string report)
+        {
+            return report.Split('|');
+        }
+
+        internal static int Row(BaseClassDocking window, string orderId, string column = "Order#")
+        {
+            C1FlexGrid g = App.Get<C1FlexGrid>(window, "grd");
+            for (int i = 1; i < g.Rows.Count; i++)
+            {
+                if (orderId.Equals(g[i, column])) return i;
+            }
+            return -1;
+        }
+    }
+}
