@@ -26,9 +26,18 @@ namespace Selvaria.Tests
             Outstanding outstanding = App.Form<Outstanding>();
             App.Until(() => Row(outstanding, f[11]) > 0, "the order in Outstanding");
 
-            App.Click("mnuSell");
+            App.Click("mnuTipSell");
             Assert.Equal("Order has been sent.", Submit(App.Form<Order>(), "OGDC", "C002", "100", "120"));
             Report("Sell Order # XALI", "Rejected  @ 120.00 for account # C002 Due to (Price outside the band 92.50 - 107.50)");
+
+            App.Click("mnuLbuyMF");
+            Submit(order, "HBL", "C001", "10", "101.00");
+            Report("Leverage Buy Order # XALI", "of 10 HBL Queued @ 101.00");
+            App.Click("mnuShort");
+            Submit(order, "HBL", "C002", "10", "103.50");
+            Report("Short Sell Order # XALI", "of 10 HBL Queued @ 103.50");
+            Assert.Equal(new[] { "1Y 1 LBUY-MF", "5N 0 SHORT" }, App.Received("~ORDER").Skip(2).Select(m => m.Split('|'))
+                .Select(m => string.Join(" ", m[3], m[10], App.Server.Exchange.Orders.Last(o => o.Price == double.Parse(m[7], System.Globalization.CultureInfo.InvariantCulture)).Side)));
         }
 
         [Fact]
