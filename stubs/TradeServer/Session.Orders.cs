@@ -76,6 +76,8 @@ namespace TradeServer
         /// </summary>
         void OnORDER(string[] f)
         {
+            // The rectification kinds (AER, AEM) act on trades, not on the book.
+            if (f[2] != "D" && f[2] != "F" && f[2] != "G") return;
             double qty = Num.D(f[5]), price = Num.D(f[7]);
             string side;
             SideCodes.TryGetValue(f[3], out side);
@@ -105,7 +107,7 @@ namespace TradeServer
             {
                 Exchange.Change(o, price, qty);
             }
-            else if (f[2] == "F")
+            else
             {
                 o.CancelId = Server.NewClientOrderId(User);
                 Exchange.Cancel(o);
