@@ -37,7 +37,9 @@ namespace Selvaria.Tests
                     throw new XunitException("timed out\n" + output);
                 }
                 p.WaitForExit();
-                if (p.ExitCode != 0)
+                // "passed" is printed once the test method returned; Mono may still crash while
+                // the process ends (in GDI+ teardown), so the exit code is not the verdict.
+                if (!output.ToString().Contains("\npassed"))
                 {
                     throw new XunitException(output.ToString());
                 }
@@ -81,6 +83,7 @@ namespace Selvaria.Tests
                 Type type = typeof(Child).Assembly.GetType(target[0], true);
                 object test = Activator.CreateInstance(type);
                 type.GetMethod(target[1], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(test, null);
+                Console.WriteLine();
                 Console.WriteLine("passed");
                 Console.Out.Flush();
                 Environment.Exit(0);
