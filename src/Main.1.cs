@@ -37,7 +37,7 @@ namespace Selvaria
         private ClientList oClientList;
         private CompletePosition oCompletePosition;
         private Dividend oDividend;
-        private ExchageStat oExchangeStat;
+        public ExchageStat oExchangeStat;
         private GraphHistory oGraphHistory;
         private GraphIntraday oGraphIntraday;
         private HeartBeat oHeartBeat;
@@ -45,13 +45,13 @@ namespace Selvaria
         private Holding oHolding;
         private Lock oLock;
         public MarketWatch oMarketWatch;
-        private MBP oMbp;
+        public MBP oMbp;
         private MessageWindows oMessageWindow;
         public NDMOrder oNDMOrder;
         private NDMOutstanding oNDMOutstanding;
         private NDMRequest oNDMRequest;
         private NDMSummary oNDMSummary;
-        private NAV oNav;
+        public NAV oNav;
         private NetEquity oNetEquity;
         private OpenOrder oOpenOrder;
         private OpenPosition oOpenPosition;
@@ -68,7 +68,7 @@ namespace Selvaria
         private TradeLog oTradeLog;
         private TradeMarginEq oTradeMarginEq;
         private TradingSummary oTradingSummary;
-        private WaterFall oWaterFall;
+        public WaterFall oWaterFall;
         private XPriceCalc oXPriceCalc;
         private Help ohelp;
         #endregion Windows
