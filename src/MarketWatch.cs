@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.ComponentModel;
-using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net.Sockets;
@@ -60,13 +59,13 @@ namespace Selvaria
             {
                 grdWatch.ColumnInfo = File.ReadAllText(ColumnInfoFile);
             }
-            initStyle();
             fillProfiles();
         }
 
         /// <summary>
-        /// The scheme's grid styles, the buy and sell colours of the quote columns and the blink
-        /// styles a changed quote cell gets for a second.
+        /// The scheme's grid styles (loaded after this window is created, so applied when it first
+        /// shows), the buy and sell colours of the quote columns and the blink styles a changed
+        /// quote cell gets for a second.
         /// </summary>
         private void initStyle()
         {
@@ -305,7 +304,7 @@ namespace Selvaria
         private void grdWatch_MouseDown(object sender, MouseEventArgs e)
         {
             HitTestInfo ht = grdWatch.HitTest(e.X, e.Y);
-            if (ht.Row < 1)
+            if (ht.Row < 1 || ht.Column < 0)
             {
                 return;
             }
@@ -439,6 +438,7 @@ namespace Selvaria
         #region Market-data connection
         private void MarketWatch_Load(object sender, EventArgs e)
         {
+            initStyle();
             try
             {
                 oSocket.Connect(Main.ServerIP, Properties.Settings.Default.MarketPort);

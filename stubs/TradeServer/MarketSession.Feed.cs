@@ -65,14 +65,14 @@ namespace TradeServer
             }
         }
 
-        /// <summary>~WFALL|: the day's trades so far, then each new one.</summary>
+        /// <summary>~WFALL|: the day's trades so far (the first time), then each new one.</summary>
         void OnWFALL(string[] f)
         {
-            waterfall = true;
-            foreach (Trade t in Exchange.Trades)
+            if (!waterfall)
             {
-                Send(Waterfall(t));
+                Exchange.Trades.ForEach(t => Send(Waterfall(t)));
             }
+            waterfall = true;
         }
 
         /// <summary>~INAVon|: every ETF's NAV now, then whenever one of its formation trades.</summary>

@@ -42,18 +42,17 @@ namespace Selvaria.Tests
             return App.Ui(() => Enumerable.Range(1, grid.Rows.Count - 1).FirstOrDefault(r => grid[r, "SYMBOL"] as string == symbol));
         }
 
-        /// <summary>A mouse click (or double click) on the cell, as the user makes it.</summary>
-        private static void ClickCell(C1FlexGrid grid, int row, string col, MouseButtons button = MouseButtons.Left, bool twice = false)
+        /// <summary>A mouse click on the cell, as the user makes it.</summary>
+        private static void ClickCell(C1FlexGrid grid, int row, string col, MouseButtons button = MouseButtons.Left)
         {
             App.Ui(() =>
             {
                 int c = grid.Cols[col].Index;
                 Point at = Enumerable.Range(0, grid.Height).SelectMany(y => Enumerable.Range(0, grid.Width / 4).Select(x => new Point(x * 4, y)))
                     .First(p => grid.HitTest(p.X, p.Y).Row == row && grid.HitTest(p.X, p.Y).Column == c);
-                var e = new MouseEventArgs(button, twice ? 2 : 1, at.X, at.Y, 0);
-                foreach (string m in twice ? new[] { "OnMouseDown", "OnMouseUp", "OnMouseDoubleClick" } : new[] { "OnMouseDown", "OnMouseUp" })
+                foreach (string m in new[] { "OnMouseDown", "OnMouseUp" })
                 {
-                    typeof(Control).GetMethod(m, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { e });
+                    Raise(grid, m, new MouseEventArgs(button, 1, at.X, at.Y, 0));
                 }
             });
         }
@@ -73,7 +72,7 @@ namespace Selvaria.Tests
             return grid;
         }
 
-        private static T Select<T>(C1FlexGrid watch, string symbol, string menu) where T : Form
+        private static T OpenFor<T>(C1FlexGrid watch, string symbol, string menu) where T : Form
         {
             ClickCell(watch, RowOf(watch, symbol), "LAST");
             App.Click(menu);
@@ -177,7 +176,7 @@ namespace Selvaria.Tests
             Stand.Order own;
             lock (App.Server.Sync) own = App.Server.Exchange.Orders.First(o => o.User == "ALI" && o.Symbol == "OGDC" && o.Side == "BUY");
             Main.htOrderno[own.Id.ToString()] = new[] { "C002", "OGDC", "BUY", "REG", own.Id.ToString(), own.ClientOrderId, "500", " ", "99.50" };
-            MBO mbo = Select<MBO>(watch, "OGDC", "mnuMBO");
+            MBO mbo = OpenFor<MBO>(watch, "OGDC", "mnuMBO");
             C1FlexGrid grid = Grid(mbo);
             Assert.Contains("~MBOLST|OGDC^REG,|", App.Received("~MBOLST"));
             App.Until(() => Cell(grid, 1, "BUYRATE") == "99.50" && Cell(grid, 2, "SELLRATE") == "101.00", "the depth of OGDC");
@@ -201,7 +200,7 @@ namespace Selvaria.Tests
             if (Child.Fork(this)) return;
             Main main = App.Start();
             C1FlexGrid watch = LoggedInWatch();
-            MBP mbp = Select<MBP>(watch, "OGDC", "mnuMBP");
+            MBP mbp = OpenFor<MBP>(watch, "OGDC", "mnuMBP");
             C1FlexGrid grid = Grid(mbp);
             Func<string, string> label = name => App.Ui(() => App.Get<Label>(mbp, name).Text);
             App.Until(() => Cell(grid, 1, "BUYPRICE") == "99.50" && label("lblUpper") != " ", "the levels of OGDC");
@@ -229,8 +228,8 @@ namespace Selvaria.Tests
             {
                 Place("SAR", "UBL", "BUY", 149.50 - i * 0.05, 10 * i);
             }
-            MBO mbo = Select<MBO>(watch, "UBL", "mnuMBO");
-            MBP mbp = Select<MBP>(watch, "UBL", "mnuMBP");
+            MBO mbo = OpenFor<MBO>(watch, "UBL", "mnuMBO");
+            MBP mbp = OpenFor<MBP>(watch, "UBL", "mnuMBP");
             C1FlexGrid mboGrid = Grid(mbo), mbpGrid = Grid(mbp);
             App.Until(() => Cell(mboGrid, 10, "BUYRATE") == "149.05" && Cell(mbpGrid, 10, "BUYPRICE") == "149.05", "ten rows of depth");
             Assert.Equal("650", Cell(mboGrid, 11, "BUYVOL"));
@@ -253,7 +252,7 @@ namespace Selvaria.Tests
 
             Place("SAR", "OGDC", "SELL", 99.50, 100);
             App.Until(() => Cell(grid, 1, "NAV") == "12.3792", "the NAV after OGDC traded lower");
-            MBO mbo = Select<MBO>(watch, "SELVETF", "mnuMBO");
+            MBO mbo = OpenFor<MBO>(watch, "SELVETF", "mnuMBO");
             App.Until(() => App.Get<Label>(mbo, "lblNav").Text == "NAV  12.3792", "the NAV in MBO");
         }
 
