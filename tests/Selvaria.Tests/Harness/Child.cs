@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
 using System.Text;
 using Xunit;
 using Xunit.Sdk;
@@ -70,6 +71,13 @@ namespace Selvaria.Tests
             return p;
         }
 
+        /// <summary>
+        /// Ends the child at once: at a normal exit Mono shuts System.Drawing down first and then
+        /// may finalize brushes and graphics the window painting left behind, which crashes it.
+        /// </summary>
+        [DllImport("libc")]
+        private static extern void _exit(int status);
+
         /// <summary>The child's entry: --run:Type::Method runs that method and exits 0, or 1 on failure.</summary>
         public static int Main(string[] args)
         {
@@ -83,7 +91,7 @@ namespace Selvaria.Tests
                 type.GetMethod(target[1], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(test, null);
                 Console.WriteLine("passed");
                 Console.Out.Flush();
-                Environment.Exit(0);
+                _exit(0);
             }
             catch (TargetInvocationException ex)
             {
