@@ -627,7 +627,7 @@ namespace Selvaria
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.grdWatch = NewGrid("grdWatch", "14,0,0,0,0,100,Columns:0{Width:75;Name:\"SYMBOL\";Caption:\"Symbol\";}\t"
+            this.grdWatch = NewGrid("grdWatch", "14,0,0,0,0,100,Columns:0{Width:95;Name:\"SYMBOL\";Caption:\"Symbol\";}\t"
                 + "1{Width:40;Name:\"MKT\";Caption:\"Mkt\";}\t2{Width:80;Name:\"BUYVOL\";Caption:\"Buy Vol\";TextAlign:RightCenter;}\t"
                 + "3{Width:65;Name:\"BUY\";Caption:\"Buy\";TextAlign:RightCenter;}\t4{Width:65;Name:\"SELL\";Caption:\"Sell\";TextAlign:RightCenter;}\t"
                 + "5{Width:80;Name:\"SELLVOL\";Caption:\"Sell Vol\";TextAlign:RightCenter;}\t6{Width:65;Name:\"LAST\";Caption:\"Last\";TextAlign:RightCenter;}\t"
