@@ -70,7 +70,7 @@ namespace Selvaria
         private ClientList oClientList;
         private CompletePosition oCompletePosition;
         private Dividend oDividend;
-        private ExchageStat oExchangeStat;
+        public ExchageStat oExchangeStat;
         private GraphHistory oGraphHistory;
         private GraphIntraday oGraphIntraday;
         private HeartBeat oHeartBeat;
@@ -78,13 +78,13 @@ namespace Selvaria
         private Holding oHolding;
         private Lock oLock;
         public MarketWatch oMarketWatch;
-        private MBP oMbp;
+        public MBP oMbp;
         private MessageWindows oMessageWindow;
         public NDMOrder oNDMOrder;
         private NDMOutstanding oNDMOutstanding;
         private NDMRequest oNDMRequest;
         private NDMSummary oNDMSummary;
-        private NAV oNav;
+        public NAV oNav;
         private NetEquity oNetEquity;
         private OpenOrder oOpenOrder;
         private OpenPosition oOpenPosition;
@@ -101,7 +101,7 @@ namespace Selvaria
         private TradeLog oTradeLog;
         private TradeMarginEq oTradeMarginEq;
         private TradingSummary oTradingSummary;
-        private WaterFall oWaterFall;
+        public WaterFall oWaterFall;
         private XPriceCalc oXPriceCalc;
         private Help ohelp;
         #endregion Windows
