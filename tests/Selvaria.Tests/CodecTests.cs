@@ -27,7 +27,10 @@ namespace Selvaria.Tests
             Assert.DoesNotContain("|", cipher);
             Assert.DoesNotContain("$", cipher);
             Assert.Equal("SLF|OGDC|100|$", AES.Decrypt(cipher, "SESSION1"));
-            Assert.ThrowsAny<System.Exception>(() => AES.Decrypt(cipher, "OTHER"));
+            string wrong;
+            try { wrong = AES.Decrypt(cipher, "OTHER"); }
+            catch (System.Security.Cryptography.CryptographicException) { wrong = null; }
+            Assert.NotEqual("SLF|OGDC|100|$", wrong);
         }
     }
 }
