@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
@@ -185,6 +186,37 @@ namespace Selvaria.Tests
             App.Ui(() => order.init("F", "KEL", "BUY", "Cancel Order", "LIMIT", "REG", "999", "XSAR000999", "3.21", "1000", "C001", " "));
             Submit(order, null, null, "1000", "3.21");
             Report("Order # XSAR000999", "Rejected", "Due to (Order not found)");
+        }
+
+        [Fact]
+        public void AnOwnOrderStandsOutInMboWhereItIsChangedAndCancelled()
+        {
+            if (Child.Fork(this)) return;
+            App.Start();
+            C1FlexGrid watch = MarketTests.LoggedInWatch();
+            App.Until(() => Main.ClientListComplete, "the client list");
+            Order order = Open("mnuBuy");
+            Submit(order, "OGDC", "C001", "100", "99.40");
+            string[] f = Raw(Report("Queued @ 99.40 for account # C001"));
+            C1FlexGrid grid = MarketTests.Grid(MarketTests.OpenFor<MBO>(watch, "OGDC", "mnuMBO"));
+            Func<string, int> row = id => App.Ui(() => Enumerable.Range(1, 10).FirstOrDefault(r => grid[r, "BUYORDER"] as string == id));
+            App.Until(() => row(f[10]) > 0, "the own order in MBO");
+            App.Ui(() => Assert.Equal(grid.Styles["myOrder"], grid.GetCellRange(row(f[10]), 1).Style));
+
+            MarketTests.ClickCell(grid, row(f[10]), "BUYRATE");
+            Point at = App.Ui(() => MarketTests.PointOf(grid, row(f[10]), "BUYRATE"));
+            MarketTests.Raise(grid, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, at.X, at.Y, 0));
+            App.Until(() => App.Get<Button>(order, "cmdSubmit").Text == "Change", "the change window");
+            Submit(order, null, null, "100", "99.45");
+            Report("changed", "99.45");
+            App.Until(() => MarketTests.Cell(grid, row(f[10]), "BUYRATE") == "99.45", "the changed order in MBO");
+
+            at = App.Ui(() => MarketTests.PointOf(grid, row(f[10]), "BUYRATE"));
+            MarketTests.Raise(grid, "OnMouseClick", new MouseEventArgs(MouseButtons.Right, 1, at.X, at.Y, 0));
+            App.Until(() => App.Get<Button>(order, "cmdSubmit").Text == "Cancel", "the cancel window");
+            Submit(order, null, null, "100", "99.45");
+            Report("Buy Order # " + f[11] + " of 100 OGDC Cancelled @ 99.45 for account # C001 by ALI");
+            App.Until(() => row(f[10]) == 0, "the cancelled order to leave MBO");
         }
 
         internal static void LogIn(string user)
