@@ -1,40 +1,31 @@
-using System;
 using System.Windows.Forms;
+using C1.Win.C1FlexGrid;
 
 namespace Selvaria
 {
-    public class NDMOutstanding : BaseClassDocking
+    /// <summary>
+    /// The pending negotiated deals: the rows of Outstanding with the counter TREC, listed by
+    /// ~CNDMOUTST each time the window shows and followed by the NDM reports. A double-click opens
+    /// the deal's cancel (AE1) in the negotiated order window.
+    /// </summary>
+    public class NDMOutstanding : Outstanding
     {
-        private System.ComponentModel.IContainer components = null;
-
-        public NDMOutstanding(Main me)
+        public NDMOutstanding(Main me) : base(me, "NDMOutstanding", "Negotiated Outstanding", "~CNDMOUTST|$")
         {
-            Me = me;
-            InitializeComponent();
+            grd.Cols.Count++;
+            grd.Cols[grd.Cols.Count - 1].Name = "Countra";
+            grd.Cols[grd.Cols.Count - 1].Caption = "Counter TREC";
+            grd.MouseDoubleClick += grd_MouseDoubleClick;
         }
 
-        public void update(string data)
+        private void grd_MouseDoubleClick(object sender, MouseEventArgs e)
         {
-            throw new NotImplementedException();
-        }
-
-        public void add(string msg)
-        {
-            throw new NotImplementedException();
-        }
-
-        public void remove(string orderId)
-        {
-            throw new NotImplementedException();
-        }
-
-        private void InitializeComponent()
-        {
-            this.SuspendLayout();
-            this.ClientSize = new System.Drawing.Size(600, 300);
-            this.Name = "NDMOutstanding";
-            this.Text = "Negotiated Outstanding";
-            this.ResumeLayout(false);
+            int r = grd.HitTest(e.X, e.Y).Row;
+            if (r < 1 || e.Button != MouseButtons.Left) return;
+            Row row = grd.Rows[r];
+            Me.oNDMOrder.init("AE1", "" + row["Symbol"], "" + row["Side"], "Cancle NDM Order", "LIMIT", "" + row["Market"], "" + row["kseOrder"],
+                "" + row["Order#"], "" + row["Price"], "" + row["Volume"], "" + row["Account#"], "", "" + row["Countra"]);
+            Me.openWindow(Me.oNDMOrder);
         }
     }
 }

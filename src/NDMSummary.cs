@@ -66,7 +66,7 @@ namespace Selvaria
                     ServicePointManager.DefaultConnectionLimit = 9999;
                     // A random query value makes each request URL different, so a cached copy of
                     // the page is not reused.
-                    templatesDefaultSales2 = templatesDefaultSales = webClient2.DownloadString("https://dps.psx.com.pk/nd-verification?" + new Random().Next().ToString());
+                    templatesDefaultSales2 = templatesDefaultSales = webClient2.DownloadString(Selvaria.Properties.Settings.Default.NDMSummaryUrl + "?" + new Random().Next().ToString());
                 }
                 // Takes the first tbody after the page start up to the first closing tbody, which
                 // is the accepted table. If either marker is missing, IndexOf returns -1 and

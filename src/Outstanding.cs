@@ -26,7 +26,7 @@ namespace Selvaria
             + "9{Width:100;Name:\"Status\";Caption:\"Status\";}\t10{Width:80;Name:\"kseOrder\";Caption:\"Exch. Order #\";}\t11{Width:90;Name:\"Order#\";Caption:\"Order #\";}\t";
 
         private System.ComponentModel.IContainer components = null;
-        private C1FlexGrid grd;
+        protected C1FlexGrid grd;
         private readonly string Request;
 
         public Outstanding(Main me) : this(me, "Outstanding", "Outstanding Orders", "~COUTSTANDING|$")
@@ -127,6 +127,7 @@ namespace Selvaria
             row["Remaining"] = col[7].Replace(".00", "");
             row["oType"] = col[16] == "4" ? "STOPLOSS" : col[16] == "J" ? "MIT" : "LIMIT";
             row["Status"] = col[14];
+            row["Countra"] = col[4];
             row["kseOrder"] = col[10];
             row["Order#"] = col[11];
             row.Style = grd.Styles[col[15]];

@@ -25,6 +25,7 @@ namespace Selvaria
         private TextBox txtClient;
         private TextBox txtNumber;
         private Button cmdRefresh;
+        private Button cmdPrint;
         private Label label3;
         private Label lblCount;
         private CheckBox chkAll;
@@ -246,6 +247,8 @@ namespace Selvaria
                 cmdCancelSelected.ForeColor = cmdRefresh.ForeColor;
                 cmbSelltoShort.BackColor = cmdRefresh.BackColor;
                 cmbSelltoShort.ForeColor = cmdRefresh.ForeColor;
+                cmdPrint.BackColor = cmdRefresh.BackColor;
+                cmdPrint.ForeColor = cmdRefresh.ForeColor;
 
                 lblCount.Text = "   ";
                 txtType.SelectedIndex = 0;
@@ -503,9 +506,9 @@ namespace Selvaria
         {
             for (int i = 1; i < ((RowColCollection)grd.Rows).Count; i++)
             {
-                // Writes 0 or 1 into every row's Selected cell, including rows that update left
+                // Writes the tick into every row's Selected cell, including rows that update left
                 // blank.
-                grd[i, "Selected"] = Convert.ToInt32(chkAll.Checked);
+                grd[i, "Selected"] = chkAll.Checked;
             }
         }
 
@@ -624,6 +627,15 @@ namespace Selvaria
                 // Unticking chkAll runs its handler, which clears Selected on every row.
                 chkAll.Checked = false;
             }
+        }
+
+        /// <summary>
+        /// Shows the list in the print preview; printing it from there goes through grd_BeginPrint.
+        /// </summary>
+        private void cmdPrint_Click(object sender, EventArgs e)
+        {
+            printPreviewDialog1.Document = grd.PrintParameters.PrintDocument;
+            printPreviewDialog1.ShowDialog();
         }
 
         private void grd_BeginPrint(object sender, PrintEventArgs e)
@@ -828,6 +840,7 @@ namespace Selvaria
             this.cmbSelltoShort = new System.Windows.Forms.Button();
             this.selvaria1 = new Selvaria.pk.alravia.Selvaria();
             cmdRefresh = new System.Windows.Forms.Button();
+            this.cmdPrint = new System.Windows.Forms.Button();
             this.panel1.SuspendLayout();
             this.pnlCTC.SuspendLayout();
             this.pnlSTS.SuspendLayout();
@@ -863,6 +876,16 @@ namespace Selvaria
             cmdRefresh.Text = "&Refresh";
             cmdRefresh.UseVisualStyleBackColor = false;
             cmdRefresh.Click += new System.EventHandler(this.cmdRefresh_Click);
+            // 
+            // cmdPrint
+            // 
+            this.cmdPrint.Font = cmdRefresh.Font;
+            this.cmdPrint.Location = new System.Drawing.Point(451, 26);
+            this.cmdPrint.Name = "cmdPrint";
+            this.cmdPrint.Size = new System.Drawing.Size(61, 23);
+            this.cmdPrint.TabIndex = 12;
+            this.cmdPrint.Text = "&Print";
+            this.cmdPrint.Click += new System.EventHandler(this.cmdPrint_Click);
             // 
             // panel1
             // 
@@ -998,6 +1021,7 @@ namespace Selvaria
             this.grp1.Controls.Add(this.txtType);
             this.grp1.Controls.Add(this.txtNumber);
             this.grp1.Controls.Add(cmdRefresh);
+            this.grp1.Controls.Add(this.cmdPrint);
             this.grp1.Dock = System.Windows.Forms.DockStyle.Top;
             this.grp1.Location = new System.Drawing.Point(0, 0);
             this.grp1.Name = "grp1";

@@ -1,5 +1,5 @@
 // Stand-in trading server for Selvaria: the exchange it simulates, with one order book per symbol
-// and market, price-time matching and the day's trades.
+// and market, price-time matching, the negotiated deals between brokers and the day's trades.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -34,26 +34,34 @@ namespace TradeServer
     /// An order. Type is LIMIT, STOPLOSS or MIT; Status is the terminal's report text: "queued",
     /// "Accepted" (a stop-loss or MIT order waiting for its trigger), "activated", "changed",
     /// "partially filled", "filled" or "canceled". CancelId is the client order id of the cancel
-    /// request, the order's own when the exchange cancelled it by itself.
+    /// request, the order's own when the exchange cancelled it by itself. A negotiated deal (market
+    /// NDM) names the other broker (Counterparty, its TREC code) and its settlement date; the
+    /// counterparty may have "declined" it.
     /// </summary>
     public class Order
     {
         public long Id;
-        public string ClientOrderId, User, Client, Symbol, Market, Side, Type = "LIMIT", Status = "queued", CancelId = "";
+        public string ClientOrderId, User, Client, Symbol, Market, Side, Type = "LIMIT", Status = "queued", CancelId = "", Counterparty = "";
         public double Price, Qty, Remaining, LastQty, LastPrice;
-        public DateTime Time;
+        public DateTime Time, Settlement;
 
         public bool Buy { get { return Side == "BUY" || Side.StartsWith("LBUY"); } }
 
-        /// <summary>Resting in the book or waiting for its trigger.</summary>
-        public bool Open { get { return Status != "filled" && Status != "canceled"; } }
+        /// <summary>Resting in the book, waiting for its trigger or, a deal, for the counterparty.</summary>
+        public bool Open { get { return Status != "filled" && Status != "canceled" && Status != "declined"; } }
+
+        public Order Copy()
+        {
+            return (Order)MemberwiseClone();
+        }
 
         public bool CanceledByExchange { get { return Status == "canceled" && CancelId == ClientOrderId; } }
     }
 
+    /// <summary>A trade; a rectified one is booked again under a new ticket and keeps the one it had (OldTicket).</summary>
     public class Trade
     {
-        public long Ticket;
+        public long Ticket, OldTicket;
         public string Symbol, Market;
         public double Price, Qty;
         public DateTime Time;
@@ -74,6 +82,8 @@ namespace TradeServer
         /// <summary>Stop-loss and MIT orders waiting for the last price to reach theirs.</summary>
         public readonly List<Order> Waiting = new List<Order>();
         public readonly List<Trade> Trades = new List<Trade>();
+        /// <summary>Negotiated deals offered to another broker, until accepted, declined or cancelled.</summary>
+        public readonly List<Order> Deals = new List<Order>();
         /// <summary>[CAPS] market|upper %|lower %|minimum move: the day's price band.</summary>
         public readonly Dictionary<string, double[]> Caps = new Dictionary<string, double[]>();
         /// <summary>Ends the trading day at the data file's close time, once a session scheduled it.</summary>
@@ -237,36 +247,93 @@ namespace TradeServer
                     Qty = Math.Min(bid.Remaining, ask.Remaining), Time = DateTime.UtcNow,
                     BuyOrder = bid, SellOrder = ask
                 };
-                foreach (Order o in new[] { bid, ask })
-                {
-                    o.Remaining -= t.Qty;
-                    o.LastQty = t.Qty;
-                    o.LastPrice = t.Price;
-                    o.Status = o.Remaining == 0 ? "filled" : "partially filled";
-                    if (o.Remaining == 0)
-                    {
-                        book.Bids.Remove(o);
-                        book.Asks.Remove(o);
-                    }
-                }
-                Symbol s;
-                if (Symbols.TryGetValue(symbol, out s))
-                {
-                    if (s.Trades == 0) s.Open = s.High = s.Low = t.Price;
-                    s.Last = t.Price;
-                    s.High = Math.Max(s.High, t.Price);
-                    s.Low = Math.Min(s.Low, t.Price);
-                    s.Volume += (long)t.Qty;
-                    s.Value += t.Qty * t.Price;
-                    s.LastVol = t.Qty;
-                    s.LastTime = t.Time.ToString("HH:mm:ss");
-                    s.Trades++;
-                }
-                Trades.Add(t);
-                OrderChanged(bid);
-                OrderChanged(ask);
-                Traded(t);
+                Record(t, book);
             }
+        }
+
+        /// <summary>
+        /// Fills both orders by the trade (taking a filled one out of the book, if any) and books
+        /// it; a trade in the book also moves the symbol's day.
+        /// </summary>
+        private void Record(Trade t, Book book)
+        {
+            foreach (Order o in new[] { t.BuyOrder, t.SellOrder })
+            {
+                o.Remaining -= t.Qty;
+                o.LastQty = t.Qty;
+                o.LastPrice = t.Price;
+                o.Status = o.Remaining == 0 ? "filled" : "partially filled";
+                if (o.Remaining == 0 && book != null)
+                {
+                    book.Bids.Remove(o);
+                    book.Asks.Remove(o);
+                }
+            }
+            Symbol s;
+            if (book != null && Symbols.TryGetValue(t.Symbol, out s))
+            {
+                if (s.Trades == 0) s.Open = s.High = s.Low = t.Price;
+                s.Last = t.Price;
+                s.High = Math.Max(s.High, t.Price);
+                s.Low = Math.Min(s.Low, t.Price);
+                s.Volume += (long)t.Qty;
+                s.Value += t.Qty * t.Price;
+                s.LastVol = t.Qty;
+                s.LastTime = t.Time.ToString("HH:mm:ss");
+                s.Trades++;
+            }
+            Trades.Add(t);
+            OrderChanged(t.BuyOrder);
+            OrderChanged(t.SellOrder);
+            Traded(t);
+        }
+
+        /// <summary>A negotiated deal offered to its counterparty; it trades once accepted (Settle).</summary>
+        public void Propose(Order deal)
+        {
+            deal.Id = ++nextOrderId;
+            deal.Remaining = deal.Qty;
+            deal.Time = DateTime.UtcNow;
+            Deals.Add(deal);
+            OrderChanged(deal);
+        }
+
+        /// <summary>Ends a deal without a trade: "canceled" by its proposer, "declined" by the counterparty.</summary>
+        public void Withdraw(Order deal, string status)
+        {
+            Deals.Remove(deal);
+            deal.Status = status;
+            OrderChanged(deal);
+        }
+
+        /// <summary>The counterparty's acceptance: both sides trade the whole deal at its price, outside the book.</summary>
+        public void Settle(Order deal, Order acceptance)
+        {
+            Deals.Remove(deal);
+            acceptance.Id = ++nextOrderId;
+            acceptance.Remaining = acceptance.Qty;
+            acceptance.Time = DateTime.UtcNow;
+            Record(new Trade
+            {
+                Ticket = ++nextTicket, Symbol = deal.Symbol, Market = deal.Market, Price = deal.Price, Qty = deal.Qty,
+                Time = acceptance.Time, BuyOrder = deal.Buy ? deal : acceptance, SellOrder = deal.Buy ? acceptance : deal
+            }, null);
+        }
+
+        /// <summary>
+        /// Puts the changed copy of one of its orders (another client or side) in the trade, which
+        /// is booked again under a new ticket in its place.
+        /// </summary>
+        public Trade Rectify(Trade t, Order was, Order now)
+        {
+            Trade n = new Trade
+            {
+                Ticket = ++nextTicket, OldTicket = t.Ticket, Symbol = t.Symbol, Market = t.Market, Price = t.Price,
+                Qty = t.Qty, Time = t.Time, BuyOrder = t.BuyOrder == was ? now : t.BuyOrder,
+                SellOrder = t.SellOrder == was ? now : t.SellOrder
+            };
+            Trades[Trades.IndexOf(t)] = n;
+            return n;
         }
 
         /// <summary>

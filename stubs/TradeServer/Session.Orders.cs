@@ -53,16 +53,16 @@ namespace TradeServer
         }
 
         /// <summary>
-        /// ~OrderPlace|account|kind|market||quantity|price|remaining|last fill quantity|last fill
-        /// price|exchange order no|client order id|symbol|UTC time|status|side|order type code|
-        /// market|client order id of the cancel request. Kind I: the order is open, E: filled, C:
-        /// cancelled, R: rejected (the status holds the reason).
+        /// ~OrderPlace|account|kind|market|counterparty of a deal|quantity|price|remaining|last fill
+        /// quantity|last fill price|exchange order no|client order id|symbol|UTC time|status|side|
+        /// order type code|market|client order id of the cancel request. Kind I: the order is open,
+        /// E: filled, C: cancelled, R: rejected (the status holds the reason).
         /// </summary>
         private static string ReportOf(Order o, string kind, DateTime time)
         {
             string code;
             TypeCodes.TryGetValue(o.Type, out code);
-            return string.Join("|", "~OrderPlace", o.Client, kind, o.Market, "", Num.S(o.Qty), Num.S(o.Price),
+            return string.Join("|", "~OrderPlace", o.Client, kind, o.Market, o.Counterparty, Num.S(o.Qty), Num.S(o.Price),
                 Num.S(o.Remaining), Num.S(o.LastQty), Num.S(o.LastPrice), o.Id.ToString(), o.ClientOrderId, o.Symbol,
                 time.ToString("yyyyMMdd-HH:mm:ss.fff"), o.Status, o.Side.StartsWith("LBUY") ? "LBUY" : o.Side, code,
                 o.Market, o.CancelId);
@@ -77,7 +77,11 @@ namespace TradeServer
         void OnORDER(string[] f)
         {
             // The rectification kinds (AER, AEM) act on trades, not on the book.
-            if (f[2] != "D" && f[2] != "F" && f[2] != "G") return;
+            if (f[2] != "D" && f[2] != "F" && f[2] != "G")
+            {
+                Rectify(f);
+                return;
+            }
             double qty = Num.D(f[5]), price = Num.D(f[7]);
             string side;
             SideCodes.TryGetValue(f[3], out side);
@@ -221,7 +225,8 @@ namespace TradeServer
             Server.Clients.TryGetValue(o.Client, out c);
             return string.Join("|", o.Client, t.Symbol, Num.S(t.Qty, "0"), Num.S(t.Price),
                 o.Side.StartsWith("LBUY") ? "LBUY" : o.Side, ExchangeTime(t.Time).ToString(timeFormat), t.Market,
-                o.ClientOrderId, Seq(side).ToString(), "", "", t.Ticket.ToString(), c == null ? "" : c.Dealer, "") + "*";
+                o.ClientOrderId, Seq(side).ToString(), "", "", t.Ticket.ToString(), c == null ? "" : c.Dealer,
+                t.OldTicket == 0 ? "" : t.OldTicket.ToString()) + "*";
         }
     }
 }
