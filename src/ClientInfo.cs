@@ -1,30 +1,32 @@
-using System;
-using System.Windows.Forms;
-
 namespace Selvaria
 {
-    public class ClientInfo : BaseClassDocking
+    /// <summary>A client's details as the broker keeps them (~CLIENTINFO).</summary>
+    public class ClientInfo : ClientWindow
     {
-        private System.ComponentModel.IContainer components = null;
+        private const string Columns = "2,0,0,0,0,100,Columns:0{Width:120;Name:\"Item\";Caption:\"Detail\";}\t1{Width:330;Name:\"Value\";Caption:\"Value\";}\t";
+        private static readonly string[] Items = { "Client Code", "KATS Code", "Title", "Dealer", "CNIC", "E-mail", "Mobile", "Address" };
 
-        public ClientInfo(Main me)
+        public ClientInfo(Main me) : base(me, "ClientInfo", "Client Information", Columns)
         {
-            Me = me;
-            InitializeComponent();
         }
 
+        protected override void Request(string client)
+        {
+            Me.send("~CLIENTINFO|" + client + "$");
+        }
+
+        /// <summary>The whole frame: ~CLIENTINFO|code|kats|title|dealer|CNIC|e-mail|mobile|address</summary>
         public void update(string msg)
         {
-            throw new NotImplementedException();
-        }
-
-        private void InitializeComponent()
-        {
-            this.SuspendLayout();
-            this.ClientSize = new System.Drawing.Size(600, 300);
-            this.Name = "ClientInfo";
-            this.Text = "Client Information";
-            this.ResumeLayout(false);
+            string[] f = msg.Split('|');
+            Outstanding.Run(this, () =>
+            {
+                grd.Rows.Count = 1;
+                for (int i = 0; i < Items.Length; i++)
+                {
+                    AddRow(Items[i], f[i + 1]);
+                }
+            });
         }
     }
 }

@@ -228,11 +228,14 @@ namespace Selvaria
         }
 
         /// <summary>
-        /// Makes the client the selected one and asks for its net equity and holding.
+        /// Makes the client the selected one, which the net equity and statement windows follow,
+        /// and asks for its net equity and holding.
         /// </summary>
         public void SetSelectedClient(string client)
         {
             Para.SelectedClient = client;
+            if (oNetEquity != null) oNetEquity.setClient(client);
+            if (oStatement != null) oStatement.setClient(client);
             send("~EQUATION|" + client + "$" + "~HOLDING|" + client + "$");
         }
         #endregion Communication
@@ -290,7 +293,7 @@ namespace Selvaria
         private System.Windows.Forms.ToolStripMenuItem mnuWaterFall;
         private System.Windows.Forms.ToolStripMenuItem mnuPriceList;
         private System.Windows.Forms.ToolStripMenuItem mnuServices;
-        private System.Windows.Forms.ToolStripMenuItem mnuHoldingColor;
+        internal System.Windows.Forms.ToolStripMenuItem mnuHoldingColor;
         private System.Windows.Forms.ToolStripMenuItem mnuTickerVisible;
         private System.Windows.Forms.ToolStripMenuItem mnuFullScreen;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;

@@ -1102,6 +1102,8 @@ namespace Selvaria
 
         private void mnuChkChange_Click(object sender, EventArgs e)
         {
+            if (oHolding != null) oHolding.Colour();
+            if (oSymbolPortFolio != null) oSymbolPortFolio.Colour();
         }
 
         private void settingsToolStripMenuItem_Click(object sender, EventArgs e)
