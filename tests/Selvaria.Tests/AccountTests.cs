@@ -251,6 +251,7 @@ namespace Selvaria.Tests
         {
             if (Child.Fork(this)) return;
             LogIn("C001");
+            App.Ui(() => Assert.True(App.Get<ToolStripMenuItem>(App.Main, "mnuCashWithdrawal").Available));
             WithDrawalRequest window = Window<WithDrawalRequest>("mnuCashWithdrawal");
             C1FlexGrid grd = App.Get<C1FlexGrid>(window, "grd");
             Label balance = App.Get<Label>(window, "lblBalance");
