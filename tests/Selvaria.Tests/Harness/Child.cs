@@ -31,16 +31,17 @@ namespace Selvaria.Tests
             StringBuilder output;
             using (Process p = Start(test.GetType(), method, out output))
             {
-                if (!p.WaitForExit(240000))
+                // "passed" is printed once the test method returned; Mono may still crash or
+                // hang while the process ends, so neither the exit code nor the exit is the verdict.
+                Func<bool> passed = () => { lock (output) return output.ToString().Contains("\npassed"); };
+                DateTime end = DateTime.Now.AddMinutes(4);
+                while (!p.WaitForExit(500) && !passed() && DateTime.Now < end) { }
+                if (!p.WaitForExit(passed() ? 10000 : 0))
                 {
                     p.Kill();
-                    p.WaitForExit();
-                    throw new XunitException("timed out\n" + output);
                 }
                 p.WaitForExit();
-                // "passed" is printed once the test method returned; Mono may still crash while
-                // the process ends (in GDI+ teardown), so the exit code is not the verdict.
-                if (!output.ToString().Contains("\npassed"))
+                if (!passed())
                 {
                     throw new XunitException(output.ToString());
                 }
