@@ -243,6 +243,7 @@ namespace Selvaria
 							}
 							lastVol = iVol;
 						}
+						grdClientList.Rows.Count = cl + 1;
 					}
 					catch (Exception ec)
 					{

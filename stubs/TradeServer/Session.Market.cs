@@ -51,8 +51,8 @@ namespace TradeServer
         /// <summary>
         /// EXG-STAT|advances;declines;unchanged|index;current;volume;value;high;low;change|...: how
         /// many symbols are above, below and at their previous close, then each [INDEXES] index:
-        /// its previous close moved as its members' market value (shares x price), with the day's
-        /// high and low found by replaying the day's trades, and its members' volume and value.
+        /// its level now, with the day's high and low found by replaying the day's trades
+        /// (IndexLevels), and its members' volume and value.
         /// </summary>
         private string IndexStatistics()
         {
@@ -61,22 +61,38 @@ namespace TradeServer
                 all.Count(s => s.Last < s.PrevClose), all.Count(s => s.Last == s.PrevClose)));
             foreach (string[] index in Server.Data["INDEXES"])
             {
-                List<Symbol> members = index[2] == "" ? all : index[2].Split(',').Select(c => Exchange.Symbols[c]).ToList();
-                Dictionary<string, double> price = members.ToDictionary(s => s.Code, s => s.PrevClose);
-                double previous = Num.D(index[1]), baseValue = members.Sum(s => s.Shares * s.PrevClose);
-                Func<double> level = () => previous * members.Sum(s => s.Shares * price[s.Code]) / baseValue;
-                double high = previous, low = previous;
-                foreach (Trade t in Exchange.Trades.Where(t => price.ContainsKey(t.Symbol)))
-                {
-                    price[t.Symbol] = t.Price;
-                    high = Math.Max(high, level());
-                    low = Math.Min(low, level());
-                }
-                double current = level();
+                List<Symbol> members = Members(index);
+                double previous = Num.D(index[1]);
+                List<double> levels = IndexLevels(index).Select(l => l.Item2).ToList();
+                double current = levels.DefaultIfEmpty(previous).Last();
                 sb.Append(string.Join(";", index[0], Num.S(current), members.Sum(s => s.Volume), Num.S(members.Sum(s => s.Value)),
-                    Num.S(high), Num.S(low), Num.S(current - previous))).Append('|');
+                    Num.S(levels.Concat(new[] { previous }).Max()), Num.S(levels.Concat(new[] { previous }).Min()), Num.S(current - previous))).Append('|');
             }
             return sb.ToString();
+        }
+
+        /// <summary>The symbols of an [INDEXES] index (all when none are named).</summary>
+        private List<Symbol> Members(string[] index)
+        {
+            return index[2] == "" ? Exchange.Symbols.Values.ToList() : index[2].Split(',').Select(c => Exchange.Symbols[c]).ToList();
+        }
+
+        /// <summary>
+        /// Each of the day's trades of the index's members with the index level after it: its
+        /// previous close moved as its members' market value (shares x price).
+        /// </summary>
+        private List<Tuple<Trade, double>> IndexLevels(string[] index)
+        {
+            List<Symbol> members = Members(index);
+            Dictionary<string, double> price = members.ToDictionary(s => s.Code, s => s.PrevClose);
+            double previous = Num.D(index[1]), baseValue = members.Sum(s => s.Shares * s.PrevClose);
+            List<Tuple<Trade, double>> levels = new List<Tuple<Trade, double>>();
+            foreach (Trade t in Exchange.Trades.Where(t => price.ContainsKey(t.Symbol)))
+            {
+                price[t.Symbol] = t.Price;
+                levels.Add(Tuple.Create(t, previous * members.Sum(s => s.Shares * price[s.Code]) / baseValue));
+            }
+            return levels;
         }
     }
 }

@@ -1,6 +1,6 @@
 // Stand-in trading server for Selvaria: what the terminal's message window, tray notices and web
-// links get from the server: the market state, price-lock alerts, the day's announcements and
-// board meetings ([ANNOUNCEMENTS]), and the analytics and web-portal addresses ([PORTALS]).
+// links get from the server: the market state (the price-lock alerts come with the market view,
+// Session.Market.cs), the day's announcements and board meetings ([ANNOUNCEMENTS]), and the analytics and web-portal addresses ([PORTALS]).
 using System;
 using System.Linq;
 using System.Text;
@@ -35,28 +35,10 @@ namespace TradeServer
             }
         }
 
-        /// <summary>The state of the market, and from now on the price-lock alerts.</summary>
+        /// <summary>The state of the market.</summary>
         void Welcome1MarketState()
         {
             SendMarketState();
-            Exchange.Traded += PriceLock;
-        }
-
-        /// <summary>
-        /// A trade at the top of the day's price band locks the symbol's price at its cap (~ULA), one
-        /// at the bottom at its floor (~LLA).
-        /// </summary>
-        private void PriceLock(Trade t)
-        {
-            if (Closed)
-            {
-                Exchange.Traded -= PriceLock;
-                return;
-            }
-            Symbol s;
-            if (!Exchange.Symbols.TryGetValue(t.Symbol, out s)) return;
-            if (t.Price >= Exchange.Upper(s, t.Market)) Send("~ULA|" + t.Symbol + "|" + Num.S(t.Price));
-            else if (t.Price <= Exchange.Lower(s, t.Market)) Send("~LLA|" + t.Symbol + "|" + Num.S(t.Price));
         }
 
         /// <summary>

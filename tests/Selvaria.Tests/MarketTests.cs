@@ -13,7 +13,7 @@ namespace Selvaria.Tests
     public class MarketTests
     {
         /// <summary>An order of another participant at the stand-in's exchange.</summary>
-        private static Stand.Order Place(string user, string symbol, string side, double price, double qty)
+        internal static Stand.Order Place(string user, string symbol, string side, double price, double qty)
         {
             lock (App.Server.Sync)
             {
@@ -27,32 +27,32 @@ namespace Selvaria.Tests
             }
         }
 
-        private static C1FlexGrid Grid(object window, string name = null)
+        internal static C1FlexGrid Grid(object window, string name = null)
         {
             return App.Ui(() => App.All<C1FlexGrid>((Control)window).First(g => name == null || g.Name == name));
         }
 
-        private static string Cell(C1FlexGrid grid, int row, string col)
+        internal static string Cell(C1FlexGrid grid, int row, string col)
         {
             return App.Ui(() => grid[row, col] as string);
         }
 
-        private static int RowOf(C1FlexGrid grid, string symbol)
+        internal static int RowOf(C1FlexGrid grid, string symbol)
         {
             return App.Ui(() => Enumerable.Range(1, grid.Rows.Count - 1).FirstOrDefault(r => grid[r, "SYMBOL"] as string == symbol));
         }
 
-        /// <summary>A mouse click on the cell, as the user makes it.</summary>
-        private static void ClickCell(C1FlexGrid grid, int row, string col, MouseButtons button = MouseButtons.Left)
+        /// <summary>A mouse click (or double click) on the cell, as the user makes it.</summary>
+        internal static void ClickCell(C1FlexGrid grid, int row, string col, MouseButtons button = MouseButtons.Left, bool twice = false)
         {
             App.Ui(() =>
             {
                 int c = grid.Cols[col].Index;
                 Point at = Enumerable.Range(0, grid.Height).SelectMany(y => Enumerable.Range(0, grid.Width / 4).Select(x => new Point(x * 4, y)))
                     .First(p => grid.HitTest(p.X, p.Y).Row == row && grid.HitTest(p.X, p.Y).Column == c);
-                foreach (string m in new[] { "OnMouseDown", "OnMouseUp" })
+                foreach (string m in twice ? new[] { "OnMouseDown", "OnMouseUp", "OnMouseDoubleClick" } : new[] { "OnMouseDown", "OnMouseUp" })
                 {
-                    Raise(grid, m, new MouseEventArgs(button, 1, at.X, at.Y, 0));
+                    Raise(grid, m, new MouseEventArgs(button, twice ? 2 : 1, at.X, at.Y, 0));
                 }
             });
         }
@@ -64,7 +64,7 @@ namespace Selvaria.Tests
         }
 
         /// <summary>Logs in and waits for the watch to show the stand-in's quotes.</summary>
-        private static C1FlexGrid LoggedInWatch()
+        internal static C1FlexGrid LoggedInWatch()
         {
             App.Login("ALI");
             C1FlexGrid grid = Grid(App.Get<MarketWatch>(App.Main, "oMarketWatch"));
@@ -72,7 +72,7 @@ namespace Selvaria.Tests
             return grid;
         }
 
-        private static T OpenFor<T>(C1FlexGrid watch, string symbol, string menu) where T : Form
+        internal static T OpenFor<T>(C1FlexGrid watch, string symbol, string menu) where T : Form
         {
             ClickCell(watch, RowOf(watch, symbol), "LAST");
             App.Click(menu);
