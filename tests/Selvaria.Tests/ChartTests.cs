@@ -1,6 +1,5 @@
 extern alias server;
 using System;
-using System.Data;
 using System.IO;
 using System.Linq;
 using System.Net.Sockets;
@@ -184,7 +183,7 @@ namespace Selvaria.Tests
             Assert.True(File.Exists(Main.GlobalPath + "/Data/" + DateTime.Now.ToString("yyyyMMdd-") + "History.xml"));
 
             App.Ui(() => App.Get<ToolStripSplitButton>(main, "lblSymbol").PerformButtonClick());
-            App.Until(() => grid.Rows.Count == 6 && App.Ui(() => grid[5, 4]).Equals(45000.0), "the history of KSE100");
+            App.Until(() => grid.Rows.Count == 6 && grid[5, 4].Equals(45000.0), "the history of KSE100");
             App.Click("mnuTipHistory");
             App.Until(() => App.Received("~HGRAPH|OGDC|na|na").Length == 2 && grid.Rows.Count == 11, "OGDC again, older days from the cache");
         }
