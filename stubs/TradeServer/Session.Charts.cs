@@ -57,10 +57,10 @@ namespace TradeServer
         }
 
         /// <summary>
-        /// ~T25|VOLUME (GAINERS, LOSERS, UPPER, LOWER): up to 25 symbols, those traded most, those
-        /// that gained or lost most since the previous close, or those whose last trade reached the
-        /// top (bottom) of the price band, the most traded first, as symbol|change|previous close|
-        /// last|volume|trades records, each ending with '*'.
+        /// ~T25|VOLUME (GAINERS, LOSERS, UPPER, LOWER): up to 25 symbols as symbol|change|previous
+        /// close|last|volume|trades records, each ending with '*': the traded ones by volume, those
+        /// above (below) their previous close by change, or those whose last trade is at the top
+        /// (bottom) of the price band by volume.
         /// </summary>
         void OnT25(string[] f)
         {

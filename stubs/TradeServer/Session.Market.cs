@@ -65,8 +65,9 @@ namespace TradeServer
                 double previous = Num.D(index[1]);
                 List<double> levels = IndexLevels(index).Select(l => l.Item2).ToList();
                 double current = levels.DefaultIfEmpty(previous).Last();
+                levels.Add(previous);
                 sb.Append(string.Join(";", index[0], Num.S(current), members.Sum(s => s.Volume), Num.S(members.Sum(s => s.Value)),
-                    Num.S(levels.Concat(new[] { previous }).Max()), Num.S(levels.Concat(new[] { previous }).Min()), Num.S(current - previous))).Append('|');
+                    Num.S(levels.Max()), Num.S(levels.Min()), Num.S(current - previous))).Append('|');
             }
             return sb.ToString();
         }
