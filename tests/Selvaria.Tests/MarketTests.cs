@@ -13,7 +13,7 @@ namespace Selvaria.Tests
     public class MarketTests
     {
         /// <summary>An order of another participant at the stand-in's exchange.</summary>
-        private static Stand.Order Place(string user, string symbol, string side, double price, double qty)
+        internal static Stand.Order Place(string user, string symbol, string side, double price, double qty)
         {
             lock (App.Server.Sync)
             {
@@ -42,15 +42,15 @@ namespace Selvaria.Tests
             return App.Ui(() => Enumerable.Range(1, grid.Rows.Count - 1).FirstOrDefault(r => grid[r, "SYMBOL"] as string == symbol));
         }
 
-        /// <summary>A mouse click on the cell, as the user makes it.</summary>
-        internal static void ClickCell(C1FlexGrid grid, int row, string col, MouseButtons button = MouseButtons.Left)
+        /// <summary>A mouse click (or double click) on the cell, as the user makes it.</summary>
+        internal static void ClickCell(C1FlexGrid grid, int row, string col, MouseButtons button = MouseButtons.Left, bool twice = false)
         {
             App.Ui(() =>
             {
                 Point at = PointOf(grid, row, col);
-                foreach (string m in new[] { "OnMouseDown", "OnMouseUp" })
+                foreach (string m in twice ? new[] { "OnMouseDown", "OnMouseUp", "OnMouseDoubleClick" } : new[] { "OnMouseDown", "OnMouseUp" })
                 {
-                    Raise(grid, m, new MouseEventArgs(button, 1, at.X, at.Y, 0));
+                    Raise(grid, m, new MouseEventArgs(button, twice ? 2 : 1, at.X, at.Y, 0));
                 }
             });
         }

@@ -203,15 +203,13 @@ namespace Selvaria.Tests
             App.Until(() => row(f[10]) > 0, "the own order in MBO");
             App.Ui(() => Assert.Equal(grid.Styles["myOrder"], grid.GetCellRange(row(f[10]), 1).Style));
 
-            MarketTests.ClickCell(grid, row(f[10]), "BUYRATE");
-            Point at = App.Ui(() => MarketTests.PointOf(grid, row(f[10]), "BUYRATE"));
-            MarketTests.Raise(grid, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, at.X, at.Y, 0));
+            MarketTests.ClickCell(grid, row(f[10]), "BUYRATE", MouseButtons.Left, true);
             App.Until(() => App.Get<Button>(order, "cmdSubmit").Text == "Change", "the change window");
             Submit(order, null, null, "100", "99.45");
             Report("changed", "99.45");
             App.Until(() => MarketTests.Cell(grid, row(f[10]), "BUYRATE") == "99.45", "the changed order in MBO");
 
-            at = App.Ui(() => MarketTests.PointOf(grid, row(f[10]), "BUYRATE"));
+            Point at = App.Ui(() => MarketTests.PointOf(grid, row(f[10]), "BUYRATE"));
             MarketTests.Raise(grid, "OnMouseClick", new MouseEventArgs(MouseButtons.Right, 1, at.X, at.Y, 0));
             App.Until(() => App.Get<Button>(order, "cmdSubmit").Text == "Cancel", "the cancel window");
             Submit(order, null, null, "100", "99.45");
