@@ -193,8 +193,7 @@ namespace Selvaria.Tests
             StringBuilder output;
             using (Process p = Child.Start(GetType(), nameof(DeclineScenario), out output))
             {
-                Assert.True(p.WaitForExit(120000));
-                p.WaitForExit();
+                Assert.True(Child.Ends(p, 120000), output.ToString());
                 Assert.True(p.ExitCode == 0, output.ToString());
             }
         }

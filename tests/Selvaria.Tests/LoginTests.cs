@@ -158,8 +158,7 @@ namespace Selvaria.Tests
                 StringBuilder output;
                 using (Process p = Child.Start(GetType(), nameof(ExitScenario), out output))
                 {
-                    Assert.True(p.WaitForExit(120000));
-                    p.WaitForExit();
+                    Assert.True(Child.Ends(p, 120000), output.ToString());
                     Assert.True(p.ExitCode == 0, output.ToString());
                 }
                 App.Until(() => { lock (server.Sync) return server.Received.Contains("~BYE|") && server.Sessions.Count == 0; }, "the bye", 10000, false);
@@ -195,7 +194,7 @@ namespace Selvaria.Tests
                     Stand.Session first = null;
                     App.Until(() => { lock (server.Sync) return (first = server.Sessions.FirstOrDefault()) != null; }, "the login", 60000, false);
                     lock (server.Sync) first.Disconnect("Closing for the day");
-                    Assert.True(p.WaitForExit(60000));
+                    Assert.True(Child.Ends(p, 60000), output.ToString());
                     Assert.True(p.ExitCode == 0, output.ToString());
                     App.Until(() => { lock (server.Sync) return server.Sessions.Any(s => s != first && s.User.Id == "ALI"); }, "the new login", 60000, false);
                 }

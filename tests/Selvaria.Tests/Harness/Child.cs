@@ -49,6 +49,19 @@ namespace Selvaria.Tests
             return true;
         }
 
+        /// <summary>Whether the process ends within the time; one that does not is killed.</summary>
+        public static bool Ends(Process p, int ms)
+        {
+            if (p.WaitForExit(ms))
+            {
+                p.WaitForExit();
+                return true;
+            }
+            p.Kill();
+            p.WaitForExit();
+            return false;
+        }
+
         /// <summary>Starts the test method of the type in a new process and returns it; what it
         /// prints is collected in output.</summary>
         public static Process Start(Type type, string method, out StringBuilder output)
