@@ -179,7 +179,7 @@ namespace Selvaria.Tests
 
         internal void DeclineScenario()
         {
-            App.Start(true, "ThemeDisclaimer", "True");
+            App.Start(false, "ThemeDisclaimer", "True");
             App.Login("ALI");
             Disclaimer d = App.Form<Disclaimer>();
             App.Ui(() => App.Get<Button>(d, "cmdDecline").PerformClick());
@@ -190,11 +190,21 @@ namespace Selvaria.Tests
         [Fact]
         public void DecliningTheDisclaimerEndsTheProgram()
         {
-            StringBuilder output;
-            using (Process p = Child.Start(GetType(), nameof(DeclineScenario), out output))
+            // The stand-in runs here: Mono may hang ending a process whose threads wait in Accept.
+            var server = new Stand.Server(Stand.Server.DefaultDataFile);
+            server.Start();
+            try
             {
-                Assert.True(Child.Ends(p, 120000), output.ToString());
-                Assert.True(p.ExitCode == 0, output.ToString());
+                StringBuilder output;
+                using (Process p = Child.Start(GetType(), nameof(DeclineScenario), out output))
+                {
+                    Assert.True(Child.Ends(p, 120000), output.ToString());
+                    Assert.True(p.ExitCode == 0, output.ToString());
+                }
+            }
+            finally
+            {
+                server.Stop();
             }
         }
 

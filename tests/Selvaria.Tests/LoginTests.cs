@@ -124,7 +124,7 @@ namespace Selvaria.Tests
             File.WriteAllLines("Settings/server.inf", new[] { "127.0.0.1", "127.0.0.1" });
             var server = new Stand.Server(Stand.Server.DefaultDataFile);
             server.Start();
-            using (Process p = Process.Start(new ProcessStartInfo("mono", "Selvaria.exe ALI pass123") { UseShellExecute = false }))
+            using (Process p = Process.Start(new ProcessStartInfo("mono", "\"" + Path.GetFullPath("Selvaria.exe") + "\" ALI pass123") { UseShellExecute = false }))
             {
                 try
                 {
@@ -202,7 +202,7 @@ namespace Selvaria.Tests
             finally
             {
                 server.Stop();
-                if (dir != null) Process.Start("pkill", "-f " + dir).WaitForExit();
+                if (dir != null) Child.Reap(dir);
             }
         }
     }

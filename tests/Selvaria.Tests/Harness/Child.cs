@@ -40,6 +40,7 @@ namespace Selvaria.Tests
                 {
                     p.Kill();
                 }
+                Reap(p.StartInfo.WorkingDirectory);
                 p.WaitForExit();
                 if (!passed())
                 {
@@ -49,17 +50,37 @@ namespace Selvaria.Tests
             return true;
         }
 
-        /// <summary>Whether the process ends within the time; one that does not is killed.</summary>
+        /// <summary>Whether the process ends within the time; one that does not is killed. Only
+        /// its exit is awaited, not the end of its output, which a program it started may hold.</summary>
         public static bool Ends(Process p, int ms)
         {
             if (p.WaitForExit(ms))
             {
-                p.WaitForExit();
                 return true;
             }
             p.Kill();
-            p.WaitForExit();
+            p.WaitForExit(10000);
             return false;
+        }
+
+        /// <summary>Kills every process whose command line names the folder: what a child's program
+        /// started and left running holds the child's output open and the stand-in's ports.</summary>
+        public static void Reap(string dir)
+        {
+            foreach (string proc in Directory.GetDirectories("/proc"))
+            {
+                int pid;
+                try
+                {
+                    if (int.TryParse(Path.GetFileName(proc), out pid) && File.ReadAllText(proc + "/cmdline").Contains(dir))
+                    {
+                        Process.GetProcessById(pid).Kill();
+                    }
+                }
+                catch (Exception)
+                {
+                }
+            }
         }
 
         /// <summary>Starts the test method of the type in a new process and returns it; what it
