@@ -109,7 +109,7 @@ namespace Selvaria.Tests
                     new[] { grd[0, 2], grd[5, 2], grd[9, 2], grd[11, 2], grd[13, 2], grd[14, 2] });
                 Assert.Equal("Net Worth  :  651,125.00", App.Get<ToolStripStatusLabel>(window, "lblNetLiquid").Text);
             });
-            Submit(Open("mnuBuy"), "HBL", "C002", "100", "101.00");
+            Submit(Window<Order>("mnuBuy"), "HBL", "C002", "100", "101.00");
             App.Until(() => App.Get<TextBox>(window, "txtClient").Text == "C002" && "" + grd[14, 2] == "185,650.00", "the equation of the order's client");
         }
 
@@ -239,7 +239,7 @@ namespace Selvaria.Tests
             if (Child.Fork(this)) return;
             LogIn("ALI");
             AccountRisk risk = Window<AccountRisk>("mnuClientAtAisk");
-            Submit(Open("mnuBuy"), "ENGRO", "C002", "2600", "270.00");
+            Submit(Window<Order>("mnuBuy"), "ENGRO", "C002", "2600", "270.00");
             Report("of 2600 ENGRO Queued @ 270.00 for account # C002");
             App.Click("mnuClientAtAisk");
             App.Until(() => App.Received("~ARISK|").Length == 2, "the second request");
@@ -269,8 +269,7 @@ namespace Selvaria.Tests
         {
             if (Child.Fork(this)) return;
             LogIn("ALI");
-            App.Click("mnuEntitDist");
-            Dividend window = App.Form<Dividend>();
+            Dividend window = Window<Dividend>("mnuEntitDist");
             C1FlexGrid grd = App.Get<C1FlexGrid>(window, "grdClientList");
             Shows(grd, new[] { "Symbol", "Detail" }, "OGDC Interim cash dividend 30%", "HBL Final cash dividend 25% and bonus shares 10%",
                 "PPL Right shares 15% at 80.00 per share");
@@ -315,12 +314,6 @@ namespace Selvaria.Tests
             return code + " " + title;
         }
 
-        internal static T Window<T>(string menu) where T : Form
-        {
-            App.Click(menu);
-            return App.Form<T>();
-        }
-
         /// <summary>Types the code into the window's box, clicks Refresh and returns the message shown.</summary>
         internal static string Refresh(Form window, string code, string box = "txtClient")
         {
@@ -345,7 +338,7 @@ namespace Selvaria.Tests
         /// <summary>Places an order through the order window and waits for its fill.</summary>
         internal static void Trade(string menu, string symbol, string client, string volume, string price)
         {
-            Submit(Open(menu), symbol, client, volume, price);
+            Submit(Window<Order>(menu), symbol, client, volume, price);
             Report(symbol, "Filled @ " + price, "Remaining 0 for account # " + client);
         }
 

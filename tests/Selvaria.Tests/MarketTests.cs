@@ -2,7 +2,6 @@ extern alias server;
 using System;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using Xunit;
@@ -50,7 +49,7 @@ namespace Selvaria.Tests
                 Point at = PointOf(grid, row, col);
                 foreach (string m in twice ? new[] { "OnMouseDown", "OnMouseUp", "OnMouseDoubleClick" } : new[] { "OnMouseDown", "OnMouseUp" })
                 {
-                    Raise(grid, m, new MouseEventArgs(button, twice ? 2 : 1, at.X, at.Y, 0));
+                    Host.Raise(grid, m, new MouseEventArgs(button, twice ? 2 : 1, at.X, at.Y, 0));
                 }
             });
         }
@@ -60,12 +59,6 @@ namespace Selvaria.Tests
             int c = grid.Cols[col].Index;
             return Enumerable.Range(0, grid.Height).SelectMany(y => Enumerable.Range(0, grid.Width / 4).Select(x => new Point(x * 4, y)))
                 .First(p => grid.HitTest(p.X, p.Y).Row == row && grid.HitTest(p.X, p.Y).Column == c);
-        }
-
-        /// <summary>Raises an event of the control as the user's action does, e.g. "OnLeave".</summary>
-        internal static void Raise(Control control, string method, EventArgs e)
-        {
-            App.Ui(() => typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { e }));
         }
 
         /// <summary>Logs in and waits for the watch to show the stand-in's quotes.</summary>
@@ -113,7 +106,7 @@ namespace Selvaria.Tests
             Assert.Equal(0, RowOf(watch, "KEL"));
             ComboBox profile = App.Get<ComboBox>(mw, "cmbProfile");
             App.Ui(() => profile.Text = "Banks");
-            Raise(profile, "OnKeyPress", new KeyPressEventArgs('\r'));
+            App.Ui(() => Host.Raise(profile, "OnKeyPress", new KeyPressEventArgs('\r')));
             App.Ui(() => watch.Cols["LAST"].Width = 123);
 
             App.Later(() => App.Click("mnuExit1"));
@@ -219,7 +212,7 @@ namespace Selvaria.Tests
             Place("SAR", "OGDC", "SELL", 99.50, 100);
             App.Until(() => label("lblLTP") == "99.50", "the trade");
             lock (App.Server.Sync) App.Server.Data["SETTINGS"].First(r => r[0] == "market")[1] = "CLOSED";
-            Raise(App.Get<TextBox>(mbp, "txtSymbol"), "OnLeave", EventArgs.Empty);
+            App.Ui(() => Host.Raise(App.Get<TextBox>(mbp, "txtSymbol"), "OnLeave", EventArgs.Empty));
             App.Until(() => label("lblUpper") == "99.50" && label("lblLower") == "99.50", "the closing price");
         }
 

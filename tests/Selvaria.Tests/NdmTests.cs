@@ -17,8 +17,7 @@ namespace Selvaria.Tests
         {
             if (Child.Fork(this)) return;
             LogIn("ALI");
-            App.Click("mnuNDMOrder");
-            NDMOrder order = App.Form<NDMOrder>();
+            NDMOrder order = Window<NDMOrder>("mnuNDMOrder");
             Assert.Equal("Order has been sent.", Offer(order, "BUY", "1234"));
             Report("Buy Order # XALI", "of 1000 OGDC Queued @ 99.00 for account # C001", "in NDM Market");
             Stand.Order deal = App.Server.Exchange.Deals.Single();
@@ -36,8 +35,7 @@ namespace Selvaria.Tests
         {
             if (Child.Fork(this)) return;
             LogIn("ALI");
-            App.Click("mnuNDMOrder");
-            NDMOrder order = App.Form<NDMOrder>();
+            NDMOrder order = Window<NDMOrder>("mnuNDMOrder");
             Assert.Equal("Invalid Pin.", Offer(order, "SELL", "4321"));
             Assert.Equal("Invalid Price", Offer(order, "SELL", "1234", "99.125"));
             Assert.Empty(App.Received("~NDMODR"));
@@ -55,8 +53,7 @@ namespace Selvaria.Tests
             if (Child.Fork(this)) return;
             LogIn("OMR");
             Propose("BUY");
-            App.Click("mnuNDMRequest");
-            NDMRequest requests = App.Form<NDMRequest>();
+            NDMRequest requests = Window<NDMRequest>("mnuNDMRequest");
             C1FlexGrid grd = App.Get<C1FlexGrid>(requests, "grd");
             App.Until(() => grd.Rows.Count == 2, "the offered deal");
             App.Ui(() => Assert.Equal("OGDC SELL 1000 99.00 SELV", string.Join(" ", new[] { "Symbol", "Side", "Volume", "Price", "Countra" }.Select(c => grd[1, c]))));
@@ -67,8 +64,7 @@ namespace Selvaria.Tests
             App.Until(() => grd.Rows.Count == 1, "the accepted deal to leave the requests");
             Stand.Trade trade = App.Server.Exchange.Trades.Single(t => t.Market == "NDM");
             Assert.Equal("C001 O001 1000", trade.BuyOrder.Client + " " + trade.SellOrder.Client + " " + trade.Qty);
-            App.Click("mnuTradeLog");
-            TradeLog log = App.Form<TradeLog>();
+            TradeLog log = Window<TradeLog>("mnuTradeLog");
             App.Until(() => Row(log, "O001", "Client") > 0 && App.Get<C1FlexGrid>(log, "grd")[Row(log, "O001", "Client"), "Ticket"].ToString() == trade.Ticket.ToString(), "the trade in the trade log");
 
             Stand.Order sell = Propose("SELL");
@@ -83,12 +79,10 @@ namespace Selvaria.Tests
         {
             if (Child.Fork(this)) return;
             LogIn("ALI");
-            App.Click("mnuNDMOrder");
-            NDMOrder order = App.Form<NDMOrder>();
+            NDMOrder order = Window<NDMOrder>("mnuNDMOrder");
             Offer(order, "BUY", "1234");
             string[] first = Raw(Report("of 1000 OGDC Queued @ 99.00", "in NDM Market"));
-            App.Click("nmuNDMOutStanding");
-            NDMOutstanding pending = App.Form<NDMOutstanding>();
+            NDMOutstanding pending = Window<NDMOutstanding>("nmuNDMOutStanding");
             App.Until(() => Row(pending, first[11]) > 0, "the deal listed");
             Offer(order, "SELL", "1234", "99.50");
             string[] second = Raw(Report("of 1000 OGDC Queued @ 99.50", "in NDM Market"));
@@ -113,12 +107,11 @@ namespace Selvaria.Tests
         {
             if (Child.Fork(this)) return;
             LogIn("ALI");
-            Submit(Open("mnuSell"), "OGDC", "C001", "100", "99.50");
+            Submit(Window<Order>("mnuSell"), "OGDC", "C001", "100", "99.50");
             string[] sell = Raw(Report("Sell Order # XALI", "Filled @ 99.50 - Remaining 0 for account # C001"));
             long ticket = App.Server.Exchange.Trades.Single().Ticket;
 
-            App.Click("mnuTradeRectification");
-            RectificationOrder window = App.Form<RectificationOrder>();
+            RectificationOrder window = Window<RectificationOrder>("mnuTradeRectification");
             C1FlexGrid grd = App.Get<C1FlexGrid>(window, "grd");
             App.Ui(() =>
             {
@@ -179,8 +172,7 @@ namespace Selvaria.Tests
                 sell.Side = "SELL";
                 App.Server.Exchange.Settle(accepted, sell);
             }
-            App.Click("mnuNDMSummary");
-            NDMSummary summary = App.Form<NDMSummary>();
+            NDMSummary summary = Window<NDMSummary>("mnuNDMSummary");
             C1FlexGrid grd = App.Get<C1FlexGrid>(summary, "grd");
             App.Ui(() => App.Get<Button>(summary, "cmdRefresh").PerformClick());
             App.Ui(() => Assert.Equal(new[] { "OGDC 1000 99.00 SELV OTHR Accepted", "OGDC 1000 99.00 OTHR SELV Pending" }, Enumerable.Range(1, grd.Rows.Count - 1)

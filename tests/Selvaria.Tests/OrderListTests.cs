@@ -22,11 +22,10 @@ namespace Selvaria.Tests
             string resting = App.Server.Exchange.Orders.Single(o => o.Client == "C002" && o.Symbol == "ENGRO").ClientOrderId;
             App.Until(() => windows.All(w => Row(w, resting) > 0), "the resting orders listed");
 
-            Submit(Open("mnuBuy"), "ENGRO", "C001", "100", "275.50");
+            Submit(Window<Order>("mnuBuy"), "ENGRO", "C001", "100", "275.50");
             string[] buy = Raw(Report("Queued @ 275.50 for account # C001"));
             App.Until(() => windows.All(w => Row(w, buy[11]) > 0), "the new order added");
-            App.Click("mnuSell");
-            Submit(App.Form<Order>(), "ENGRO", "C001", "100", "275.50");
+            Submit(Window<Order>("mnuSell"), "ENGRO", "C001", "100", "275.50");
             App.Until(() => windows.All(w => Row(w, buy[11]) < 0), "the filled order removed");
 
             App.Ui(() =>
@@ -51,8 +50,7 @@ namespace Selvaria.Tests
             App.Login("ALI");
             string resting = App.Server.Exchange.Orders.Single(o => o.Client == "C002" && o.Symbol == "PPL").ClientOrderId;
             Report("Buy Order # " + resting + " of 1000 PPL Cancelled @ 85.00 for account # C002 by Other Source");
-            App.Click("mnuAutoCanceledOrder");
-            AutoCanceledOrder window = App.Form<AutoCanceledOrder>();
+            AutoCanceledOrder window = Window<AutoCanceledOrder>("mnuAutoCanceledOrder");
             App.Until(() => Row(window, resting) > 0, "the cancelled order listed");
             Assert.Single(App.Received("~CPSX_CANCEL|"));
             App.Ui(() => Assert.DoesNotContain(App.Server.Exchange.Orders, o => o.Client == "C003" && Row(window, o.ClientOrderId) > 0));
@@ -63,11 +61,10 @@ namespace Selvaria.Tests
         {
             if (Child.Fork(this)) return;
             LogIn("ALI");
-            App.Click("mnuTradeLog");
-            TradeLog log = App.Form<TradeLog>();
+            TradeLog log = Window<TradeLog>("mnuTradeLog");
             C1FlexGrid grd = App.Get<C1FlexGrid>(log, "grd");
             App.Until(() => App.Received("~CTRADELOG|0").Length == 1, "the trade log request");
-            Submit(Open("mnuSell"), "OGDC", "C001", "100", "99.50");
+            Submit(Window<Order>("mnuSell"), "OGDC", "C001", "100", "99.50");
             App.Until(() => grd.Rows.Count == 3, "the fills shown at once");
             App.Ui(() => Assert.Equal("", grd[1, "Ticket"]));
 
@@ -88,10 +85,9 @@ namespace Selvaria.Tests
         {
             if (Child.Fork(this)) return;
             LogIn("ALI");
-            Submit(Open("mnuSell"), "OGDC", "C001", "100", "99.50");
+            Submit(Window<Order>("mnuSell"), "OGDC", "C001", "100", "99.50");
             Report("of 100 OGDC Filled @ 99.50 - Remaining 0 for account # C001");
-            App.Click("mnuHistoryTrades");
-            HistoryTrade history = App.Form<HistoryTrade>();
+            HistoryTrade history = Window<HistoryTrade>("mnuHistoryTrades");
             Func<string, int, int, string> show = (client, from, to) => App.Ui(() =>
             {
                 App.Get<Label>(history, "lblMessage").Text = "...";
@@ -119,10 +115,8 @@ namespace Selvaria.Tests
         {
             if (Child.Fork(this)) return;
             LogIn("ALI");
-            App.Click("mnuOutStanding");
-            Outstanding outstanding = App.Form<Outstanding>();
-            App.Click("mnuTradeLog");
-            TradeLog log = App.Form<TradeLog>();
+            Outstanding outstanding = Window<Outstanding>("mnuOutStanding");
+            TradeLog log = Window<TradeLog>("mnuTradeLog");
             App.Until(() => App.Received("~CTRADELOG").Length == 1 && App.Received("~COUTSTANDING").Length == 1, "the lists");
             Func<string, string, string, string> report = (kind, id, status) => string.Format(
                 "~OrderPlace|C001|{0}|REG||300.00|99.00|{3}|100.00|99.00|77{1}|XALI00007{1}|OGDC|20261214-05:00:00.000|{2}|BUY|2|REG|XALI00009{1}",

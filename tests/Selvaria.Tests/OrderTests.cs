@@ -15,7 +15,7 @@ namespace Selvaria.Tests
         {
             if (Child.Fork(this)) return;
             LogIn("ALI");
-            Order order = Open("mnuBuy");
+            Order order = Window<Order>("mnuBuy");
             Assert.Equal("Invalid volume.", Submit(order, "OGDC", "C001", "", "99.00"));
             Assert.Equal("Client code (C003) not allowed.", Submit(order, "OGDC", "C003", "100", "99.00"));
             Assert.Empty(App.Received("~ORDER"));
@@ -23,12 +23,10 @@ namespace Selvaria.Tests
             Assert.Equal("Order has been sent.", Submit(order, "OGDC", "C001", "100", "99.00"));
             string queued = Report("Buy Order # XALI", "of 100 OGDC Queued @ 99.00 for account # C001");
             string[] f = Raw(queued);
-            App.Click("mnuOutStanding");
-            Outstanding outstanding = App.Form<Outstanding>();
+            Outstanding outstanding = Window<Outstanding>("mnuOutStanding");
             App.Until(() => Row(outstanding, f[11]) > 0, "the order in Outstanding");
 
-            App.Click("mnuTipSell");
-            Assert.Equal("Order has been sent.", Submit(App.Form<Order>(), "OGDC", "C002", "100", "120"));
+            Assert.Equal("Order has been sent.", Submit(Window<Order>("mnuTipSell"), "OGDC", "C002", "100", "120"));
             Report("Sell Order # XALI", "Rejected  @ 120.00 for account # C002 Due to (Price outside the band 92.50 - 107.50)");
 
             App.Click("mnuLbuyMF");
@@ -46,20 +44,17 @@ namespace Selvaria.Tests
         {
             if (Child.Fork(this)) return;
             LogIn("ALI");
-            Submit(Open("mnuSell"), "UBL", "C001", "100", "150.00");
+            Submit(Window<Order>("mnuSell"), "UBL", "C001", "100", "150.00");
             string[] sell = Raw(Report("Queued @ 150.00 for account # C001"));
-            App.Click("mnuOutStanding");
-            Outstanding outstanding = App.Form<Outstanding>();
+            Outstanding outstanding = Window<Outstanding>("mnuOutStanding");
             App.Until(() => Row(outstanding, sell[11]) > 0, "the sell order in Outstanding");
 
-            App.Click("mnuBuy");
-            Submit(App.Form<Order>(), "UBL", "C002", "100", "150.00");
+            Submit(Window<Order>("mnuBuy"), "UBL", "C002", "100", "150.00");
             Report("Sell Order # " + sell[11] + " of 100 UBL Filled @ 150.00 - Remaining 0 for account # C001");
             Report("Buy Order # XALI", "of 100 UBL Filled @ 150.00 - Remaining 0 for account # C002");
             App.Until(() => Row(outstanding, sell[11]) < 0, "the filled order to leave Outstanding");
 
-            App.Click("mnuTradeLog");
-            TradeLog log = App.Form<TradeLog>();
+            TradeLog log = Window<TradeLog>("mnuTradeLog");
             App.Until(() => Row(log, "UBL", "Symbol") > 0 && App.Get<C1FlexGrid>(log, "grd").Rows.Count == 3, "the trade in Executed Orders");
             App.Ui(() => Assert.Equal(new[] { "C001 SELL 150", "C002 BUY 150" }, Enumerable.Range(1, 2).Select(i =>
                 string.Format("{0} {1} {2}", App.Get<C1FlexGrid>(log, "grd")[i, "Client"], App.Get<C1FlexGrid>(log, "grd")[i, "Side"], App.Get<C1FlexGrid>(log, "grd")[i, "Rate"])).OrderBy(x => x)));
@@ -70,7 +65,7 @@ namespace Selvaria.Tests
         {
             if (Child.Fork(this)) return;
             LogIn("ALI");
-            Order order = Open("mnuBuy");
+            Order order = Window<Order>("mnuBuy");
             Submit(order, "OGDC", "C001", "100", "99.00");
             string[] f = Raw(Report("Queued @ 99.00 for account # C001"));
             App.Click("mnuChange");
@@ -93,13 +88,11 @@ namespace Selvaria.Tests
         {
             if (Child.Fork(this)) return;
             LogIn("ALI");
-            Submit(Open("mnuSell"), "HBL", "C001", "50", "103.00");
+            Submit(Window<Order>("mnuSell"), "HBL", "C001", "50", "103.00");
             string[] f = Raw(Report("Queued @ 103.00 for account # C001"));
-            App.Click("mnuOutStanding");
-            Outstanding outstanding = App.Form<Outstanding>();
+            Outstanding outstanding = Window<Outstanding>("mnuOutStanding");
             App.Until(() => Row(outstanding, f[11]) > 0, "the order in Outstanding");
-            App.Click("mnuCancel");
-            Order order = App.Form<Order>();
+            Order order = Window<Order>("mnuCancel");
             App.Until(() => App.Get<Button>(order, "cmdSubmit").Text == "Cancel" && App.Get<TextBox>(order, "txtOrderNum").Text == f[11], "the cancel window");
             Assert.Equal("Order has been sent.", Submit(order, null, null, "50", "103.00"));
             Report("Sell Order # " + f[11] + " of 50 HBL Cancelled @ 103.00 for account # C001 by ALI");
@@ -111,8 +104,7 @@ namespace Selvaria.Tests
         {
             if (Child.Fork(this)) return;
             LogIn("ALI");
-            App.Click("mnuAdvBuyOrder");
-            AdvanceOrder bunch = App.Form<AdvanceOrder>();
+            AdvanceOrder bunch = Window<AdvanceOrder>("mnuAdvBuyOrder");
             string status = App.Ui(() =>
             {
                 App.Get<TextBox>(bunch, "txtSymbol").Text = "PPL";
@@ -140,7 +132,7 @@ namespace Selvaria.Tests
         {
             if (Child.Fork(this)) return;
             LogIn("ALI");
-            Order order = Open("mnuBuy");
+            Order order = Window<Order>("mnuBuy");
             Submit(order, "OGDC", "C001", "100", "99.00");
             Report("Queued @ 99.00 for account # C001");
             App.Click("mnuSell");
@@ -167,7 +159,7 @@ namespace Selvaria.Tests
         {
             if (Child.Fork(this)) return;
             LogIn("C001");
-            Order order = Open("mnuBuy");
+            Order order = Window<Order>("mnuBuy");
             App.Later(() => Submit(order, "KEL", null, "1000", "3.20"));
             Assert.StartsWith("Order Placement Confirmation: The following order is going to place in account C001", App.Answer("OK"));
             string[] own = Raw(Report("Queued @ 3.20 for account # C001 Initiated by C001"));
@@ -195,7 +187,7 @@ namespace Selvaria.Tests
             App.Start();
             C1FlexGrid watch = MarketTests.LoggedInWatch();
             App.Until(() => Main.ClientListComplete, "the client list");
-            Order order = Open("mnuBuy");
+            Order order = Window<Order>("mnuBuy");
             Submit(order, "OGDC", "C001", "100", "99.40");
             string[] f = Raw(Report("Queued @ 99.40 for account # C001"));
             C1FlexGrid grid = MarketTests.Grid(MarketTests.OpenFor<MBO>(watch, "OGDC", "mnuMBO"));
@@ -210,7 +202,7 @@ namespace Selvaria.Tests
             App.Until(() => MarketTests.Cell(grid, row(f[10]), "BUYRATE") == "99.45", "the changed order in MBO");
 
             Point at = App.Ui(() => MarketTests.PointOf(grid, row(f[10]), "BUYRATE"));
-            MarketTests.Raise(grid, "OnMouseClick", new MouseEventArgs(MouseButtons.Right, 1, at.X, at.Y, 0));
+            App.Ui(() => Host.Raise(grid, "OnMouseClick", new MouseEventArgs(MouseButtons.Right, 1, at.X, at.Y, 0)));
             App.Until(() => App.Get<Button>(order, "cmdSubmit").Text == "Cancel", "the cancel window");
             Submit(order, null, null, "100", "99.45");
             Report("Buy Order # " + f[11] + " of 100 OGDC Cancelled @ 99.45 for account # C001 by ALI");
@@ -224,10 +216,11 @@ namespace Selvaria.Tests
             App.Until(() => Main.ClientListComplete, "the client list");
         }
 
-        internal static Order Open(string menu)
+        /// <summary>Clicks the menu item of Main and returns the window of the type it shows.</summary>
+        internal static T Window<T>(string menu) where T : Form
         {
             App.Click(menu);
-            return App.Form<Order>();
+            return App.Form<T>();
         }
 
         /// <summary>Fills the order window, clicks its button and returns the status text.</summary>
