@@ -18,7 +18,6 @@ namespace TradeServer
         public double Last, Open, High, Low, Value, LastVol;
         public long Volume;
         public int Trades;
-        public string LastTime = "";
 
         public Symbol(string[] f)
         {
@@ -279,7 +278,6 @@ namespace TradeServer
                 s.Volume += (long)t.Qty;
                 s.Value += t.Qty * t.Price;
                 s.LastVol = t.Qty;
-                s.LastTime = t.Time.ToString("HH:mm:ss");
                 s.Trades++;
             }
             Trades.Add(t);
