@@ -190,22 +190,7 @@ namespace Selvaria.Tests
         [Fact]
         public void DecliningTheDisclaimerEndsTheProgram()
         {
-            // The stand-in runs here: Mono may hang ending a process whose threads wait in Accept.
-            var server = new Stand.Server(Stand.Server.DefaultDataFile);
-            server.Start();
-            try
-            {
-                StringBuilder output;
-                using (Process p = Child.Start(GetType(), nameof(DeclineScenario), out output))
-                {
-                    Assert.True(Child.Ends(p, 120000), output.ToString());
-                    Assert.True(p.ExitCode == 0, output.ToString());
-                }
-            }
-            finally
-            {
-                server.Stop();
-            }
+            Child.EndsByItself(this, nameof(DeclineScenario));
         }
 
         /// <summary>Opens the forgot-password panel for ALI and fills it.</summary>

@@ -151,22 +151,8 @@ namespace Selvaria.Tests
         [Fact]
         public void ExitSaysByeAndEnds()
         {
-            var server = new Stand.Server(Stand.Server.DefaultDataFile);
-            server.Start();
-            try
-            {
-                StringBuilder output;
-                using (Process p = Child.Start(GetType(), nameof(ExitScenario), out output))
-                {
-                    Assert.True(Child.Ends(p, 120000), output.ToString());
-                    Assert.True(p.ExitCode == 0, output.ToString());
-                }
-                App.Until(() => { lock (server.Sync) return server.Received.Contains("~BYE|") && server.Sessions.Count == 0; }, "the bye", 10000, false);
-            }
-            finally
-            {
-                server.Stop();
-            }
+            Child.EndsByItself(this, nameof(ExitScenario), server =>
+                App.Until(() => { lock (server.Sync) return server.Received.Contains("~BYE|") && server.Sessions.Count == 0; }, "the bye", 10000, false));
         }
 
         internal void DisconnectScenario()

@@ -1,3 +1,4 @@
+extern alias server;
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -48,6 +49,29 @@ namespace Selvaria.Tests
                 }
             }
             return true;
+        }
+
+        /// <summary>Runs the scenario in a process of its own against a stand-in started here (Mono
+        /// may hang ending a process whose threads wait in Accept) and asserts that the program ends
+        /// by itself with exit code 0; then runs the check on the stand-in.</summary>
+        public static void EndsByItself(object test, string scenario, Action<server::TradeServer.Server> check = null)
+        {
+            var stand = new server::TradeServer.Server(server::TradeServer.Server.DefaultDataFile);
+            stand.Start();
+            try
+            {
+                StringBuilder output;
+                using (Process p = Start(test.GetType(), scenario, out output))
+                {
+                    Assert.True(Ends(p, 120000), output.ToString());
+                    Assert.True(p.ExitCode == 0, output.ToString());
+                }
+                check?.Invoke(stand);
+            }
+            finally
+            {
+                stand.Stop();
+            }
         }
 
         /// <summary>Whether the process ends within the time; one that does not is killed. Only
