@@ -52,6 +52,17 @@ namespace Selvaria
 			}
 		}
 
+		/// <summary>
+		/// Raises the window above the others before activating it: under Mono, Activate alone
+		/// leaves a window that is shown again behind the one that covers it.
+		/// </summary>
+		public new void Activate()
+		{
+			SendToBack();
+			BringToFront();
+			base.Activate();
+		}
+
 		protected void save()
 		{
 

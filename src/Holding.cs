@@ -24,13 +24,16 @@ namespace Selvaria
             Me.SetSelectedClient(client);
         }
 
-        /// <summary>The ~HOLDING payload, client|symbol,quantity,cost,last price*..., replaces the rows.</summary>
+        /// <summary>The ~HOLDING payload, client|symbol,quantity,cost,last price*..., replaces the client, its name and the rows.</summary>
         public void update(string data)
         {
             string[] f = data.Split('|');
+            string client, title;
+            Info.Login.returnClientCode(f[0], out client, out title);
             Outstanding.Run(this, () =>
             {
                 txtClient.Text = f[0];
+                lblMessage.Text = title;
                 Fill(grd, f[1], Me.mnuHoldingColor.Checked);
             });
         }

@@ -190,6 +190,7 @@ namespace Selvaria
             lblMktStatus.Text = Info.Login.MarketStatus;
 
             bool trader = Info.Login.Type != "V";
+            mnuLogin1.Enabled = false;
             mnuLock.Enabled = true;
             mnuChgPwd.Enabled = true;
             mnuMonitor.Enabled = true;

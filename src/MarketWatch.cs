@@ -64,10 +64,10 @@ namespace Selvaria
 
         /// <summary>
         /// The scheme's grid styles (loaded after this window is created, so applied when it first
-        /// shows), the buy and sell colours of the quote columns and the blink styles a changed
-        /// quote cell gets for a second.
+        /// shows, and again when the settings are saved), the buy and sell colours of the quote
+        /// columns and the blink styles a changed quote cell gets for a second.
         /// </summary>
-        private void initStyle()
+        public void initStyle()
         {
             Me.initStyle(grdWatch);
             foreach (string name in new[] { "BlinkBuy", "BlinkSell" })

@@ -1080,8 +1080,7 @@ namespace Selvaria
 
                     C1FlexGrid g = (C1FlexGrid)this.grdMessage;
                     HitTestInfo hti = g.HitTest(e.X, e.Y);
-                    // Row 0 is never acted on. With MessageScrollup it holds the newest message.
-                    if (hti.Row == 0)
+                    if (hti.Row < g.Rows.Fixed)
                     {
                         return;
                     }
@@ -1170,7 +1169,7 @@ namespace Selvaria
                     HitTestInfo hti1 = g1.HitTest(e.X, e.Y);
 
 
-                    if (hti1.Row == 0)
+                    if (hti1.Row < g1.Rows.Fixed)
                     {
                         return;
                     }
@@ -1325,6 +1324,7 @@ namespace Selvaria
             this.grdMessage.TabIndex = 2;
             this.grdMessage.MouseClick += grdMessage_MouseClick;
             this.grdMessage.MouseDoubleClick += new MouseEventHandler(this.grdMessage_MouseDoubleClick);
+            this.grdMessage.KeyDown += new KeyEventHandler(this.grdMessage_KeyDown);
 
             this.grdAnnou.ColumnInfo = "4,0,0,0,0,100,Columns:0{Width:400;}\t1{Width:150;}\t2{Width:110;}\t3{Width:200;}\t";
             this.grdAnnou.ExtendLastCol = true;
@@ -1363,7 +1363,10 @@ namespace Selvaria
             this.panelTop.Name = "panelTop";
             this.panelTop.Size = new Size(808, 25);
             this.panelTop.TabIndex = 3;
+            this.panelTop.Tag = "Top";
             this.panelTop.MouseDown += new MouseEventHandler(pnlTop_MouseDown);
+            this.panelTop.MouseMove += new MouseEventHandler(panel1_MouseMove);
+            this.panelTop.MouseUp += new MouseEventHandler(panel1_MouseUp);
 
 
             label1.Dock = DockStyle.Left;
@@ -1692,18 +1695,27 @@ namespace Selvaria
         private void pnlTop_MouseDown(object sender, MouseEventArgs e)
         {
             // Capture is released first, and then a left press on the caption (2 equals
-            // HT_CAPTION) is sent to the window, so Windows moves this borderless form.
+            // HT_CAPTION) is sent to the window, so Windows moves this borderless form. Where
+            // user32 has no such call (Mono), panel1_MouseMove moves it instead.
             if (e.Button == MouseButtons.Left)
             {
-                ReleaseCapture();
-                SendMessage(this.Handle, MessageWindows.WM_NCLBUTTONDOWN, 2, 0);
+                try
+                {
+                    ReleaseCapture();
+                    SendMessage(this.Handle, MessageWindows.WM_NCLBUTTONDOWN, 2, 0);
+                }
+                catch (EntryPointNotFoundException)
+                {
+                    panel1_MouseDown(sender, e);
+                }
             }
         }
 
 
         /// <summary>
         /// dx is the press position minus the current position, so pressing at 2 and moving to 12
-        /// widens the form by 10. A panel tagged "Left" matches neither test and does not resize.
+        /// widens the form by 10. A panel tagged "Left" matches no test and does not resize; the
+        /// top bar ("Top") moves the form by as much.
         /// </summary>
         private void panel1_MouseMove(object sender, MouseEventArgs e)
         {
@@ -1722,6 +1734,12 @@ namespace Selvaria
                 if (WorkPanel.Tag.ToString() == "Down")
                 {
                     this.Height -= dy;
+                }
+
+                if (WorkPanel.Tag.ToString() == "Top")
+                {
+                    this.Left -= dx;
+                    this.Top -= dy;
                 }
             }
         }

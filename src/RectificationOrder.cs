@@ -340,7 +340,8 @@ namespace Selvaria
                         if (ordertype != "LIMIT")
                             return;
                     }
-                    catch { }
+                    // A row without an order type (a trade of this list) is no order to cancel.
+                    catch { return; }
                     string market = grd[aRow, "MARKET"].ToString();
 
                     string clientcode = grd[aRow, "Account#"].ToString();
@@ -506,9 +507,9 @@ namespace Selvaria
         {
             for (int i = 1; i < ((RowColCollection)grd.Rows).Count; i++)
             {
-                // Writes the tick into every row's Selected cell, including rows that update left
+                // Writes 0 or 1 into every row's Selected cell, including rows that update left
                 // blank.
-                grd[i, "Selected"] = chkAll.Checked;
+                grd[i, "Selected"] = Convert.ToInt32(chkAll.Checked);
             }
         }
 
@@ -664,14 +665,17 @@ namespace Selvaria
 
         /// <summary>
         /// isLoaded is cleared under the lock so an update running at the same time finishes first,
-        /// and later replies are ignored.
+        /// and later replies are ignored. A close that BaseClassDocking turns into hiding keeps
+        /// it, so the window shown again takes its replies.
         /// </summary>
         private void Outstanding_FormClosing(object sender, FormClosingEventArgs e)
         {
             lock (lockObject)
             {
-                isLoaded = false;
-                Close();
+                if (!e.Cancel)
+                {
+                    isLoaded = false;
+                }
             }
         }
 

@@ -100,8 +100,8 @@ namespace Selvaria
         }
 
         /// <summary>
-        /// Saves the settings and the scheme. The grids of the colour scheme take it on at their
-        /// next update; the windows with font-size settings are styled again now.
+        /// Saves the settings and the scheme. The grids of the colour scheme take it on at their next
+        /// update; the Market Watch and the windows with font-size settings are styled again now.
         /// </summary>
         private void cmdSave_Click(object sender, EventArgs e)
         {
@@ -118,6 +118,7 @@ namespace Selvaria
                 if (f is MessageWindows) ((MessageWindows)f).initStyle(s.MessageFontSize);
                 if (f is RectificationOrder) ((RectificationOrder)f).initStyle(s.OutstandingFontSize);
                 if (f is TradingSummary) ((TradingSummary)f).initStyle(s.TradelogFontSize);
+                if (f is MarketWatch) ((MarketWatch)f).initStyle();
             }
             Close();
         }

@@ -17,6 +17,20 @@ namespace Selvaria.Properties
             get { return defaultInstance; }
         }
 
+        /// <summary>
+        /// Mono saves a setting that still holds its default as empty, and an empty colour reads
+        /// back as Color.Empty; each user setting is set to its own value first, so its default is
+        /// saved as it is.
+        /// </summary>
+        public override void Save()
+        {
+            foreach (SettingsProperty p in Properties)
+            {
+                if (p.Attributes[typeof(UserScopedSettingAttribute)] != null) this[p.Name] = this[p.Name];
+            }
+            base.Save();
+        }
+
         [UserScopedSetting, DefaultSettingValue("")]
         public string LastClient
         {

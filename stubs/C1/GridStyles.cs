@@ -28,7 +28,8 @@
 //          Visible      True/False
 //          AllowEditing True/False
 //          AllowMerging True/False
-//          DataType     ignored; any other key is ignored too
+//          DataType     a type name, e.g. System.Boolean: a value set into the column is stored
+//                       as that type; any other key is ignored
 //   Example:
 //     "3,0,0,0,0,100,Columns:0{Width:70;Name:\"Symbol\";Caption:\"Symbol\";}\t1{Width:90;Name:\"Rate\";Caption:\"Rate\";TextAlign:RightCenter;}\t2{Name:\"Raw\";Visible:False;}\t"
 using System;

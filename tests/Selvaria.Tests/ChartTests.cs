@@ -160,10 +160,18 @@ namespace Selvaria.Tests
             if (Child.Fork(this)) return;
             Main main = App.Start();
             C1FlexGrid watch = LoggedInWatch();
-            GraphHistory chart = OpenFor<GraphHistory>(watch, "OGDC", "mnuHistoryGraph");
-            C1FlexGrid grid = Grid(chart);
+            GraphHistory chart = App.Get<GraphHistory>(main, "oGraphHistory");
             C1Chart c1 = App.Get<C1Chart>(chart, "c1Chart1");
+            bool painted = false;
+            App.Ui(() => c1.Paint += (o, e) =>
+            {
+                ChartDataSeries prices = App.Get<ChartDataSeries>(chart, "series0");
+                painted |= prices != null && App.Get<double[]>(prices.Y, "Values").Length > 0;
+            });
+            OpenFor<GraphHistory>(watch, "OGDC", "mnuHistoryGraph");
+            C1FlexGrid grid = Grid(chart);
             App.Until(() => grid.Rows.Count == 6, "five days of OGDC");
+            App.Until(() => painted, "the chart drawn when the days arrive");
             Assert.Contains("~HGRAPH|OGDC|na|na", App.Received("~HGRAPH"));
             Assert.Equal(new DateTime(2026, 12, 7), App.Ui(() => grid[1, 0]));
             Assert.Equal(new object[] { 98.60, 100.20, 98.40, 99.90, 1500000L }, Enumerable.Range(1, 5).Select(c => App.Ui(() => grid[1, c])));
@@ -182,6 +190,7 @@ namespace Selvaria.Tests
             Assert.Contains("~HGRAPH|OGDC|2026-12-07|2026-12-11", App.Received("~HGRAPH"));
             Assert.True(File.Exists(Main.GlobalPath + "/Data/" + DateTime.Now.ToString("yyyyMMdd-") + "History.xml"));
 
+            App.Ui(() => Assert.True(TextRenderer.MeasureText(grid[1, 0].ToString(), grid.Styles.Normal.Font).Width < grid.Cols[0].Width));
             App.Ui(() => App.Get<ToolStripSplitButton>(main, "lblSymbol").PerformButtonClick());
             App.Until(() => grid.Rows.Count == 6 && grid[5, 4].Equals(45000.0), "the history of KSE100");
             App.Click("mnuTipHistory");

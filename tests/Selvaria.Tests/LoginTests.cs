@@ -25,6 +25,7 @@ namespace Selvaria.Tests
                 Assert.Equal("OPENED", App.Get<ToolStripStatusLabel>(main, "lblMktStatus").Text);
                 Assert.True(App.Get<StatusStrip>(main, "stripIndex").Visible);
                 Assert.True(App.Get<ToolStripMenuItem>(main, "mnuTrade").Enabled);
+                Assert.False(App.Get<ToolStripMenuItem>(main, "mnuLogin1").Enabled);
                 Assert.True(App.Get<ToolStripMenuItem>(main, "mnuTipBuy").Visible);
                 Assert.True(App.Get<ToolStripMenuItem>(main, "mnuNDM").Visible);
                 Assert.True(App.Get<Form>(main, "oMarketWatch").Visible);

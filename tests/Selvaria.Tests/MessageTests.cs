@@ -68,6 +68,40 @@ namespace Selvaria.Tests
             Assert.Contains("Queued @ 99.50", saved);
         }
 
+        /// <summary>The newest report, on top in row 0, is copied, changed and cancelled; the top bar moves the window.</summary>
+        [Fact]
+        public void TheNewestReportIsCopiedChangedAndCancelledAndTheBarMovesTheWindow()
+        {
+            if (Child.Fork(this)) return;
+            OrderTests.LogIn("ALI");
+            Order order = OrderTests.Window<Order>("mnuBuy");
+            OrderTests.Submit(order, "OGDC", "C001", "100", "99.00");
+            OrderTests.Report("Queued @ 99.00 for account # C001");
+            MessageWindows window = App.Get<MessageWindows>(App.Main, "oMessageWindow");
+            C1FlexGrid grid = window.grdMessage;
+            App.Ui(() =>
+            {
+                order.Hide();
+                grid.Row = 0;
+                Host.Raise(grid, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.C));
+                Assert.Equal(grid[0, 1], Clipboard.GetText());
+                Host.Raise(grid, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 100, 2, 0));
+            });
+            App.Until(() => order.Visible && App.Get<Button>(order, "cmdSubmit").Text == "Change", "the change window");
+            App.Ui(() => Host.Raise(grid, "OnMouseClick", new MouseEventArgs(MouseButtons.Right, 1, 100, 2, 0)));
+            App.Until(() => App.Get<Button>(order, "cmdSubmit").Text == "Cancel", "the cancel window");
+
+            Panel bar = App.Get<Panel>(window, "panelTop");
+            Point was = App.Ui(() => window.Location);
+            App.Ui(() =>
+            {
+                Host.Raise(bar, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 300, 10, 0));
+                Host.Raise(bar, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 320, -20, 0));
+                Host.Raise(bar, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 320, -20, 0));
+            });
+            Assert.Equal(new Point(was.X + 20, was.Y - 30), App.Ui(() => window.Location));
+        }
+
         [Fact]
         public void MessagesGoOnTopOrAtTheBottomAsMessageScrollupSays()
         {

@@ -1,5 +1,6 @@
 extern alias server;
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
@@ -36,6 +37,7 @@ namespace Selvaria.Tests
             if (Child.Fork(this)) return;
             LogIn("ALI");
             NDMOrder order = Window<NDMOrder>("mnuNDMOrder");
+            App.Ui(() => Assert.Equal('*', App.Get<TextBox>(order, "txtPin").PasswordChar));
             Assert.Equal("Invalid Pin.", Offer(order, "SELL", "4321"));
             Assert.Equal("Invalid Price", Offer(order, "SELL", "1234", "99.125"));
             Assert.Empty(App.Received("~NDMODR"));
@@ -132,6 +134,15 @@ namespace Selvaria.Tests
                 App.Received("~ORDER|").Last());
             Stand.Trade moved = App.Server.Exchange.Trades.Single();
             Assert.Equal("C002 " + ticket, moved.SellOrder.Client + " " + moved.OldTicket);
+
+            // A double-click on a trade is no negotiated order to cancel; the close box only hides the window.
+            App.Ui(() =>
+            {
+                Point at = MarketTests.PointOf(grd, 1, "Client");
+                Host.Raise(grd, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, at.X, at.Y, 0));
+                window.Close();
+                Assert.False(window.Visible || window.IsDisposed);
+            });
 
             App.Click("nmuTradeModification");
             App.Ui(() =>

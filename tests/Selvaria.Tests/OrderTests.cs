@@ -16,6 +16,7 @@ namespace Selvaria.Tests
             if (Child.Fork(this)) return;
             LogIn("ALI");
             Order order = Window<Order>("mnuBuy");
+            App.Ui(() => Assert.Equal(Color.Blue, order.BackColor));
             Assert.Equal("Invalid volume.", Submit(order, "OGDC", "C001", "", "99.00"));
             Assert.Equal("Client code (C003) not allowed.", Submit(order, "OGDC", "C003", "100", "99.00"));
             Assert.Empty(App.Received("~ORDER"));

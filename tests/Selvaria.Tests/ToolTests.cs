@@ -106,6 +106,7 @@ namespace Selvaria.Tests
             {
                 Assert.Equal(24, window.grdMessage.Rows.MinSize);
                 Assert.Equal(14f, window.grdMessage.Styles["REJ"].Font.Size);
+                Assert.Equal(main.colorScheme.Alternate.Back, MarketTests.Grid(App.Get<MarketWatch>(main, "oMarketWatch")).Styles.Normal.BackColor);
             });
         }
 
