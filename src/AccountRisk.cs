@@ -50,8 +50,8 @@ namespace Selvaria
         private void InitializeComponent()
         {
             this.SuspendLayout();
-            this.grd = Outstanding.NewGrid(this, Columns, Selvaria.Properties.Settings.Default.TradelogFontSize);
-            this.grd.Name = "grd";
+            this.grd = Outstanding.NewGrid("grd", Columns, Selvaria.Properties.Settings.Default.TradelogFontSize);
+            this.Controls.Add(this.grd);
             Me.initStyle(this.grd);
             this.ClientSize = new System.Drawing.Size(560, 300);
             this.Name = "AccountRisk";

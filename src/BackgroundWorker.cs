@@ -10,6 +10,8 @@ using System.Net.Sockets;
 using System.Web;
 using System.Data;
 using Microsoft.Win32;
+using C1.Win.C1Chart;
+using C1.Win.C1FlexGrid;
 
 
 namespace Selvaria

@@ -122,7 +122,7 @@ namespace Selvaria
                             strEval = cl.Kats;
                         if (rdoTitle.Checked == true)
                             strEval = cl.Title;
-                        if (strEval.ToUpper().Contains(txtClientSearch.Text) == true)
+                        if (strEval.Contains(txtClientSearch.Text) == true)
                         {
                             i = i + 1;
                             grdClientList.Rows.Count = i;
@@ -243,6 +243,7 @@ namespace Selvaria
             this.cmdOnline.TabIndex = 15;
             this.cmdOnline.Text = "Online";
             this.cmdOnline.UseVisualStyleBackColor = false;
+            this.cmdOnline.Visible = false;
             this.cmdOnline.Click += new System.EventHandler(this.cmdOnline_Click);
             // 
             // rdoTitle

@@ -23,8 +23,8 @@ namespace Selvaria
         {
             Me = me;
             SuspendLayout();
-            grd = Outstanding.NewGrid(this, columns, Selvaria.Properties.Settings.Default.TradelogFontSize);
-            grd.Name = "grd";
+            grd = Outstanding.NewGrid("grd", columns, Selvaria.Properties.Settings.Default.TradelogFontSize);
+            Controls.Add(grd);
             Me.initStyle(grd);
             grp1 = new Panel();
             grp1.Name = "grp1";
@@ -78,7 +78,7 @@ namespace Selvaria
             row[1] = value;
         }
 
-        /// <summary>An amount as the stand-in sends it ('.' decimals), shown with separators and two decimals.</summary>
+        /// <summary>An amount as the server sends it ('.' decimals), shown with separators and two decimals.</summary>
         internal static string Amount(string value, string format = "#,##0.00")
         {
             return Number(value).ToString(format);

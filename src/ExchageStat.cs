@@ -63,7 +63,7 @@ namespace Selvaria
 
         private void InitializeComponent()
         {
-            this.grdIndex = MarketWatch.NewGrid("grdIndex", "8,0,0,0,0,100,Columns:0{Width:80;Name:\"INDEX\";Caption:\"Index\";}\t"
+            this.grdIndex = Outstanding.NewGrid("grdIndex", "8,0,0,0,0,100,Columns:0{Width:80;Name:\"INDEX\";Caption:\"Index\";}\t"
                 + "1{Width:90;Name:\"CURRENT\";Caption:\"Current\";TextAlign:RightCenter;}\t2{Width:70;Name:\"CHANGE\";Caption:\"Change\";TextAlign:RightCenter;}\t"
                 + "3{Width:55;Name:\"CHGP\";Caption:\"%\";TextAlign:RightCenter;}\t4{Width:90;Name:\"HIGH\";Caption:\"High\";TextAlign:RightCenter;}\t"
                 + "5{Width:90;Name:\"LOW\";Caption:\"Low\";TextAlign:RightCenter;}\t6{Width:100;Name:\"VOLUME\";Caption:\"Volume\";TextAlign:RightCenter;}\t"

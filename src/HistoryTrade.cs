@@ -76,8 +76,8 @@ namespace Selvaria
         private void InitializeComponent()
         {
             this.SuspendLayout();
-            this.grd = Outstanding.NewGrid(this, Columns, Selvaria.Properties.Settings.Default.TradelogFontSize);
-            this.grd.Name = "grd";
+            this.grd = Outstanding.NewGrid("grd", Columns, Selvaria.Properties.Settings.Default.TradelogFontSize);
+            this.Controls.Add(this.grd);
             this.grp1 = new Panel();
             this.grp1.Name = "grp1";
             this.grp1.Dock = DockStyle.Top;

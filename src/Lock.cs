@@ -7,7 +7,7 @@ namespace Selvaria
     /// <summary>
     /// The lock screen (File > Lock, or the idle auto-lock of timer1): it unlocks only with the login
     /// password, which the session keeps as Encrypt(password) in Info.Login.Pwd. While it is locked,
-    /// status is true, the message list is hidden and an open rectification lookup is cleared.
+    /// status is true and the message list is hidden.
     /// </summary>
     public class Lock : Form
     {
@@ -37,10 +37,6 @@ namespace Selvaria
                 if (f is MessageWindows)
                 {
                     ((MessageWindows)f).ApplicatonLockedUnlock(unlocked);
-                }
-                else if (!unlocked && f is RectificationOrder && f.Visible)
-                {
-                    ((RectificationOrder)f).SetNumber("", "");
                 }
             }
         }

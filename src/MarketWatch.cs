@@ -597,24 +597,6 @@ namespace Selvaria
         }
         #endregion Market-data connection
 
-        /// <summary>A read-only grid filling its window, laid out from the ColumnInfo text.</summary>
-        internal static C1FlexGrid NewGrid(string name, string columnInfo)
-        {
-            C1FlexGrid grd = new C1FlexGrid();
-            ((ISupportInitialize)grd).BeginInit();
-            grd.Name = name;
-            grd.ColumnInfo = columnInfo;
-            grd.Rows.Count = 1;
-            grd.Rows.Fixed = 1;
-            grd.AllowEditing = false;
-            grd.AllowDragging = AllowDraggingEnum.None;
-            grd.Dock = DockStyle.Fill;
-            grd.ExtendLastCol = true;
-            grd.SelectionMode = SelectionModeEnum.Row;
-            ((ISupportInitialize)grd).EndInit();
-            return grd;
-        }
-
         protected override void Dispose(bool disposing)
         {
             if (disposing && components != null)
@@ -627,7 +609,7 @@ namespace Selvaria
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.grdWatch = NewGrid("grdWatch", "14,0,0,0,0,100,Columns:0{Width:95;Name:\"SYMBOL\";Caption:\"Symbol\";}\t"
+            this.grdWatch = Outstanding.NewGrid("grdWatch", "14,0,0,0,0,100,Columns:0{Width:95;Name:\"SYMBOL\";Caption:\"Symbol\";}\t"
                 + "1{Width:40;Name:\"MKT\";Caption:\"Mkt\";}\t2{Width:80;Name:\"BUYVOL\";Caption:\"Buy Vol\";TextAlign:RightCenter;}\t"
                 + "3{Width:65;Name:\"BUY\";Caption:\"Buy\";TextAlign:RightCenter;}\t4{Width:65;Name:\"SELL\";Caption:\"Sell\";TextAlign:RightCenter;}\t"
                 + "5{Width:80;Name:\"SELLVOL\";Caption:\"Sell Vol\";TextAlign:RightCenter;}\t6{Width:65;Name:\"LAST\";Caption:\"Last\";TextAlign:RightCenter;}\t"

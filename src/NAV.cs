@@ -51,7 +51,7 @@ namespace Selvaria
 
         private void InitializeComponent()
         {
-            this.grdNav = MarketWatch.NewGrid("grdNav", "4,0,0,0,0,100,Columns:0{Width:90;Name:\"SYMBOL\";Caption:\"ETF\";}\t"
+            this.grdNav = Outstanding.NewGrid("grdNav", "4,0,0,0,0,100,Columns:0{Width:90;Name:\"SYMBOL\";Caption:\"ETF\";}\t"
                 + "1{Width:80;Name:\"NAV\";Caption:\"NAV\";TextAlign:RightCenter;}\t2{Width:70;Name:\"TIME\";Caption:\"Time\";}\t"
                 + "3{Width:300;Name:\"FORMATION\";Caption:\"Formation\";}\t");
             this.SuspendLayout();

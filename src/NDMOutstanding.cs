@@ -18,6 +18,12 @@ namespace Selvaria
             grd.MouseDoubleClick += grd_MouseDoubleClick;
         }
 
+        /// <summary>The counter TREC, field 4 of the report.</summary>
+        protected override void SetColumns(Row row, string[] col)
+        {
+            row["Countra"] = col[4];
+        }
+
         private void grd_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             int r = grd.HitTest(e.X, e.Y).Row;

@@ -69,8 +69,8 @@ namespace Selvaria
         private void InitializeComponent()
         {
             this.SuspendLayout();
-            this.grd = Outstanding.NewGrid(this, Columns, Selvaria.Properties.Settings.Default.OutstandingFontSize);
-            this.grd.Name = "grd";
+            this.grd = Outstanding.NewGrid("grd", Columns, Selvaria.Properties.Settings.Default.OutstandingFontSize);
+            this.Controls.Add(this.grd);
             this.grp1 = new Panel();
             this.cmdAccept = new Button();
             this.cmdDecline = new Button();

@@ -127,10 +127,15 @@ namespace Selvaria
             row["Remaining"] = col[7].Replace(".00", "");
             row["oType"] = col[16] == "4" ? "STOPLOSS" : col[16] == "J" ? "MIT" : "LIMIT";
             row["Status"] = col[14];
-            row["Countra"] = col[4];
             row["kseOrder"] = col[10];
             row["Order#"] = col[11];
             row.Style = grd.Styles[col[15]];
+            SetColumns(row, col);
+        }
+
+        /// <summary>Fills the columns a window adds to those of Outstanding; it adds none.</summary>
+        protected virtual void SetColumns(Row row, string[] col)
+        {
         }
 
         private int RowOf(string orderId)
@@ -147,20 +152,25 @@ namespace Selvaria
             if (Visible) Me.send(Request);
         }
 
-        /// <summary>A read-only grid filling the window, with the side colours and the font size of the setting.</summary>
-        internal static C1FlexGrid NewGrid(Control parent, string columns, float fontSize)
+        /// <summary>
+        /// A read-only grid filling its window, laid out from the ColumnInfo text, with the side
+        /// colours and the font size given (that of the side styles by default).
+        /// </summary>
+        internal static C1FlexGrid NewGrid(string name, string columns, float fontSize = 9.75F)
         {
             C1FlexGrid grid = new C1FlexGrid();
             grid.BeginInit();
+            grid.Name = name;
             grid.Dock = DockStyle.Fill;
             grid.AllowEditing = false;
+            grid.AllowDragging = AllowDraggingEnum.None;
+            grid.ExtendLastCol = true;
             grid.SelectionMode = SelectionModeEnum.Row;
             grid.ColumnInfo = columns;
             grid.Styles = new CellStyleCollection(SideStyles);
             grid.Styles.Normal.Font = new Font("Arial", fontSize, FontStyle.Bold);
             grid.Rows.Count = 1;
             grid.EndInit();
-            parent.Controls.Add(grid);
             return grid;
         }
 
@@ -173,8 +183,8 @@ namespace Selvaria
         private void InitializeComponent()
         {
             this.SuspendLayout();
-            this.grd = NewGrid(this, Columns, Selvaria.Properties.Settings.Default.OutstandingFontSize);
-            this.grd.Name = "grd";
+            this.grd = NewGrid("grd", Columns, Selvaria.Properties.Settings.Default.OutstandingFontSize);
+            this.Controls.Add(this.grd);
             this.ClientSize = new System.Drawing.Size(850, 300);
             this.Name = "Outstanding";
             this.Text = "Outstanding Orders";

@@ -56,7 +56,7 @@ namespace Selvaria
 
         private void InitializeComponent()
         {
-            this.grdPrice = MarketWatch.NewGrid("grdPrice", "7,0,0,0,0,100,Columns:0{Width:90;Name:\"SYMBOL\";Caption:\"Symbol\";}\t"
+            this.grdPrice = Outstanding.NewGrid("grdPrice", "7,0,0,0,0,100,Columns:0{Width:90;Name:\"SYMBOL\";Caption:\"Symbol\";}\t"
                 + "1{Width:70;Name:\"OPEN\";Caption:\"Open\";TextAlign:RightCenter;}\t2{Width:70;Name:\"HIGH\";Caption:\"High\";TextAlign:RightCenter;}\t"
                 + "3{Width:70;Name:\"LOW\";Caption:\"Low\";TextAlign:RightCenter;}\t4{Width:70;Name:\"CLOSE\";Caption:\"Close\";TextAlign:RightCenter;}\t"
                 + "5{Width:70;Name:\"CHANGE\";Caption:\"Change\";TextAlign:RightCenter;}\t6{Width:100;Name:\"VOLUME\";Caption:\"Volume\";TextAlign:RightCenter;}\t");

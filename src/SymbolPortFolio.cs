@@ -62,8 +62,8 @@ namespace Selvaria
         private void InitializeComponent()
         {
             this.SuspendLayout();
-            this.grd = Outstanding.NewGrid(this, Holding.Columns.Replace("Symbol", "Client"), Selvaria.Properties.Settings.Default.TradelogFontSize);
-            this.grd.Name = "grd";
+            this.grd = Outstanding.NewGrid("grd", Holding.Columns.Replace("Symbol", "Client"), Selvaria.Properties.Settings.Default.TradelogFontSize);
+            this.Controls.Add(this.grd);
             Me.initStyle(this.grd);
             this.grp1 = new Panel();
             this.grp1.Name = "grp1";

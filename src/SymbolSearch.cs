@@ -87,7 +87,7 @@ namespace Symbol_Search
 
         private void InitializeComponent()
         {
-            this.grdSymbols = MarketWatch.NewGrid("grdSymbols", "4,0,0,0,0,100,Columns:0{Width:80;Name:\"SYMBOL\";Caption:\"Symbol\";}\t"
+            this.grdSymbols = Outstanding.NewGrid("grdSymbols", "4,0,0,0,0,100,Columns:0{Width:80;Name:\"SYMBOL\";Caption:\"Symbol\";}\t"
                 + "1{Width:230;Name:\"TITLE\";Caption:\"Name\";}\t2{Width:180;Name:\"SECTOR\";Caption:\"Sector\";}\t3{Width:40;Name:\"MKT\";Caption:\"Mkt\";}\t");
             this.grp1 = new System.Windows.Forms.Panel();
             this.txtSearch = new System.Windows.Forms.TextBox();

@@ -107,7 +107,7 @@ namespace Selvaria
         private void InitializeComponent()
         {
             this.SuspendLayout();
-            this.grdSummary = MarketWatch.NewGrid("grdSummary", "2,0,0,0,0,100,Columns:0{Width:120;Name:\"ITEM\";Caption:\"Item\";}\t"
+            this.grdSummary = Outstanding.NewGrid("grdSummary", "2,0,0,0,0,100,Columns:0{Width:120;Name:\"ITEM\";Caption:\"Item\";}\t"
                 + "1{Width:100;Name:\"VALUE\";Caption:\"Value\";TextAlign:RightCenter;}\t");
             this.grdSummary.Dock = DockStyle.Left;
             this.grdSummary.Width = 240;

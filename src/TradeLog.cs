@@ -74,8 +74,8 @@ namespace Selvaria
         private void InitializeComponent()
         {
             this.SuspendLayout();
-            this.grd = Outstanding.NewGrid(this, Columns, Selvaria.Properties.Settings.Default.TradelogFontSize);
-            this.grd.Name = "grd";
+            this.grd = Outstanding.NewGrid("grd", Columns, Selvaria.Properties.Settings.Default.TradelogFontSize);
+            this.Controls.Add(this.grd);
             this.ClientSize = new System.Drawing.Size(850, 300);
             this.Name = "TradeLog";
             this.Text = "Executed Orders";

@@ -760,21 +760,21 @@ namespace Selvaria
                 if (!symbol.Contains("Total"))
                 {
                     fnt = new Font(this.Font.FontFamily, 10);
-                    string mkt = Convert.ToString(grd[i + 1, "Mkt"]);
-                    string order = Convert.ToString(grd[i + 1, "Order#"]);
-                    string placer = Convert.ToString(grd[i + 1, "OrderPlacer"]);
+                    string mkt = grd[i + 1, "Market"].ToString();
+                    string order = grd[i + 1, "Order#"].ToString();
+                    string placer = grd[i + 1, "OrderPlacer"].ToString();
                     string qty = grd[i + 1, "BuyVol"].ToString();
-                    string type = Convert.ToString(grd[i + 1, "type"]);
-                    string time = Convert.ToString(grd[i + 1, "time"]);
-                    string rate = SelvariaFormats.toChange(Convert.ToString(grd[i + 1, "BuyAvg"]));
-                    string account = grd[i + 1, "Client"].ToString();
-                    string remark = Convert.ToString(grd[i + 1, "Remark"]);
+                    string type = grd[i + 1, "type"].ToString();
+                    string time = grd[i + 1, "time"].ToString();
+                    string rate = SelvariaFormats.toChange(grd[i + 1, "BuyRate"].ToString());
+                    string account = grd[i + 1, "Account#"].ToString();
+                    string remark = grd[i + 1, "Remark"].ToString();
 
                     // Sell-side rows print the sell volume and rate instead of the buy columns.
                     if (type == "SELL" || type == "SHORT")
                     {
                         qty = grd[i + 1, "SellVol"].ToString();
-                        rate = SelvariaFormats.toChange(grd[i + 1, "SellAvg"].ToString());
+                        rate = SelvariaFormats.toChange(grd[i + 1, "SellRate"].ToString());
                     }
 
                     e.Graphics.DrawString(symbol, fnt, br, left, y);
@@ -1102,6 +1102,7 @@ namespace Selvaria
             this.cmdPrint.TabIndex = 20;
             this.cmdPrint.Text = "&Print";
             this.cmdPrint.UseVisualStyleBackColor = false;
+            this.cmdPrint.Visible = false;
             this.cmdPrint.Click += new System.EventHandler(this.cmdPrint_Click);
             // 
             // lblCount

@@ -42,7 +42,7 @@ namespace Selvaria
 
         private void InitializeComponent()
         {
-            this.grdFall = MarketWatch.NewGrid("grdFall", "6,0,0,0,0,100,Columns:0{Width:70;Name:\"TIME\";Caption:\"Time\";}\t"
+            this.grdFall = Outstanding.NewGrid("grdFall", "6,0,0,0,0,100,Columns:0{Width:70;Name:\"TIME\";Caption:\"Time\";}\t"
                 + "1{Width:80;Name:\"SYMBOL\";Caption:\"Symbol\";}\t2{Width:40;Name:\"MKT\";Caption:\"Mkt\";}\t"
                 + "3{Width:80;Name:\"VOLUME\";Caption:\"Volume\";TextAlign:RightCenter;}\t4{Width:70;Name:\"PRICE\";Caption:\"Price\";TextAlign:RightCenter;}\t"
                 + "5{Width:70;Name:\"CHANGE\";Caption:\"Change\";TextAlign:RightCenter;}\t");

@@ -276,13 +276,6 @@ namespace TradeServer
                 .Select(r => string.Join(",", r[0], r[3], r[2], r[4]) + "*")));
         }
 
-        /// <summary>~ONLINELIST: ~ONLINELIST|client|... the login's clients that have a session now.</summary>
-        void OnONLINELIST(string[] f)
-        {
-            HashSet<string> mine = MyClients();
-            Send("~ONLINELIST|" + string.Join("", Server.Sessions.Where(s => mine.Contains(s.User.Id)).Select(s => s.User.Id + "|").Distinct()));
-        }
-
         /// <summary>~EntitleDiv|: symbol|description (Base64 of UTF-8)|last trading date|ex-date* of [ENTITLEMENTS].</summary>
         void OnEntitleDiv(string[] f)
         {

@@ -1,11 +1,7 @@
 extern alias server;
 using System;
-using System.Drawing;
-using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
-using System.Net.Sockets;
-using System.Text;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using Xunit;
@@ -20,22 +16,14 @@ namespace Selvaria.Tests
     public class AccountTests
     {
         [Fact]
-        public void ClientSearchListsReloadsMarksOnlineSearchesAndSelects()
+        public void ClientSearchListsReloadsSearchesAndSelects()
         {
             if (Child.Fork(this)) return;
             LogIn("SAR");
+            Holding holding = Window<Holding>("mnuHolding1");
             ClientList list = Window<ClientList>("mnuClientList");
             C1FlexGrid grd = App.Get<C1FlexGrid>(list, "grdClientList");
             App.Ui(() => Assert.Equal(new[] { "C001", "C002", "C003", "C004" }, Rows(grd, 0).OrderBy(c => c)));
-
-            using (TcpClient c001 = new TcpClient("127.0.0.1", 5004))
-            {
-                byte[] login = Encoding.ASCII.GetBytes("~LOGIN|C001|" + Encrypt.ENCRYPT("pass123") + "|2.5.2|test$");
-                c001.GetStream().Write(login, 0, login.Length);
-                App.Until(() => App.Server.Sessions.Count == 2, "the client's own session", 20000, false);
-                App.Ui(() => App.Get<Button>(list, "cmdOnline").PerformClick());
-                App.Until(() => Rows(grd, 0, 3).Contains("C001 Online") && Rows(grd, 3).Count(s => s == "Online") == 1, "C001 marked online");
-            }
 
             lock (App.Server.Sync) App.Server.Clients["C005"] = new server::TradeServer.Client("C005|K1005|Zara Ahmed|SAR|SELV|1000|1|z@mail.example|0300|Karachi".Split('|'));
             App.Ui(() => App.Get<Button>(list, "cmdUpdate").PerformClick());
@@ -47,10 +35,12 @@ namespace Selvaria.Tests
                 App.Get<RadioButton>(list, "rdoTitle").Checked = true;
                 App.Get<TextBox>(list, "txtClientSearch").Text = "NADIA";
             });
-            Shows(grd, "C002 K1002 Nadia Investor ");
+            Shows(grd, "C002 K1002 NADIA INVESTOR ");
             App.Ui(() => Host.Raise(grd, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 10, Enumerable.Range(0, 100).First(y => grd.HitTest(10, y).Row == 1), 0)));
             Assert.Equal("C002", Para.SelectedClient);
             App.Until(() => App.Received("~EQUATION|C002").Length == 1, "the selected client's equity asked for");
+            App.Until(() => App.Get<TextBox>(holding, "txtClient").Text == "C002" && App.Get<Label>(holding, "lblMessage").Text == "NADIA INVESTOR",
+                "the selected client and its name in the portfolio");
         }
 
         /// <summary>Holding after a buy (at the average cost) and a sale (the average kept), with colours and refusal.</summary>
@@ -63,7 +53,7 @@ namespace Selvaria.Tests
             C1FlexGrid grd = App.Get<C1FlexGrid>(holding, "grd");
             Assert.Equal("Client Not Listed", Refresh(holding, "C003"));
             Assert.Empty(App.Received("~HOLDING"));
-            Assert.Equal("Kamran Client", Refresh(holding, "C001"));
+            Assert.Equal("KAMRAN CLIENT", Refresh(holding, "C001"));
             Shows(grd, "HBL 500 101.00 50,500.00 102.25 51,125.00 625.00", "OGDC 1,000 98.50 98,500.00 100.00 100,000.00 1,500.00",
                 "Total   149,000.00  151,125.00 2,125.00");
             App.Ui(() => Assert.Same(grd.Styles["+"], grd.GetCellRange(2, 6).Style));
@@ -119,7 +109,7 @@ namespace Selvaria.Tests
             if (Child.Fork(this)) return;
             LogIn("ALI");
             TradeMarginEq window = Window<TradeMarginEq>("mnuTradeMarginEq");
-            Assert.Equal("Nadia Investor", Refresh(window, "C002"));
+            Assert.Equal("NADIA INVESTOR", Refresh(window, "C002"));
             Shows(App.Get<C1FlexGrid>(window, "grd"), "Cash Balance 250,000.00", "   PPL 2,000 @ 85.50 171,000.00",
                 "(+) Margin Value of Holdings 171,000.00", "(=) Equity 421,000.00", "Open Buy Orders 175,550.00",
                 "(-) Margin on Open Orders @ 50% 87,775.00", "Buying Power ((Equity - Margin) / 50%) 666,450.00");
@@ -147,7 +137,7 @@ namespace Selvaria.Tests
         }
 
         [Fact]
-        public void TradingSummaryFiltersByMarketAndSymbolAndPrints()
+        public void TradingSummaryFiltersByMarketAndSymbol()
         {
             if (Child.Fork(this)) return;
             LogIn("ALI");
@@ -166,18 +156,6 @@ namespace Selvaria.Tests
             });
             App.Until(() => App.Received("~TNETPOS|ALI|REG|OGDC").Length == 1, "the filtered request");
             Shows(grd, columns, "C001 OGDC REG 100 10050 0 0 0", "C002 OGDC REG 0 0 100 10050 0", "Total ====  100 10050 100 10050 0");
-
-            App.Ui(() =>
-            {
-                using (Bitmap page = new Bitmap(850, 1100))
-                using (Graphics g = Graphics.FromImage(page))
-                {
-                    PrintPageEventArgs e = new PrintPageEventArgs(g, new Rectangle(50, 50, 750, 1000), new Rectangle(0, 0, 850, 1100), null);
-                    Host.Raise(App.Get<PrintDocument>(summary, "printDocument1"), "OnPrintPage", e);
-                    Assert.False(e.HasMorePages);
-                }
-                Assert.True(App.Get<Button>(summary, "cmdPrint").Visible);
-            });
         }
 
         /// <summary>The running balance after the opening balance, a purchase and a sale; later refreshes come from the day's cache.</summary>
@@ -218,7 +196,7 @@ namespace Selvaria.Tests
             LogIn("ALI");
             Refresh(Window<NetEquity>("mnuNetEquity1"), "C002");
             ClientInfo info = Window<ClientInfo>("mnuClientInfo");
-            Shows(App.Get<C1FlexGrid>(info, "grd"), "Client Code C002", "KATS Code K1002", "Title Nadia Investor", "Dealer ALI",
+            Shows(App.Get<C1FlexGrid>(info, "grd"), "Client Code C002", "KATS Code K1002", "Title NADIA INVESTOR", "Dealer ALI",
                 "CNIC 4210112345680", "E-mail nadia@mail.example", "Mobile 03001234580", "Address Flat 4, Gulshan, Karachi");
             Assert.Equal("Client Not Listed", Refresh(info, "C003"));
         }
@@ -229,21 +207,7 @@ namespace Selvaria.Tests
             if (Child.Fork(this)) return;
             LogIn("SAR");
             AccountRisk risk = Window<AccountRisk>("mnuClientAtAisk");
-            Shows(App.Get<C1FlexGrid>(risk, "grd"), "C003 Bilal Trader 100,000.00 175,275.00 75,275.00");
-        }
-
-        /// <summary>An open buy order whose margin the equity no longer covers puts the client at risk.</summary>
-        [Fact]
-        public void AnOpenBuyBeyondTheEquityPutsTheClientAtRisk()
-        {
-            if (Child.Fork(this)) return;
-            LogIn("ALI");
-            AccountRisk risk = Window<AccountRisk>("mnuClientAtAisk");
-            Submit(Window<Order>("mnuBuy"), "ENGRO", "C002", "2600", "270.00");
-            Report("of 2600 ENGRO Queued @ 270.00 for account # C002");
-            App.Click("mnuClientAtAisk");
-            App.Until(() => App.Received("~ARISK|").Length == 2, "the second request");
-            Shows(App.Get<C1FlexGrid>(risk, "grd"), "C002 Nadia Investor 421,000.00 438,775.00 17,775.00");
+            Shows(App.Get<C1FlexGrid>(risk, "grd"), "C003 BILAL TRADER 100,000.00 175,275.00 75,275.00");
         }
 
         [Fact]

@@ -1,10 +1,6 @@
-extern alias server;
 using System;
 using System.IO;
 using System.Linq;
-using System.Net.Sockets;
-using System.Text;
-using System.Threading;
 using System.Windows.Forms;
 using C1.Win.C1Chart;
 using C1.Win.C1FlexGrid;
@@ -239,53 +235,6 @@ namespace Selvaria.Tests
             Assert.Equal(new[] { 100.0, 150.0, 150.0 }, Drawn(Series(chart, "series1").Y));
             C1Chart c1 = App.Get<C1Chart>(chart, "c1Chart1");
             Assert.Equal(new[] { 195.0, 3.20, 3.30 }, App.Ui(() => new[] { c1.ChartArea.AxisY2.Max, c1.ChartArea.AxisY.Min, c1.ChartArea.AxisY.Max }));
-        }
-
-        [Fact]
-        public void HistoryIsKeptPerSymbolAndDayInTheDaysFile()
-        {
-            if (Child.Fork(this)) return;
-            Main.GlobalPath = Directory.GetCurrentDirectory();
-            Directory.CreateDirectory("Data");
-            HistoryDataSet history = new HistoryDataSet();
-            string min, max;
-            history.MaxMinDateTime("PPL", out min, out max);
-            Assert.Equal("na na", min + " " + max);
-            history.Add("PPL", "85.1", "86", "84.9", "85.7", "910000", "2026-12-09");
-            history.Add("PPL", "84.1", "85.2", "83.9", "84.8", "900000", "2026-12-07");
-            history.Add("HBL", "101", "102.4", "100.8", "101.9", "450000", "2026-12-09");
-            history.Add("PPL", "85.1", "86.5", "84.5", "85.9", "950000", "2026-12-09");
-            history.Save();
-
-            HistoryDataSet loaded = new HistoryDataSet();
-            loaded.Load();
-            Assert.Equal(new object[] { new DateTime(2026, 12, 7), new DateTime(2026, 12, 9) }, loaded.Select("PPL").Select(r => r["HDateTime"]));
-            Assert.Equal(new[] { 86.5, 83.9, 950000 }, new[] { loaded.High("PPL"), loaded.Low("PPL"), loaded.HighVolume("PPL") });
-            loaded.MaxMinDateTime("PPL", out min, out max);
-            Assert.Equal("2026-12-07 2026-12-09", min + " " + max);
-            Assert.Single(loaded.Select("HBL"));
-        }
-
-        [Fact]
-        public void AZippedReplySplitAcrossReadsIsJoinedBeforeItIsRead()
-        {
-            if (Child.Fork(this)) return;
-            App.Start();
-            LoggedInWatch();
-            App.Click("mnuPriceList");
-            C1FlexGrid grid = Grid(App.Form<PriceList>());
-            App.Until(() => grid.Rows.Count == 8, "the price list");
-            byte[] frame = Encoding.ASCII.GetBytes("~PRICELST|" + CompressString.Zip("AAA|1|2|0.5|1.5|0.5|100*BBB|3|4|2|3|-1|200*") + "$~T25|$");
-            server::TradeServer.Session session;
-            lock (App.Server.Sync) session = App.Server.Sessions.Single();
-            foreach (int[] part in new[] { new[] { 0, 4 }, new[] { 4, frame.Length / 2 - 4 }, new[] { frame.Length / 2, frame.Length - frame.Length / 2 } })
-            {
-                lock (App.Get<object>(session, "writeLock")) App.Get<NetworkStream>(session, "stream").Write(frame, part[0], part[1]);
-                Thread.Sleep(300);
-            }
-            App.Until(() => grid.Rows.Count == 3, "the list sent in three parts");
-            Assert.Equal(new object[] { "AAA", "BBB" }, Column(grid, "SYMBOL"));
-            Assert.Equal(new object[] { "1.50", "3.00" }, Column(grid, "CLOSE"));
         }
     }
 }

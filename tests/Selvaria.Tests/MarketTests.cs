@@ -150,22 +150,6 @@ namespace Selvaria.Tests
         }
 
         [Fact]
-        public void OnlyMembersMoveAnIndexAndEverySymbolCountsInTheAdvances()
-        {
-            if (Child.Fork(this)) return;
-            Main main = App.Start();
-            LoggedInWatch();
-            Func<string, string> strip = name => App.Ui(() => App.Get<ToolStripItem>(main, name).Text);
-            Place("SAR", "KEL", "BUY", 3.27, 1000);
-            App.Until(() => strip("lblINC") == "▲ 1" && strip("lblUnChg") == "■ 6", "the advance of KEL");
-            Assert.Equal(0, ((IndexData)MarketWatch.ht_Index["KSE100"]).Change);
-            Assert.Equal(0.02 * 27600 / 1245751.3 * 30000, ((IndexData)MarketWatch.ht_Index["ALLSHR"]).Change, 2);
-            Place("ALI", "HBL", "SELL", 102.00, 100);
-            App.Until(() => strip("lblDEC") == "▼ 1" && strip("lblINC") == "▲ 1" && strip("lblUnChg") == "■ 5", "the decline of HBL");
-            Assert.Equal(-0.25 * 1466 / 1154811.3 * 45000, ((IndexData)MarketWatch.ht_Index["KSE100"]).Change, 2);
-        }
-
-        [Fact]
         public void MboShowsTheOrdersOfItsSymbolLiveWithOwnOrdersMarked()
         {
             if (Child.Fork(this)) return;

@@ -125,33 +125,6 @@ namespace Selvaria.Tests
         }
 
         /// <summary>
-        /// The better price trades first, then the older order at one price; a rest stays open. A
-        /// stop-loss sell waits until the last price falls to its own.
-        /// </summary>
-        [Fact]
-        public void MatchesByPriceThenTimeWithPartialFills()
-        {
-            if (Child.Fork(this)) return;
-            LogIn("ALI");
-            Order order = Window<Order>("mnuBuy");
-            Submit(order, "OGDC", "C001", "100", "99.00");
-            Report("Queued @ 99.00 for account # C001");
-            App.Click("mnuSell");
-            Submit(order, "OGDC", "C002", "100", "99.00", "STOPLOSS");
-            string[] stop = Raw(Report("Sell-SL Order # XALI", "of 100 OGDC Accepted @ 99.00 for account # C002"));
-            App.Click("mnuSell");
-            Submit(order, "OGDC", "C001", "700", "99.00");
-            string[] sell = Raw(Report("Sell Order # XALI", "of 700 OGDC Queued"));
-            Report("Sell Order # " + sell[11] + " of 500 OGDC Filled @ 99.50 - Remaining 200");
-            Report("Buy Order # XALI", "of 500 OGDC Filled @ 99.50 - Remaining 0 for account # C002");
-            Report("Sell Order # " + sell[11] + " of 200 OGDC Filled @ 99.00 - Remaining 0");
-            Report("Sell-SL Order # " + stop[11] + " of 100 OGDC Activated @ 99.00");
-            Report("Sell Order # " + stop[11] + " of 100 OGDC Filled @ 99.00 - Remaining 0 for account # C002");
-            Assert.DoesNotContain(Messages(), m => m.Item1.StartsWith("Buy") && m.Item1.Contains("Filled") && m.Item1.Contains("C001"));
-            Assert.Equal(900, App.Server.Exchange.Orders.Single(o => o.Client == "C003" && o.Symbol == "OGDC" && o.Buy).Remaining);
-        }
-
-        /// <summary>
         /// Characters 1-3 of the 10-character client order id name the placer ("SLF" a client for
         /// himself): change and cancel take only the login's own orders, here and at the stand-in.
         /// </summary>

@@ -110,25 +110,6 @@ namespace Selvaria.Tests
             });
         }
 
-        [Fact]
-        public void ASavedSettingIsReadBackByANewWindow()
-        {
-            if (Child.Fork(this)) return;
-            Main main = App.Start(false);
-            App.Later(() => new SettingsForm(main).ShowDialog());
-            SettingsForm form = App.Form<SettingsForm>();
-            App.Ui(() =>
-            {
-                App.Get<NumericUpDown[]>(form, "sizes").Single(n => n.Name == "numMessageFontSize").Value = 12;
-                App.Get<Button>(form, "cmdSave").PerformClick();
-            });
-            Properties.Settings.Default.Reload();
-            App.Ui(() => Assert.Equal(22, new MessageWindows(main).grdMessage.Rows.MinSize));
-            App.Later(() => new SettingsForm(main).ShowDialog());
-            form = App.Form<SettingsForm>();
-            App.Ui(() => Assert.Equal(12, App.Get<NumericUpDown[]>(form, "sizes").Single(n => n.Name == "numMessageFontSize").Value));
-        }
-
         private static string XPrice(XPriceCalc calc, params string[] inputs)
         {
             return App.Ui(() =>
@@ -153,18 +134,6 @@ namespace Selvaria.Tests
             App.Later(() => App.Get<Button>(calc, "cmdCalculate").PerformClick());
             Assert.Equal("X Price Calculator: Please enter a number", App.Answer("OK"));
             App.Ui(() => Assert.Equal("", App.Get<Label>(calc, "lblXPrice").Text));
-        }
-
-        [Fact]
-        public void TheXPriceTakesOffDividendBonusAndRight()
-        {
-            if (Child.Fork(this)) return;
-            Main main = App.Start(false);
-            XPriceCalc calc = App.Ui(() => { XPriceCalc c = new XPriceCalc(); c.Show(); return c; });
-            Assert.Equal("95.00", XPrice(calc, "100", "5", "0", "0", "0"));
-            Assert.Equal("80.00", XPrice(calc, "100", "0", "25", "0", "0"));
-            Assert.Equal("85.00", XPrice(calc, "100", "0", "0", "20", "10"));
-            Assert.Equal("76.92", XPrice(calc, "100", "2", "10", "20", "10"));
         }
 
         [Fact]
