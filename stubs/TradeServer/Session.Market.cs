@@ -80,7 +80,8 @@ namespace TradeServer
 
         /// <summary>
         /// Each of the day's trades of the index's members with the index level after it: its
-        /// previous close moved as its members' market value (shares x price).
+        /// previous close moved as its members' market value (shares x price). Negotiated deals
+        /// (market NDM) are settled outside the book and do not move it.
         /// </summary>
         private List<Tuple<Trade, double>> IndexLevels(string[] index)
         {
@@ -88,7 +89,7 @@ namespace TradeServer
             Dictionary<string, double> price = members.ToDictionary(s => s.Code, s => s.PrevClose);
             double previous = Num.D(index[1]), baseValue = members.Sum(s => s.Shares * s.PrevClose);
             List<Tuple<Trade, double>> levels = new List<Tuple<Trade, double>>();
-            foreach (Trade t in Exchange.Trades.Where(t => price.ContainsKey(t.Symbol)))
+            foreach (Trade t in Exchange.Trades.Where(t => t.Market != "NDM" && price.ContainsKey(t.Symbol)))
             {
                 price[t.Symbol] = t.Price;
                 levels.Add(Tuple.Create(t, previous * members.Sum(s => s.Shares * price[s.Code]) / baseValue));
