@@ -170,11 +170,15 @@ namespace Selvaria
                 }
             }
             catch { }
-            MessageBox.Show(string.Format("Invalid Server Name ({0})", txtServerIP.Text));
-            EnableAll = true;
-            txtServerIP.Enabled = true;
-            chkServer.Checked = true;
-            txtServerIP.Focus();
+            // This runs on a BackgroundWorker; the box and the inputs belong to the UI thread.
+            Invoke((MethodInvoker)delegate
+            {
+                MessageBox.Show(string.Format("Invalid Server Name ({0})", txtServerIP.Text));
+                EnableAll = true;
+                txtServerIP.Enabled = true;
+                chkServer.Checked = true;
+                txtServerIP.Focus();
+            });
             return false;
         }
 
