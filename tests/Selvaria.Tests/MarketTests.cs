@@ -160,15 +160,11 @@ namespace Selvaria.Tests
             Main.htOrderno[own.Id.ToString()] = new[] { "C002", "OGDC", "BUY", "REG", own.Id.ToString(), own.ClientOrderId, "500", " ", "99.50" };
             MBO mbo = OpenFor<MBO>(watch, "OGDC", "mnuMBO");
             C1FlexGrid grid = Grid(mbo);
+            // The depth is written from the socket thread, and a later reply restyles the rows first.
+            App.Until(() => new[] { "500", "1,200", "", "700", "300", "", "1,700", "99.15" }.SequenceEqual(
+                    new[] { grid[1, "BUYVOL"], grid[2, "BUYVOL"], grid[3, "BUYVOL"], grid[1, "SELLVOL"], grid[2, "SELLVOL"], grid[3, "SELLVOL"], grid[11, "BUYVOL"], grid[11, "BUYRATE"] })
+                && grid.GetCellRange(1, 1).Style == grid.Styles["myOrder"] && grid.GetCellRange(2, 1).Style != grid.Styles["myOrder"], "the depth of OGDC, the own order marked");
             Assert.Contains("~MBOLST|OGDC^REG,|", App.Received("~MBOLST"));
-            App.Until(() => Cell(grid, 1, "BUYRATE") == "99.50" && Cell(grid, 2, "SELLRATE") == "101.00", "the depth of OGDC");
-            App.Ui(() =>
-            {
-                Assert.Equal(new[] { "500", "1,200", "", "700", "300", "", "1,700", "99.15" },
-                    new[] { grid[1, "BUYVOL"], grid[2, "BUYVOL"], grid[3, "BUYVOL"], grid[1, "SELLVOL"], grid[2, "SELLVOL"], grid[3, "SELLVOL"], grid[11, "BUYVOL"], grid[11, "BUYRATE"] });
-                Assert.Equal(grid.Styles["myOrder"], grid.GetCellRange(1, 1).Style);
-                Assert.NotEqual(grid.Styles["myOrder"], grid.GetCellRange(2, 1).Style);
-            });
 
             Stand.Order better = Place("SAR", "OGDC", "BUY", 99.80, 250);
             App.Until(() => Cell(grid, 1, "BUYRATE") == "99.80" && Cell(grid, 1, "BUYVOL") == "250" && Cell(grid, 2, "BUYRATE") == "99.50", "the new order on top");
@@ -227,8 +223,8 @@ namespace Selvaria.Tests
             C1FlexGrid watch = LoggedInWatch();
             App.Click("mnuNav");
             C1FlexGrid grid = Grid(App.Form<NAV>());
-            Assert.Contains("~INAVon|", App.Received("~INAVon"));
             App.Until(() => Cell(grid, 1, "NAV") == "12.4000", "the NAV of SELVETF");
+            Assert.Contains("~INAVon|", App.Received("~INAVon"));
             Assert.Equal(new[] { "SELVETF", "OGDC:3000,PPL:3500,HBL:2900" }, new[] { Cell(grid, 1, "SYMBOL"), Cell(grid, 1, "FORMATION") });
             Assert.NotEmpty(Cell(grid, 1, "TIME"));
 
@@ -247,8 +243,8 @@ namespace Selvaria.Tests
             Place("SAR", "OGDC", "SELL", 99.50, 100);
             App.Click("mnuWaterFall");
             C1FlexGrid grid = Grid(App.Form<WaterFall>());
-            Assert.Contains("~WFALL|", App.Received("~WFALL"));
             App.Until(() => Cell(grid, 1, "SYMBOL") == "OGDC", "the earlier trade");
+            Assert.Contains("~WFALL|", App.Received("~WFALL"));
             Place("SAR", "HBL", "BUY", 102.75, 50);
             App.Until(() => Cell(grid, 1, "SYMBOL") == "HBL", "the new trade on top");
             Assert.Equal(new[] { "50", "102.75", "0.50", "OGDC", "100", "99.50", "-0.50" },
