@@ -67,7 +67,12 @@ namespace Selvaria
                 ms.Position = 0;
                 using (GZipStream sr = new GZipStream(ms, CompressionMode.Decompress))
                 {
-                    sr.Read(buffer, 0, buffer.Length);
+                    // One Read may return fewer bytes than asked; read on until the buffer is full.
+                    int n = 0, got;
+                    while (n < buffer.Length && (got = sr.Read(buffer, n, buffer.Length - n)) > 0)
+                    {
+                        n += got;
+                    }
                 }
 
                 //Transform byte[] unzip data to string

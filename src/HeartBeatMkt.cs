@@ -27,11 +27,21 @@ namespace Selvaria
 
         public void start()
         {
-            // A Thread can be started only once, so the flag guards against a second Start call.
+            // A Thread can be started only once: the flag guards against a second Start call, and
+            // a start after Close takes a new thread once the old loop has ended (one still in its
+            // sleep simply goes on).
             if (!started)
             {
                 started = true;
-                thread.Start();
+                if (!thread.IsAlive)
+                {
+                    if ((thread.ThreadState & ThreadState.Unstarted) == 0)
+                    {
+                        thread = new Thread(new ThreadStart(heartBearTheard));
+                        thread.IsBackground = true;
+                    }
+                    thread.Start();
+                }
             }
         }
 

@@ -395,7 +395,8 @@ namespace Selvaria
             // The resolved list is saved and reloaded after every attempt, even a failed one, so
             // the next login starts from the last known addresses.
             this.SaveServer(txtServerIP.Text, this._serverIPs);
-            this.LoadServer();
+            // LoadServer sets the server box, which belongs to the UI thread.
+            Invoke((MethodInvoker)this.LoadServer);
             
         }
         private bool SearchForServer()
@@ -420,6 +421,7 @@ namespace Selvaria
                 }
                 catch
                 {
+                    Main.oSocket.Close();
                     // A failed connect moves on to the next address. Only an exception reaches
                     // this point, so the first good address ends the search.
                     continue;

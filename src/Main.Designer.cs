@@ -150,6 +150,7 @@ namespace Selvaria
             {
                 if (haveConnected)
                 {
+                    oSocket.Close();
                     oSocket = new System.Net.Sockets.TcpClient();
                     oSocket.Connect(_serverIPs[1], 5001);
                     haveConnected = false;
@@ -163,6 +164,7 @@ namespace Selvaria
             {
                 if (haveConnected)
                 {
+                    oSocket.Close();
                     oSocket = new System.Net.Sockets.TcpClient();
                     oSocket.Connect(_serverIPs[2], 5001);
                     haveConnected = false;
@@ -194,13 +196,26 @@ namespace Selvaria
             }
             else
             {
-                lblFPMessage.Text = "Unable to Connect";
-                cmdPwdRequest.Enabled = true;
-                txtFPUserID.Enabled = true;
-                txtFPCNIC.Enabled = true;
-                txtFPEmail.Enabled = true;
-                txtFPServer.Enabled = true;
-                txtFPMobile.Enabled = true;
+                // This runs on the BackgroundWorker; the panels belong to the UI thread. The sign-up
+                // panel comes here too.
+                Invoke((MethodInvoker)delegate
+                {
+                    lblFPMessage.Text = "Unable to Connect";
+                    cmdPwdRequest.Enabled = true;
+                    txtFPUserID.Enabled = true;
+                    txtFPCNIC.Enabled = true;
+                    txtFPEmail.Enabled = true;
+                    txtFPServer.Enabled = true;
+                    txtFPMobile.Enabled = true;
+                    lblSUMessage.Text = "Unable to Connect";
+                    cmdSignSubmit.Enabled = true;
+                    txtSUName.Enabled = true;
+                    txtSUEmail.Enabled = true;
+                    txtSUCity.Enabled = true;
+                    txtSUCountry.Enabled = true;
+                    txtSUMobile.Enabled = true;
+                    txtSUServer.Enabled = true;
+                });
             }
         }
 
@@ -329,7 +344,7 @@ namespace Selvaria
             grpSignup.Left = (Width - grpForgotPwd.Width) / 2;
             grpSignup.Top = (Height - grpForgotPwd.Height -200) / 2;
             grpSignup.Visible = true;
-            txtFPUserID.Focus();
+            txtSUName.Focus();
         }
 
         private void cmdBack_Click(object sender, EventArgs e)

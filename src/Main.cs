@@ -35,7 +35,8 @@ namespace Selvaria
                         int sockLen = oSocket.ReceiveBufferSize;
                         byte[] RecData = new byte[sockLen];
                         serverStream = oSocket.GetStream();
-                        serverStream.Read(RecData, 0, sockLen);
+                        // No bytes means the server closed the connection.
+                        if (serverStream.Read(RecData, 0, sockLen) == 0) break;
                         String RecString = Encoding.ASCII.GetString(RecData);
                         readData += RecString.Trim(new char[] { '\0' });
 
@@ -410,9 +411,10 @@ namespace Selvaria
                                     else if (spData[k].Contains("~LOGO|")){
                                         String[] data = spData[k].Split(new Char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
                                         byte[] Bytes2 = Convert.FromBase64String(data[1]);
-                                        Stream stream1 = new MemoryStream(Bytes2);
-                                        Image tmpImage1 = Image.FromStream(stream1);
-                                        bitmapBB = new Bitmap(tmpImage1);
+                                        using (Stream stream1 = new MemoryStream(Bytes2))
+                                        using (Image tmpImage1 = Image.FromStream(stream1)){
+                                            bitmapBB = new Bitmap(tmpImage1);
+                                        }
                                     }
 
                                     else if (spData[k].Contains("~SECTOR01|")){
@@ -596,10 +598,15 @@ namespace Selvaria
                 MarketWatch.isClosing = false;
                 Invoke((MethodInvoker)ClosingChildWindows);
                 if (tmpMessage.Length > 10){
-                    DialogResult res = MessageBox.Show(this, String.Format("{0} - Do you wish to login again ?", tmpMessage), Program.oTheme.Title, MessageBoxButtons.YesNo);
+                    // The prompts show on the UI thread: a box from this socket thread races its painting.
+                    DialogResult res = (DialogResult)Invoke((Func<DialogResult>)(() => MessageBox.Show(this, String.Format("{0} - Do you wish to login again ?", tmpMessage), Program.oTheme.Title, MessageBoxButtons.YesNo)));
                     if (res == DialogResult.Yes){
                         Thread.Sleep(50); //wait and then call new program again
-                        Process.Start(Program.thisApplicationName, String.Format("{0} {1}", Info.Login.LoginID, Info.Login.UnPwd));
+                        // The password goes to the new program in its environment, not on its command line.
+                        ProcessStartInfo again = new ProcessStartInfo(Program.thisApplicationName, Info.Login.LoginID);
+                        again.UseShellExecute = false;
+                        again.EnvironmentVariables["SELVARIA_PASSWORD"] = Info.Login.UnPwd;
+                        Process.Start(again);
                         Environment.Exit(0);
                     }
                     else{
@@ -608,10 +615,14 @@ namespace Selvaria
                     return;
                 }
 
-                DialogResult dr = MessageBox.Show(this, "You have been disconnected from server - Do you wish to login again ?", "Selvaria", MessageBoxButtons.YesNo);
+                DialogResult dr = (DialogResult)Invoke((Func<DialogResult>)(() => MessageBox.Show(this, "You have been disconnected from server - Do you wish to login again ?", "Selvaria", MessageBoxButtons.YesNo)));
                 if (dr == DialogResult.Yes){
                     Thread.Sleep(50);
-                    Process.Start("Selvaria.exe", String.Format("{0} {1}", Info.Login.LoginID, Info.Login.UnPwd));
+                    // The password goes to the new program in its environment, not on its command line.
+                    ProcessStartInfo again = new ProcessStartInfo(Program.thisApplicationName, Info.Login.LoginID);
+                    again.UseShellExecute = false;
+                    again.EnvironmentVariables["SELVARIA_PASSWORD"] = Info.Login.UnPwd;
+                    Process.Start(again);
                     Environment.Exit(0);
                 }
                 else{
@@ -627,7 +638,8 @@ namespace Selvaria
                         int sockLen = oSocket.ReceiveBufferSize;
                         byte[] RecData = new byte[sockLen];
                         serverStream = oSocket.GetStream();
-                        serverStream.Read(RecData, 0, sockLen);
+                        // No bytes means the server closed the connection.
+                        if (serverStream.Read(RecData, 0, sockLen) == 0) break;
                         String RecString = Encoding.ASCII.GetString(RecData);
                         readData += RecString.Trim(new char[] { '\0' });
 
@@ -877,6 +889,13 @@ namespace Selvaria
                 if (args.Length == 3){
                     Program.ID = args[1];
                     Program.PWD = args[2];
+                }
+                else if (args.Length == 2 && Environment.GetEnvironmentVariable("SELVARIA_PASSWORD") != null){
+                    // "Selvaria.exe id", as the program starts itself again, finds the password in its
+                    // environment and takes it out, so no program it starts inherits it.
+                    Program.ID = args[1];
+                    Program.PWD = Environment.GetEnvironmentVariable("SELVARIA_PASSWORD");
+                    Environment.SetEnvironmentVariable("SELVARIA_PASSWORD", null);
                 }
 
                 settingObjects();

@@ -7,7 +7,8 @@ namespace Selvaria
 {
     /// <summary>
     /// Start of the terminal: builds the theme from the settings, then runs the main window. The
-    /// command line "Selvaria.exe id password" is read by Main's constructor into ID and PWD.
+    /// command line "Selvaria.exe id password" is read by Main's constructor into ID and PWD;
+    /// "Selvaria.exe id" takes the password from the SELVARIA_PASSWORD environment variable.
     /// </summary>
     internal static class Program
     {

@@ -279,6 +279,15 @@ namespace Selvaria.Tests
             {
                 Assert.True(App.Get<TextBox>(App.Main, "txtSUName").Enabled);
                 App.Get<TextBox>(App.Main, "txtSUEmail").Text = "zara@mail.example";
+                App.Get<TextBox>(App.Main, "txtSUServer").Text = "127.0.0.2";
+                App.Get<Button>(App.Main, "cmdSignSubmit").PerformClick();
+            });
+            App.Until(() => Text(App.Main, "lblSUMessage") == "Unable to Connect", "the failed connect");
+            App.Until(() => !App.Get<System.ComponentModel.BackgroundWorker>(App.Main, "backgroundFP").IsBusy, "the end of the request");
+            App.Ui(() =>
+            {
+                Assert.True(App.Get<TextBox>(App.Main, "txtSUName").Enabled);
+                App.Get<TextBox>(App.Main, "txtSUServer").Text = "127.0.0.1";
                 App.Get<Button>(App.Main, "cmdSignSubmit").PerformClick();
             });
             App.Until(() => Text(App.Main, "lblSUMessage") == "Request SU0001 received, you will be contacted at zara@mail.example", "the answer");

@@ -166,8 +166,30 @@ namespace Selvaria.Tests
             throw new Exception("the program did not end");
         }
 
+        internal void DropScenario()
+        {
+            App.Start(false);
+            App.Login("ALI");
+            Assert.Contains("You have been disconnected from server - Do you wish to login again ?", App.Answer("Yes"));
+            Thread.Sleep(5000);
+            throw new Exception("the program did not end");
+        }
+
         [Fact]
         public void LogsInAgainAfterTheServerDisconnects()
+        {
+            LogsInAgainAfter(nameof(DisconnectScenario), s => s.Disconnect("Closing for the day"));
+        }
+
+        [Fact]
+        public void LogsInAgainAfterTheServerClosesTheConnection()
+        {
+            LogsInAgainAfter(nameof(DropScenario), s => s.Close());
+        }
+
+        /// <summary>The scenario's program logs in, the server ends its session as told, and the
+        /// program it starts again logs in by itself, with no password on its command line.</summary>
+        private void LogsInAgainAfter(string scenario, Action<Stand.Session> end)
         {
             var server = new Stand.Server(Stand.Server.DefaultDataFile);
             server.Start();
@@ -175,15 +197,20 @@ namespace Selvaria.Tests
             try
             {
                 StringBuilder output;
-                using (Process p = Child.Start(GetType(), nameof(DisconnectScenario), out output))
+                using (Process p = Child.Start(GetType(), scenario, out output))
                 {
                     dir = p.StartInfo.WorkingDirectory;
                     Stand.Session first = null;
                     App.Until(() => { lock (server.Sync) return (first = server.Sessions.FirstOrDefault()) != null; }, "the login", 60000, false);
-                    lock (server.Sync) first.Disconnect("Closing for the day");
+                    lock (server.Sync) end(first);
                     Assert.True(Child.Ends(p, 60000), output.ToString());
                     Assert.True(p.ExitCode == 0, output.ToString());
                     App.Until(() => { lock (server.Sync) return server.Sessions.Any(s => s != first && s.User.Id == "ALI"); }, "the new login", 60000, false);
+                    Assert.DoesNotContain(Directory.GetDirectories("/proc"), proc =>
+                    {
+                        try { string line = File.ReadAllText(proc + "/cmdline"); return line.Contains(dir) && line.Contains("pass123"); }
+                        catch (IOException) { return false; }
+                    });
                 }
             }
             finally
