@@ -879,6 +879,7 @@ namespace Selvaria
                             else
                             {
                                 lblChg.ForeColor = Color.FromArgb(24, 161, 38);
+                                lblChg.ImageIndex = -1;
                             }
                             if (chgHigh < 0)
                             {
@@ -1019,10 +1020,12 @@ namespace Selvaria
                 if (!isThere)
                 {
                     // When more than five live windows remain, the oldest (index 0) is closed
-                    // before the new one is added, so the list holds at most six after this call.
+                    // before the new one is added, so the list holds at most six after this call;
+                    // its pair, listed first, leaves the request.
                     if (MBOList.Count > 5)
                     {
                         MBO _mbo = (MBO)MBOList[0];
+                        mboLst.Replace(string.Format("~MBOLST|{0}^{1},", _mbo.getSymbol(), _mbo.getBook()), "~MBOLST|");
                         _mbo.Close();
                         MBOList.RemoveAt(0);
                     }

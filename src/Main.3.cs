@@ -977,9 +977,11 @@ namespace Selvaria
         public static void setTitleGradient(object sender, PaintEventArgs e)
         {
             Control c = (Control)sender;
-            LinearGradientBrush brush = new LinearGradientBrush(new Point(0, 0), new Point(c.Width, 0), Color.FromArgb(255, 10, 36, 106), Color.FromArgb(200, 255, 255, 255));
-            Pen pen1 = new Pen(brush);
-            e.Graphics.FillRectangle(brush, 0, 0, c.Width, c.Height);                  
+            using (LinearGradientBrush brush = new LinearGradientBrush(new Point(0, 0), new Point(c.Width, 0), Color.FromArgb(255, 10, 36, 106), Color.FromArgb(200, 255, 255, 255)))
+            using (Pen pen1 = new Pen(brush))
+            {
+                e.Graphics.FillRectangle(brush, 0, 0, c.Width, c.Height);
+            }
         }
 
         private void statusStrip2_Paint(object sender, PaintEventArgs e)

@@ -209,7 +209,7 @@ namespace Selvaria
 
             if (theme == 0)
             {
-                Font font = new System.Drawing.Font("Arial", 11f, System.Drawing.FontStyle.Bold);
+                oFont = new System.Drawing.Font("Arial", 11f, System.Drawing.FontStyle.Bold);
                 Normal = new colorType(System.Drawing.Color.LightGray, System.Drawing.Color.Black);
                 Alternate = new colorType(System.Drawing.Color.DarkGray, System.Drawing.Color.Black);
                 BlinkBuy = new colorType(System.Drawing.Color.FromArgb(255, 255, 198), System.Drawing.Color.FromArgb(0, 0, 148));

@@ -99,9 +99,11 @@ namespace Selvaria
         {
             while (true)
             {
-                if (oMessageQueue.Count == 0)
+                // The count is checked inside the lock, so a Pulse cannot come between the check
+                // and the Wait.
+                lock (oMessageQueue)
                 {
-                    lock (oMessageQueue)
+                    if (oMessageQueue.Count == 0)
                     {
                         Monitor.Wait(oMessageQueue);
                     }
@@ -685,7 +687,7 @@ namespace Selvaria
                     // and then on quote-colon-quote, so only a flat object of string values is
                     // understood. For example, {"A":"1","B":"2"} gives A=1 and B=2. A pair with no
                     // quote-colon-quote throws, and the whole announcement is dropped.
-                    string[] Parts = plainTextBytes.Replace(@"\/", @"\").Split(new string[] { "\",\"" }, StringSplitOptions.None);
+                    string[] Parts = plainTextBytes.Replace(@"\/", "/").Split(new string[] { "\",\"" }, StringSplitOptions.None);
 
                     string[,] TrasannetParts = new string[Parts.Length, 2];
                     bool IsBoardMeeting = false;
@@ -1105,9 +1107,9 @@ namespace Selvaria
 
                         if (Info.Login.Type != "V")
                         {
-                            ToolStripMenuItem eTSMI = (ToolStripMenuItem)sender;
-
-                            String formText = String.Format("{0} Order",eTSMI.Text);
+                            // A row without a report, such as a cap alert, holds its symbol: it opens
+                            // a buy order for it, titled as the Buy menu item's window.
+                            String formText = "Buy Order";
                             Me.oOrder.init("D", sCOrderID, "BUY", formText, "LIMIT", "", "", "", "", "", "", "");
                             Me.orderWindow();
                         }

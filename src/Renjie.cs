@@ -27,14 +27,16 @@ namespace Selvaria
 
             // Gradient runs top to bottom over the control's height, from lighter and more opaque
             // at the top to darker and more transparent at the bottom.
-            LinearGradientBrush brush = new LinearGradientBrush(new Point(0, 0), 
+            using (LinearGradientBrush brush = new LinearGradientBrush(new Point(0, 0), 
                 new Point(0, ThisControl.Height),
                  Color.FromArgb(200, 235, 235, 235),  //背景的第一个颜色，也就是顶部的颜色
                  Color.FromArgb(100, 175, 175, 175)
-                );//背景的第二个颜色，也就是底部的颜色
-            Pen pin = new Pen(brush);
-            //填充背景
-            e.Graphics.FillRectangle(brush, 0, 0, ThisControl.Width, ThisControl.Height);
+                ))//背景的第二个颜色，也就是底部的颜色
+            using (Pen pin = new Pen(brush))
+            {
+                //填充背景
+                e.Graphics.FillRectangle(brush, 0, 0, ThisControl.Width, ThisControl.Height);
+            }
         }
     }
     #endregion

@@ -69,7 +69,8 @@ namespace TradeServer
         }
 
         /// <summary>
-        /// An announcement as Base64 of a flat JSON object. [ANNOUNCEMENTS] posting time|symbol|type|
+        /// An announcement as Base64 of a flat JSON object, its slashes escaped ("\/") as JSON
+        /// encoders write them. [ANNOUNCEMENTS] posting time|symbol|type|
         /// title|attachments (a,b)|and for a board meeting (type BM...): held in days from today|
         /// held time|held place|period ended
         /// </summary>
@@ -83,7 +84,7 @@ namespace TradeServer
                 json += string.Format(",\"Held-Date\":\"{0:yyyy-MM-dd}\",\"Held-Time\":\"{1}\",\"Held-Place\":\"{2}\",\"Period-Ended\":\"{3}\"",
                     DateTime.Today.AddDays(int.Parse(a[5])), a[6], a[7], a[8]);
             }
-            Send("~AU|" + Convert.ToBase64String(Encoding.UTF8.GetBytes(json + "}")) + "|" + number);
+            Send("~AU|" + Convert.ToBase64String(Encoding.UTF8.GetBytes((json + "}").Replace("/", "\\/"))) + "|" + number);
         }
 
         /// <summary>

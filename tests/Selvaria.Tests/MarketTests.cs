@@ -147,6 +147,12 @@ namespace Selvaria.Tests
 
             App.Ui(() => App.Get<ToolStripSplitButton>(main, "lblSymbol").DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "ALLSHR").PerformClick());
             App.Until(() => strip("lblCurr").Contains("29,948.22"), "the ALLSHR strip");
+
+            // A rise after the fall takes the fall's arrow away.
+            Assert.Equal(1, App.Ui(() => App.Get<ToolStripItem>(main, "lblChg").ImageIndex));
+            Place("SAR", "OGDC", "BUY", 100.50, 100);
+            App.Until(() => strip("lblCurr").Contains("30,0"), "the ALLSHR rise");
+            Assert.Equal(-1, App.Ui(() => App.Get<ToolStripItem>(main, "lblChg").ImageIndex));
         }
 
         [Fact]

@@ -66,6 +66,16 @@ namespace Selvaria.Tests
             Assert.True(Row(grid, "REG market SUSPENDED") < Row(grid, "REG market OPENED"));
             string saved = string.Join("\n", Directory.GetFiles("Messages").Select(File.ReadAllText));
             Assert.Contains("Queued @ 99.50", saved);
+
+            // A double-click on the alert opens a buy order for its symbol.
+            int alert = Row(grid, "Cap Activated");
+            App.Ui(() => Host.Raise(grid, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 100, Enumerable.Range(0, alert).Sum(r => grid.Rows[r].Height) + 2, 0)));
+            Order order = App.Form<Order>();
+            App.Ui(() =>
+            {
+                Assert.StartsWith("Buy Order", order.Text);
+                Assert.Equal("OGDC", App.Get<TextBox>(order, "txtSymbol").Text);
+            });
         }
 
         /// <summary>The newest report, on top in row 0, is copied, changed and cancelled; the top bar moves the window.</summary>
@@ -132,9 +142,9 @@ namespace Selvaria.Tests
             Assert.Contains(" Held : Held-Date:" + DateTime.Today.AddDays(3).ToString("yyyy-MM-dd") + " Held-Time:11:00 Held-Place:Islamabad", titles);
 
             // The exchange publishes a new one: it goes on top and raises a tray notice.
-            lock (App.Server.Sync) Stand.Session.Announce(App.Server, "11:15|PPL|FCV1003|Book closure for the interim dividend|PPL-BC-3.pdf||||");
+            lock (App.Server.Sync) Stand.Session.Announce(App.Server, "11:15|PPL|FCV1003|Book closure for the interim dividend 2026/27|PPL-BC-3.pdf||||");
             App.Until(() => Host.Launched().Any(), "the tray notice", 30000, false);
-            Assert.Equal(new[] { "NOTIFY", "Selvaria", "PPL", " Book closure for the interim dividend" }, Host.Launched().Single());
+            Assert.Equal(new[] { "NOTIFY", "Selvaria", "PPL", " Book closure for the interim dividend 2026/27" }, Host.Launched().Single());
             Assert.StartsWith(" PPL : Pakistan Petroleum", Column(annou, 0)[0]);
 
             App.Ui(() =>
