@@ -63,6 +63,9 @@ namespace Selvaria
             lock (lockObject)
             {
                 string[] dataArr = data.Split('|');
+                // Each list is the whole set online now, so earlier marks are cleared first.
+                for (int i = 1; i < grdClientList.Rows.Count; i++)
+                    grdClientList[i, "status"] = "";
                 for (int x = 0; x < dataArr.Length; x++)
                 {
                     for (int i = 1; i < grdClientList.Rows.Count; i++)

@@ -45,6 +45,7 @@ namespace Selvaria
                 }
                 else
                     txtClient.Text = name;
+                lblMessage.Text = "";
 					if(txtClient.Text.Trim().Length > 1)
 					{
 					System.Threading.Thread.Sleep(50);

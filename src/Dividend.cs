@@ -127,7 +127,8 @@ namespace Selvaria
         {
             HitTestInfo hit = grdClientList.HitTest(e.X, e.Y);
 
-            if (hit.Row == 0)
+            // The header row and points beside the columns (column -1) do nothing.
+            if (hit.Row == 0 || hit.Column < 0)
             {
                 return;
             }
@@ -152,8 +153,8 @@ namespace Selvaria
         {
             HitTestInfo hit = grdClientList.HitTest(e.X, e.Y);
 
-            // A right-click on row 1 or the header row shows no menu.
-            if (hit.Row > 1 && e.Button == MouseButtons.Right)
+            // A right-click on the header row shows no menu; data rows start at 1.
+            if (hit.Row > 0 && e.Button == MouseButtons.Right)
             {
                 grdClientList.Row = hit.Row;
                 this.menuMarketWatch.Show(grdClientList, e.Location);

@@ -19,9 +19,10 @@ namespace Selvaria
 			string s = System.Text.Encoding.UTF8.GetString(barray);
 			
 			Decription = s;
-			// The null provider means month abbreviations are matched in the current culture.
-			LstTrDate = DateTime.ParseExact(col[2], "dd-MMM-yyyy", null);
-			ExDate = DateTime.ParseExact(col[3], "dd-MMM-yyyy", null);
+			// The feed's month abbreviations are English, so they are matched in the invariant
+			// culture, whatever the current one.
+			LstTrDate = DateTime.ParseExact(col[2], "dd-MMM-yyyy", System.Globalization.CultureInfo.InvariantCulture);
+			ExDate = DateTime.ParseExact(col[3], "dd-MMM-yyyy", System.Globalization.CultureInfo.InvariantCulture);
 		}
 	}
 }

@@ -33,9 +33,15 @@ namespace Selvaria
                 FileStream fs = File.OpenRead(dataFileName);
                 StreamReader sr = new StreamReader(fs);
                 BinaryFormatter bin = new BinaryFormatter();
-                Hashtable ht = (Hashtable)bin.Deserialize(sr.BaseStream);
-                fs.Close();
-                return ht;
+                try
+                {
+                    Hashtable ht = (Hashtable)bin.Deserialize(sr.BaseStream);
+                    return ht;
+                }
+                finally
+                {
+                    fs.Close();
+                }
             }
             // A missing file gives an empty table rather than null, so callers can use the result
             // directly.
@@ -68,9 +74,15 @@ namespace Selvaria
                     FileStream fs = File.OpenRead(dataFileName);
                     StreamReader sr = new StreamReader(fs);
                     BinaryFormatter bin = new BinaryFormatter();
-                    Hashtable ht = (Hashtable)bin.Deserialize(sr.BaseStream);
-                    fs.Close();
-                    return ht;
+                    try
+                    {
+                        Hashtable ht = (Hashtable)bin.Deserialize(sr.BaseStream);
+                        return ht;
+                    }
+                    finally
+                    {
+                        fs.Close();
+                    }
                 }
                 return new Hashtable();
             }

@@ -551,12 +551,18 @@ namespace Selvaria
                         access: FileAccess.Read);
                     var streamReader = new StreamReader(stream: fileStream);
                     // The first line holds "left,top". Any read or parse error is swallowed, and
-                    // the window keeps its default position.
-                    var array = streamReader.ReadLine().Split(',');
-                    Left = Convert.ToInt16(value: array[0]);
-                    Top = Convert.ToInt16(value: array[1]);
-                    streamReader.Close();
-                    fileStream.Close();
+                    // the window keeps its default position; the file is closed either way.
+                    try
+                    {
+                        var array = streamReader.ReadLine().Split(',');
+                        Left = Convert.ToInt16(value: array[0]);
+                        Top = Convert.ToInt16(value: array[1]);
+                    }
+                    finally
+                    {
+                        streamReader.Close();
+                        fileStream.Close();
+                    }
                 }
             }
             catch (Exception)

@@ -156,9 +156,9 @@ namespace Selvaria
                 lblNetLiquid.Text = String.Format("Net Worth  :  {0:#,##0.00;(#,##0.00)}", (accountBalance + marketValue + profitWithheld + mtm));
 
                 decimal marginPercent = 0;
-                // When there is no Reg or Fut exposure, the percentage is left at 0 and its cell
-                // is blanked.
-                if (exposureReg + exposureFut == 0)
+                // When there is no Reg or Fut exposure, or the MTM offsets it to zero, the
+                // percentage is left at 0 and its cell is blanked.
+                if (exposureReg + exposureFut == 0 || exposureReg + exposureFut + mtm == 0)
                 {
                     grdMargin1[13, 0] = " ";
                 }
@@ -186,7 +186,7 @@ namespace Selvaria
                 grdNew[7, 1] = String.Format(fmt, exposureCash + exposureReg + exposureFut);
                 grdNew[8, 1] = String.Format(fmt, mtm);
                 grdNew[9, 1] = String.Format(fmt, limitReg);
-                grdNew[10, 1] = String.Format(fmt, limitReg);
+                grdNew[10, 1] = String.Format(fmt, limitCash - utilizedCash);
                 grdNew[11, 1] = String.Format("{0:00}%", marginPercent);
                 
             }

@@ -46,7 +46,7 @@ namespace Selvaria
       this.grdClientList[0, 5] = "Sell";
       this.grdClientList[1, 5] = "Rate";
 
-      this.grdClientList.AllowMerging = C1.Win.C1FlexGrid.AllowMergingEnum.Spill;
+      this.grdClientList.AllowMerging = C1.Win.C1FlexGrid.AllowMergingEnum.FixedOnly;
       this.setLoginRights(this.txtClient, this.cmdRefresh);
     }
 

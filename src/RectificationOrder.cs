@@ -328,12 +328,13 @@ namespace Selvaria
                     int aRow = hi.Row;
                     if (aRow <= 0)
                         return;
-                    // Subtotal rows have no order behind them.
-                    if (grd[aRow, "Symbol"].ToString().Contains("Total"))
+                    // Subtotal rows have no order behind them. A row left blank by update reads
+                    // as empty text.
+                    if (Convert.ToString(grd[aRow, "Symbol"]).Contains("Total"))
                         return;
 
-                    string symbol = grd[aRow, "Symbol"].ToString();
-                    string side = grd[aRow, "SIDE"].ToString();
+                    string symbol = Convert.ToString(grd[aRow, "Symbol"]);
+                    string side = Convert.ToString(grd[aRow, "SIDE"]);
                     try
                     {
                         string ordertype = grd[aRow, "oType"].ToString() ?? "";

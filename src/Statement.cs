@@ -46,10 +46,15 @@ namespace Selvaria
 					// The typed text is replaced by the code returned, so the cache lookup and the
 					// server request use that form.
 					txtClient.Text=Client;
+					lblMessage.Text="";
 					if (ht_Lgr.Contains(txtClient.Text)==true)
 					{
+						// The cached ledger shows at once; a Refresh or Enter by the user (an
+						// activation passes no sender) also asks the server for the entries since.
 						string value = ht_Lgr[txtClient.Text].ToString();
 						Update(value); 
+						if (sender!=null)
+							Me.send("~CLGR|"+ txtClient.Text +"$");
 					}
 					else
 					{
@@ -98,10 +103,10 @@ namespace Selvaria
 						Decimal credit = Convert.ToDecimal(temp[4]);
 
 						// The whole ledger text is cached under the record's code and written to
-						// disk only when the code is new.
-						if (!ht_Lgr.Contains(code))
+						// disk only when it differs from the cached text.
+						if (!data.Equals(ht_Lgr[code]))
 						{
-							ht_Lgr.Add(code,data);
+							ht_Lgr[code]=data;
 							HashTableFile.Save(ht_Lgr, "Lgr");
 						}
 						
@@ -206,7 +211,7 @@ namespace Selvaria
 
 		private void cmdPrint_Click(object sender, System.EventArgs e)
 		{
-			grdClientList.PrintGrid("Statement",C1.Win.C1FlexGrid.PrintGridFlags.ShowPrintDialog);
+			grdClientList.PrintGrid("Statement",C1.Win.C1FlexGrid.PrintGridFlags.None);
 		
 		}
 

@@ -28,8 +28,8 @@ namespace Selvaria
         /// </summary>
         bool isLoaded;
         /// <summary>
-        /// Print cursor. It holds the last printed data row across PrintPage calls and is reset to
-        /// 0 when a print starts and after the last page.
+        /// Print cursor. It holds the next data row to print across PrintPage calls and is reset
+        /// to 0 when a print starts and after the last page.
         /// </summary>
         int i = 0;
 
@@ -760,15 +760,16 @@ namespace Selvaria
                 if (!symbol.Contains("Total"))
                 {
                     fnt = new Font(this.Font.FontFamily, 10);
-                    string mkt = grd[i + 1, "Market"].ToString();
-                    string order = grd[i + 1, "Order#"].ToString();
-                    string placer = grd[i + 1, "OrderPlacer"].ToString();
-                    string qty = grd[i + 1, "BuyVol"].ToString();
-                    string type = grd[i + 1, "type"].ToString();
-                    string time = grd[i + 1, "time"].ToString();
-                    string rate = SelvariaFormats.toChange(grd[i + 1, "BuyRate"].ToString());
-                    string account = grd[i + 1, "Account#"].ToString();
-                    string remark = grd[i + 1, "Remark"].ToString();
+                    // Cells that SetGrid does not fill are null and print as empty text.
+                    string mkt = Convert.ToString(grd[i + 1, "Market"]);
+                    string order = Convert.ToString(grd[i + 1, "Order#"]);
+                    string placer = Convert.ToString(grd[i + 1, "OrderPlacer"]);
+                    string qty = Convert.ToString(grd[i + 1, "BuyVol"]);
+                    string type = Convert.ToString(grd[i + 1, "type"]);
+                    string time = Convert.ToString(grd[i + 1, "time"]);
+                    string rate = SelvariaFormats.toChange(Convert.ToString(grd[i + 1, "BuyRate"]));
+                    string account = Convert.ToString(grd[i + 1, "Account#"]);
+                    string remark = Convert.ToString(grd[i + 1, "Remark"]);
 
                     // Sell-side rows print the sell volume and rate instead of the buy columns.
                     if (type == "SELL" || type == "SHORT")
@@ -799,6 +800,7 @@ namespace Selvaria
                     if (y >= e.MarginBounds.Bottom)
                     {
                         e.HasMorePages = true;
+                        i++;
                         return;
                     }
                 }
@@ -861,6 +863,7 @@ namespace Selvaria
                         if (y >= e.MarginBounds.Bottom)
                         {
                             e.HasMorePages = true;
+                            i++;
                             return;
                         }
                     }

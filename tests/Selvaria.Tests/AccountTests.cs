@@ -1,5 +1,8 @@
 extern alias server;
 using System;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -98,6 +101,9 @@ namespace Selvaria.Tests
                 Assert.Equal(new[] { "500,000.00", "(25,000.00)", "151,125.00", "626,125.00", "Reg @ 50%", "0.00" },
                     new[] { grd[0, 2], grd[5, 2], grd[9, 2], grd[11, 2], grd[13, 2], grd[14, 2] });
                 Assert.Equal("Net Worth  :  651,125.00", App.Get<ToolStripStatusLabel>(window, "lblNetLiquid").Text);
+                // Free Margin is the Reg limit (the buying power), Ready Buying Power the cash limit.
+                C1FlexGrid view2 = App.Get<C1FlexGrid>(window, "grdNew");
+                Assert.Equal(new[] { "1,302,250.00", "475,000.00" }, new[] { view2[9, 1], view2[10, 1] });
             });
             Submit(Window<Order>("mnuBuy"), "HBL", "C002", "100", "101.00");
             App.Until(() => App.Get<TextBox>(window, "txtClient").Text == "C002" && "" + grd[14, 2] == "185,650.00", "the equation of the order's client");
@@ -156,9 +162,24 @@ namespace Selvaria.Tests
             });
             App.Until(() => App.Received("~TNETPOS|ALI|REG|OGDC").Length == 1, "the filtered request");
             Shows(grd, columns, "C001 OGDC REG 100 10050 0 0 0", "C002 OGDC REG 0 0 100 10050 0", "Total ====  100 10050 100 10050 0");
+
+            // A printed page of these rows, whose cells SetGrid leaves empty print as blanks.
+            App.Ui(() =>
+            {
+                using (Bitmap page = new Bitmap(850, 1100))
+                using (Graphics g = Graphics.FromImage(page))
+                {
+                    PrintPageEventArgs e = new PrintPageEventArgs(g, new Rectangle(100, 100, 650, 900), new Rectangle(0, 0, 850, 1100), null);
+                    Host.Raise(App.Get<PrintDocument>(summary, "printDocument1"), "OnPrintPage", e);
+                    Assert.False(e.HasMorePages);
+                }
+            });
         }
 
-        /// <summary>The running balance after the opening balance, a purchase and a sale; later refreshes come from the day's cache.</summary>
+        /// <summary>
+        /// The running balance after the opening balance, a purchase and a sale; a later refresh shows the day's cache at once
+        /// and asks the server for the entries since, which an activation then shows from the cache.
+        /// </summary>
         [Fact]
         public void AccountLedgerRunsTheBalanceIsCachedAndExported()
         {
@@ -174,8 +195,17 @@ namespace Selvaria.Tests
 
             Trade("mnuSell", "HBL", "C001", "100", "102.00");
             Refresh(ledger, "C001");
-            Assert.Single(App.Received("~CLGR|"));
-            App.Ui(() => Assert.Equal(4, grd.Rows.Count));
+            App.Until(() => App.Received("~CLGR|").Length == 2, "the ledger asked again");
+            string[] columns = { "NARRATION", "DEBIT", "CREDIT", "BALANCE", "DRCR" };
+            string[] all = { "OPENING BALANCE     500000.00 CR", "Bought 100 OGDC @ 100.50 10050.00 0 489950.00 CR",
+                "Sold 200 OGDC @ 99.50 0 19900.00 509850.00 CR", "Sold 100 HBL @ 102.00 0 10200.00 520050.00 CR" };
+            Shows(grd, columns, all);
+            App.Ui(() =>
+            {
+                Host.Raise(ledger, "OnActivated", EventArgs.Empty);
+                Assert.Equal(all, Rows(grd, columns));
+            });
+            Assert.Equal(2, App.Received("~CLGR|").Length);
 
             string file = Path.Combine(Directory.GetCurrentDirectory(), "ledger.csv");
             App.Later(() => App.Get<Button>(ledger, "cmdSave").PerformClick());
@@ -228,10 +258,12 @@ namespace Selvaria.Tests
             App.Until(() => Rows(grd).Length == 2 && Rows(grd)[1].EndsWith(" 75,000.00 Pending"), "the new request listed");
         }
 
+        /// <summary>On a machine whose culture names the months otherwise; a double-click beside the columns does nothing.</summary>
         [Fact]
         public void EntitlementsListedAndFoundBySymbol()
         {
             if (Child.Fork(this)) return;
+            CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("ja-JP");
             LogIn("ALI");
             Dividend window = Window<Dividend>("mnuEntitDist");
             C1FlexGrid grd = App.Get<C1FlexGrid>(window, "grdClientList");
@@ -239,10 +271,13 @@ namespace Selvaria.Tests
                 "PPL Right shares 15% at 80.00 per share");
             App.Ui(() =>
             {
-                Assert.Equal("05-Jan-2027 06-Jan-2027", ((DateTime)grd[3, "Ldate"]).ToString("dd-MMM-yyyy") + " " + ((DateTime)grd[3, "Exdate"]).ToString("dd-MMM-yyyy"));
+                Assert.Equal(new object[] { new DateTime(2027, 1, 5), new DateTime(2027, 1, 6) }, new[] { grd[3, "Ldate"], grd[3, "Exdate"] });
                 App.Get<TextBox>(window, "txtSymbol").Text = "PPL";
                 Host.Raise(App.Get<TextBox>(window, "txtSymbol"), "OnKeyPress", new KeyPressEventArgs('\r'));
                 Assert.Equal(3, grd.Row);
+                int y = MarketTests.PointOf(grd, 3, "Symbol").Y;
+                Assert.Equal(-1, grd.HitTest(grd.Width - 1, y).Column);
+                Host.Raise(grd, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, grd.Width - 1, y, 0));
             });
         }
 

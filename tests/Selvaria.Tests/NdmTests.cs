@@ -162,6 +162,15 @@ namespace Selvaria.Tests
             Assert.Equal("SHORT", App.Server.Exchange.Trades.Single().SellOrder.Side);
             Assert.Contains("|AEM|5N|", App.Received("~ORDER|").Last());
 
+            // A row whose volume does not parse stays blank; a double-click on it does nothing.
+            App.Server.Sessions.Single().Send("~RECTI|C002|OGDC|1OO|99.50|SELL|10:00:00|REG|XALI000001|5001*");
+            App.Until(() => grd.Rows.Count == 2 && grd[1, "Client"] == null, "the blank row");
+            App.Ui(() =>
+            {
+                Point at = MarketTests.PointOf(grd, 1, "Client");
+                Host.Raise(grd, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, at.X, at.Y, 0));
+            });
+
             App.Later(() => App.Get<Button>(window, "cmdPrint").PerformClick());
             PrintPreviewDialog preview = App.Form<PrintPreviewDialog>();
             App.Ui(() => Assert.Same(grd.PrintParameters.PrintDocument, preview.Document));
