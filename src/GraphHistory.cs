@@ -378,6 +378,12 @@ namespace Selvaria
 					// plus the header equal graph.Length.
 					grdClientList.Rows.Count = graph.Length;
 					string symbol = "SYMBOL";
+					// The rows in the columns SetupChartData reads.
+					DataTable oTable = new DataTable();
+					foreach (string column in new string[] { "HDateTime", "OPEN", "HIGH", "LOW", "CLOSE", "VOLUME" })
+					{
+						oTable.Columns.Add(column);
+					}
 					try
 					{
 						for (int i = 0; i < graph.Length - 1; i++)
@@ -389,6 +395,7 @@ namespace Selvaria
 							grdClientList[i + 1, 3] = Convert.ToDouble(rowData[4]);
 							grdClientList[i + 1, 4] = Convert.ToDouble(rowData[5]);
 							grdClientList[i + 1, 5] = rowData[6];
+							oTable.Rows.Add(rowData[0], rowData[2], rowData[3], rowData[4], rowData[5], rowData[6]);
 							symbol = rowData[1];
 						}
 						// Only the first reply for a symbol is kept and written to the "graph"
@@ -424,6 +431,7 @@ namespace Selvaria
 					{
 						// init chart with new symbol
 						InitChart2();
+						SetupChartData(oTable.Select());
 						cmbStyle_SelectedIndexChanged(null, null);
 					}
 					comboBox1_SelectedIndexChanged(null, null);
@@ -594,6 +602,8 @@ namespace Selvaria
 		private void c1Chart1_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			prevPoint = e.Location;
+			// A click without a drag then saves a line of no length.
+			lastPoint = e.Location;
 		}
 
 		// Draw a temporary line while mouse button is down.
@@ -608,6 +618,8 @@ namespace Selvaria
 					var p = new Pen(Color.Blue, 0.5f);
 					g.DrawLine(p, prevPoint.X, prevPoint.Y,
 						e.X, e.Y);
+					p.Dispose();
+					g.Dispose();
 					lastPoint.X = e.X;
 					lastPoint.Y = e.Y;
 					
@@ -660,6 +672,7 @@ namespace Selvaria
 			var p = new Pen(Color.Blue, 0.5f);
 			// Last temporary line.
 			g.DrawLine(p, prevPoint.X, prevPoint.Y,lastPoint.X, lastPoint.Y);
+			p.Dispose();
 			// Other saved lines.
 			for (int i = 0; i < points1.Count; i++)
 			{
@@ -667,6 +680,7 @@ namespace Selvaria
 				var p1 = new Pen(Color.Blue, 0.5f);
 				g1.DrawLine(p1, points1[i].X, points1[i].Y,
 					points2[i].X, points2[i].Y);
+				p1.Dispose();
 			}
 		}
 
@@ -738,6 +752,7 @@ namespace Selvaria
 			{
 				grdClientList.SaveGrid(saveFileDialog1.FileName, C1.Win.C1FlexGrid.FileFormatEnum.TextComma, true);
 			}
+			saveFileDialog1.Dispose();
 		}
 
 		#region Windows Form Designer generated code

@@ -381,6 +381,8 @@ namespace Selvaria
 			if (e.Button == MouseButtons.Left)
 			{
 				prevPoint = e.Location;
+				// A click without a drag then stores a line of no length.
+				lastPoint = e.Location;
 			}
 
 		}
@@ -394,6 +396,8 @@ namespace Selvaria
 				Graphics g = this.c1Chart1.CreateGraphics();
 				Pen p = new Pen(Color.Blue, 0.5f);
 				g.DrawLine(p, prevPoint.X, prevPoint.Y, e.X, e.Y);
+				p.Dispose();
+				g.Dispose();
 				lastPoint.X = e.X;
 				lastPoint.Y = e.Y;
 				c1Chart1.Invalidate();
@@ -417,12 +421,14 @@ namespace Selvaria
 			Graphics g = e.Graphics;
 			Pen p = new Pen(Color.Blue, 0.5f);
 			g.DrawLine(p, prevPoint.X, prevPoint.Y, lastPoint.X, lastPoint.Y);
+			p.Dispose();
 
 			for (int i = 0; i < points1.Count; i++)
 			{
 				Graphics g1 = e.Graphics;
 				Pen p1 = new Pen(Color.Blue, 0.5f);
 				g1.DrawLine(p1, points1[i].X, points1[i].Y, points2[i].X, points2[i].Y);
+				p1.Dispose();
 			}
 		}
 
@@ -453,6 +459,7 @@ namespace Selvaria
 			{
 				grdClientList.SaveGrid(dlg.FileName, C1.Win.C1FlexGrid.FileFormatEnum.TextComma, true);
 			}
+			dlg.Dispose();
 		}
 
 		private void groupBox1_Paint(object sender, PaintEventArgs e)

@@ -357,6 +357,7 @@ namespace Selvaria
                 grdMboBuy[i, 4] = "";
                 grdMboBuy[i, 5] = "";
                 grdMboBuy[i, 6] = "";
+                grdMboBuy[i, 7] = "";
             }
         }
 
@@ -405,8 +406,8 @@ namespace Selvaria
                 else
                 {
                     grdMboBuy.Cols[1].Width = (int)(grdMboBuy.Width * 0.24);
-                    grdMboBuy.Cols[2].Width = (int)(grdMboBuy.Width * 0.20);
-                    grdMboBuy.Cols[4].Width = (int)(grdMboBuy.Width * 0.20);
+                    grdMboBuy.Cols[2].Width = (int)(grdMboBuy.Width * 0.18);
+                    grdMboBuy.Cols[4].Width = (int)(grdMboBuy.Width * 0.18);
                     grdMboBuy.Cols[5].Width = (int)(grdMboBuy.Width * 0.24);
                 }
 
@@ -433,8 +434,8 @@ namespace Selvaria
                         // Sums from the top of the queue down to the clicked row, giving
                         // cumulative volume and its average price. Example: 1,000 at 5.00 and
                         // 3,000 at 5.20, clicked on row 2, shows "4000 x 5.15". Blank rows parse
-                        // to zero and add nothing.
-                        for (int i = 1; i <= ht.Row; i++)
+                        // to zero and add nothing; the totals row 11 is not summed again.
+                        for (int i = 1; i <= ht.Row && i < 11; i++)
                         {
                             // Default TryParse accepts group separators, so "1,000" as written by
                             // update reads back as 1000.
@@ -445,14 +446,14 @@ namespace Selvaria
                         }
                         if (total > 0)
                         {
-                            ToolTip tt1 = new ToolTip();
+                            ToolTip tt1 = new ToolTip(components);
                             tt1.Show(String.Format("   {0} x {1:0.00}", total, wap / total), grdMboBuy);
                         }
 
                         break;
 
                     case ("FLAGS"):
-                        for (int i = 1; i <= ht.Row; i++)
+                        for (int i = 1; i <= ht.Row && i < 11; i++)
                         {
                             Double.TryParse((grdMboBuy[i, 4]).ToString(), out price);
                             Double.TryParse((grdMboBuy[i, 5]).ToString(), out vol);
@@ -461,7 +462,7 @@ namespace Selvaria
                         }
                         if (total > 0)
                         {
-                            ToolTip tt2 = new ToolTip();
+                            ToolTip tt2 = new ToolTip(components);
                             tt2.Show(String.Format("   {0} x {1:0.00}", total, wap / total), grdMboBuy);
                         }
                         break;
@@ -557,7 +558,7 @@ namespace Selvaria
                         String qty = orderdetail[7];
                         String AO = price;
 
-                        Me.oOrder.init("G", ordno, root, "Change Order(not recommended)", "LIMIT", ProIotype, ordtype, side, AO, volume, pktno, qty);
+                        Me.oOrder.init("G", ordno, root, "Change Order(not recommended)", "LIMIT", ProIotype, ordtype, side, AO, pri.ToString("0"), pktno, qty);
                         Me.orderWindow();
                     }
                 }

@@ -172,13 +172,13 @@ namespace Selvaria
         {
             lock (lockObject)
             {
-                // ClearGrd runs first, so levels from an earlier, deeper book never stay under a
-                // shorter one.
-                ClearGrd();
                 data = data.Replace("~MBP|", "");
                 string[] Client = data.Split(';');
                 if (Client[0] == txtSymbol.Text)
                 {
+                    // ClearGrd runs first, so levels from an earlier, deeper book never stay under
+                    // a shorter one.
+                    ClearGrd();
                     string buyTwoSideMBO = Client[3];
                     string sellTwoSideMBO = Client[5];
 

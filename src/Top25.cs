@@ -129,8 +129,8 @@ namespace Selvaria
         {
             C1.Win.C1FlexGrid.HitTestInfo ht;
             ht = grdClientList.HitTest(e.X, e.Y);
-            // Row 0 is the header and never opens the order book.
-            if (ht.Row != 0)
+            // Row 0 is the header and never opens the order book, nor does the blank area (-1).
+            if (ht.Row > 0)
             {
                 int z = ht.Column;
                 if (grdClientList.Cols[z].Name != "Symbol" && grdClientList.Cols[z].Name != "MKT")
@@ -148,7 +148,7 @@ namespace Selvaria
         {
             C1.Win.C1FlexGrid.HitTestInfo ht;
             ht = grdClientList.HitTest(e.X, e.Y);
-            if (ht.Row > 1 && e.Button == MouseButtons.Right)
+            if (ht.Row > 0 && e.Button == MouseButtons.Right)
             {
                 // Selects the clicked row first so the menu acts on that share.
                 grdClientList.Row = ht.Row;

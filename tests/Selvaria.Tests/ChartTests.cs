@@ -65,6 +65,12 @@ namespace Selvaria.Tests
             list("Volume");
             ClickCell(grid, 2, "LastPrice", MouseButtons.Left, true);
             App.Until(() => Main.MBOList.Any(m => m.getSymbol() == "OGDC" && m.Visible), "the MBO of OGDC");
+            App.Ui(() =>
+            {
+                var at = PointOf(grid, 1, "LastPrice");
+                Host.Raise(grid, "OnMouseClick", new MouseEventArgs(MouseButtons.Right, 1, at.X, at.Y, 0));
+                Assert.True(App.Get<ContextMenuStrip>(top, "menuMarketWatch").Visible && grid.Row == 1);
+            });
         }
 
         [Fact]
@@ -191,6 +197,11 @@ namespace Selvaria.Tests
             App.Until(() => grid.Rows.Count == 6 && grid[5, 4].Equals(45000.0), "the history of KSE100");
             App.Click("mnuTipHistory");
             App.Until(() => App.Received("~HGRAPH|OGDC|na|na").Length == 2 && grid.Rows.Count == 11, "OGDC again, older days from the cache");
+
+            GraphHistory.ht_GraphData["PPL"] = "84|87|1|2000|2026-12-10,PPL,85.00,86.50,84.50,86.00,2000*2026-12-11,PPL,86.00,86.20,85.00,85.50,1500*";
+            App.Ui(() => chart.setSymbol("PPL", 0));
+            Assert.Equal(new[] { 1, 1 }, drawn());
+            Assert.Equal(new[] { 2000.0, 1500.0 }, Drawn(Series(chart, "series1").Y));
         }
 
         [Fact]

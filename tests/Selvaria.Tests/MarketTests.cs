@@ -170,6 +170,23 @@ namespace Selvaria.Tests
             App.Until(() => Cell(grid, 1, "BUYRATE") == "99.80" && Cell(grid, 1, "BUYVOL") == "250" && Cell(grid, 2, "BUYRATE") == "99.50", "the new order on top");
             Assert.Equal(better.Id.ToString(), Cell(grid, 1, "BUYORDER"));
             Assert.Equal(App.Ui(() => grid.Styles["myOrder"]), App.Ui(() => grid.GetCellRange(2, 1).Style));
+
+            // The own sell order moves up to row 1; a right-click on the emptied row 2 opens no cancel window.
+            Stand.Order ahead = Place("SAR", "OGDC", "SELL", 100.00, 100), sell;
+            lock (App.Server.Sync)
+            {
+                sell = App.Server.Exchange.Orders.First(o => o.User == "ALI" && o.Symbol == "OGDC" && o.Side == "SELL");
+                Main.htOrderno[sell.Id.ToString()] = new[] { "C002", "OGDC", "SELL", "REG", sell.Id.ToString(), sell.ClientOrderId, "700", " ", "100.50" };
+                App.Server.Exchange.Cancel(App.Server.Exchange.Orders.First(o => o.Symbol == "OGDC" && o.Price == 101.00));
+                App.Server.Exchange.Cancel(ahead);
+            }
+            App.Until(() => Cell(grid, 1, "SELLRATE") == "100.50" && Cell(grid, 2, "SELLRATE") == "", "the own sell order alone");
+            App.Ui(() =>
+            {
+                Point at = PointOf(grid, 2, "SELLVOL");
+                Host.Raise(grid, "OnMouseClick", new MouseEventArgs(MouseButtons.Right, 1, at.X, at.Y, 0));
+                Assert.False(App.Get<Order>(main, "oOrder").Visible);
+            });
         }
 
         [Fact]
@@ -188,6 +205,8 @@ namespace Selvaria.Tests
             Place("SAR", "OGDC", "BUY", 99.50, 300);
             App.Until(() => Cell(grid, 1, "BUYORDERS") == "2" && Cell(grid, 1, "BUYVOL") == "800", "the level of two orders");
             Assert.Equal("3", Cell(grid, 11, "BUYORDERS"));
+            App.Ui(() => mbp.update("~MBP|UBL;REG;1;1,200,149.50|;1;1,250,150.50|"));
+            Assert.Equal(new[] { "800", "99.50", "100.50" }, new[] { "BUYVOL", "BUYPRICE", "SELLPRICE" }.Select(c => Cell(grid, 1, c)));
 
             Place("SAR", "OGDC", "SELL", 99.50, 100);
             App.Until(() => label("lblLTP") == "99.50", "the trade");
