@@ -127,8 +127,9 @@ namespace Selvaria
         {
             HitTestInfo hit = grdClientList.HitTest(e.X, e.Y);
 
-            // The header row and points beside the columns (column -1) do nothing.
-            if (hit.Row == 0 || hit.Column < 0)
+            // The header row, the blank area below the rows (row -1) and points beside the
+            // columns (column -1) do nothing.
+            if (hit.Row <= 0 || hit.Column < 0)
             {
                 return;
             }

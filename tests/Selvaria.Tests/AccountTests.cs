@@ -258,7 +258,7 @@ namespace Selvaria.Tests
             App.Until(() => Rows(grd).Length == 2 && Rows(grd)[1].EndsWith(" 75,000.00 Pending"), "the new request listed");
         }
 
-        /// <summary>On a machine whose culture names the months otherwise; a double-click beside the columns does nothing.</summary>
+        /// <summary>On a machine whose culture names the months otherwise; a double-click beside the columns or below the rows does nothing.</summary>
         [Fact]
         public void EntitlementsListedAndFoundBySymbol()
         {
@@ -278,6 +278,10 @@ namespace Selvaria.Tests
                 int y = MarketTests.PointOf(grd, 3, "Symbol").Y;
                 Assert.Equal(-1, grd.HitTest(grd.Width - 1, y).Column);
                 Host.Raise(grd, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, grd.Width - 1, y, 0));
+                int x = MarketTests.PointOf(grd, 3, "Detail").X, below = grd.Height - 2;
+                Assert.Equal(-1, grd.HitTest(x, below).Row);
+                Host.Raise(grd, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, x, below, 0));
+                Assert.Empty(Main.MBOList);
             });
         }
 

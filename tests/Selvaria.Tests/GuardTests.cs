@@ -273,23 +273,20 @@ namespace Selvaria.Tests
                 App.Get<TextBox>(App.Main, "txtSUMobile").Text = "0321-5551234";
                 App.Get<Button>(App.Main, "cmdSignSubmit").PerformClick();
             });
-            App.Until(() => Text(App.Main, "lblSUMessage") == "Invalid e-mail, already registered", "the refusal");
-            App.Until(() => !App.Get<System.ComponentModel.BackgroundWorker>(App.Main, "backgroundFP").IsBusy, "the end of the request");
-            App.Ui(() =>
+            // After a refusal or a failed connect the panel is open again for a corrected request.
+            void Resubmit(string reply, params string[] boxAndText)
             {
-                Assert.True(App.Get<TextBox>(App.Main, "txtSUName").Enabled);
-                App.Get<TextBox>(App.Main, "txtSUEmail").Text = "zara@mail.example";
-                App.Get<TextBox>(App.Main, "txtSUServer").Text = "127.0.0.2";
-                App.Get<Button>(App.Main, "cmdSignSubmit").PerformClick();
-            });
-            App.Until(() => Text(App.Main, "lblSUMessage") == "Unable to Connect", "the failed connect");
-            App.Until(() => !App.Get<System.ComponentModel.BackgroundWorker>(App.Main, "backgroundFP").IsBusy, "the end of the request");
-            App.Ui(() =>
-            {
-                Assert.True(App.Get<TextBox>(App.Main, "txtSUName").Enabled);
-                App.Get<TextBox>(App.Main, "txtSUServer").Text = "127.0.0.1";
-                App.Get<Button>(App.Main, "cmdSignSubmit").PerformClick();
-            });
+                App.Until(() => Text(App.Main, "lblSUMessage") == reply, reply);
+                App.Until(() => !App.Get<System.ComponentModel.BackgroundWorker>(App.Main, "backgroundFP").IsBusy, "the end of the request");
+                App.Ui(() =>
+                {
+                    Assert.True(App.Get<TextBox>(App.Main, "txtSUName").Enabled);
+                    for (int i = 0; i < boxAndText.Length; i += 2) App.Get<TextBox>(App.Main, boxAndText[i]).Text = boxAndText[i + 1];
+                    App.Get<Button>(App.Main, "cmdSignSubmit").PerformClick();
+                });
+            }
+            Resubmit("Invalid e-mail, already registered", "txtSUEmail", "zara@mail.example", "txtSUServer", "127.0.0.2");
+            Resubmit("Unable to Connect", "txtSUServer", "127.0.0.1");
             App.Until(() => Text(App.Main, "lblSUMessage") == "Request SU0001 received, you will be contacted at zara@mail.example", "the answer");
             Assert.Equal(new[] { "Zara Khan", "zara@mail.example", "Lahore-Pakistan", "0321-5551234", "DESKTOP" }, Stand.ForgotSession.SignUps.Single());
         }
