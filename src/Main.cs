@@ -602,11 +602,7 @@ namespace Selvaria
                     DialogResult res = (DialogResult)Invoke((Func<DialogResult>)(() => MessageBox.Show(this, String.Format("{0} - Do you wish to login again ?", tmpMessage), Program.oTheme.Title, MessageBoxButtons.YesNo)));
                     if (res == DialogResult.Yes){
                         Thread.Sleep(50); //wait and then call new program again
-                        // The password goes to the new program in its environment, not on its command line.
-                        ProcessStartInfo again = new ProcessStartInfo(Program.thisApplicationName, Info.Login.LoginID);
-                        again.UseShellExecute = false;
-                        again.EnvironmentVariables["SELVARIA_PASSWORD"] = Info.Login.UnPwd;
-                        Process.Start(again);
+                        StartAgain();
                         Environment.Exit(0);
                     }
                     else{
@@ -618,11 +614,7 @@ namespace Selvaria
                 DialogResult dr = (DialogResult)Invoke((Func<DialogResult>)(() => MessageBox.Show(this, "You have been disconnected from server - Do you wish to login again ?", "Selvaria", MessageBoxButtons.YesNo)));
                 if (dr == DialogResult.Yes){
                     Thread.Sleep(50);
-                    // The password goes to the new program in its environment, not on its command line.
-                    ProcessStartInfo again = new ProcessStartInfo(Program.thisApplicationName, Info.Login.LoginID);
-                    again.UseShellExecute = false;
-                    again.EnvironmentVariables["SELVARIA_PASSWORD"] = Info.Login.UnPwd;
-                    Process.Start(again);
+                    StartAgain();
                     Environment.Exit(0);
                 }
                 else{
@@ -631,6 +623,15 @@ namespace Selvaria
             }
 
 
+
+            /// <summary>Starts the program again for the same login; the password goes to it in its
+            /// environment, not on its command line.</summary>
+            private static void StartAgain(){
+                ProcessStartInfo again = new ProcessStartInfo(Program.thisApplicationName, Info.Login.LoginID);
+                again.UseShellExecute = false;
+                again.EnvironmentVariables["SELVARIA_PASSWORD"] = Info.Login.UnPwd;
+                Process.Start(again);
+            }
 
             public void getMessageFG(){
                 while (running){
