@@ -18,7 +18,6 @@ namespace Selvaria
             }
             base.Dispose(disposing);
         }
-        #region Windows Form Designer generated code
 
         private void cmdSignSubmit_Click(object sender, EventArgs e)
         {
@@ -446,7 +445,6 @@ namespace Selvaria
 
             }
         }
-        #endregion
 
         private void mnuTickerVisible_Click(object sender, EventArgs e)
         {
