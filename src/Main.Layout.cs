@@ -1076,7 +1076,7 @@ namespace Selvaria
             // mnuTipChg
             // 
             this.mnuTipChg.AutoToolTip = true;
-            this.mnuTipChg.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(102)))), ((int)(((byte)(170)))), ((int)(((byte)(122)))));
+            this.mnuTipChg.BackColor = System.Drawing.Color.FromArgb(102, 170, 122);
             this.mnuTipChg.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.mnuTipChg.Font = new System.Drawing.Font("Segoe UI", 9F, System.Drawing.FontStyle.Bold);
             this.mnuTipChg.Margin = new System.Windows.Forms.Padding(2);
@@ -1092,7 +1092,7 @@ namespace Selvaria
             // mnuTipCancel
             // 
             this.mnuTipCancel.AutoToolTip = true;
-            this.mnuTipCancel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(243)))), ((int)(((byte)(165)))), ((int)(((byte)(118)))));
+            this.mnuTipCancel.BackColor = System.Drawing.Color.FromArgb(243, 165, 118);
             this.mnuTipCancel.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.mnuTipCancel.Font = new System.Drawing.Font("Segoe UI", 9F, System.Drawing.FontStyle.Bold);
             this.mnuTipCancel.ForeColor = System.Drawing.Color.Black;
@@ -1108,7 +1108,7 @@ namespace Selvaria
             // mnuTipExecuted
             // 
             this.mnuTipExecuted.AutoToolTip = true;
-            this.mnuTipExecuted.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(201)))), ((int)(((byte)(77)))), ((int)(((byte)(230)))));
+            this.mnuTipExecuted.BackColor = System.Drawing.Color.FromArgb(201, 77, 230);
             this.mnuTipExecuted.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.mnuTipExecuted.Font = new System.Drawing.Font("Segoe UI", 9F, System.Drawing.FontStyle.Bold);
             this.mnuTipExecuted.Image = ((System.Drawing.Image)(resources.GetObject("mnuTipExecuted.Image")));
@@ -1124,7 +1124,7 @@ namespace Selvaria
             // mnuTipOutstanding
             // 
             this.mnuTipOutstanding.AutoToolTip = true;
-            this.mnuTipOutstanding.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
+            this.mnuTipOutstanding.BackColor = System.Drawing.Color.FromArgb(64, 64, 64);
             this.mnuTipOutstanding.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.mnuTipOutstanding.Font = new System.Drawing.Font("Segoe UI", 9F, System.Drawing.FontStyle.Bold);
             this.mnuTipOutstanding.ForeColor = System.Drawing.Color.White;
@@ -1141,7 +1141,7 @@ namespace Selvaria
             // mnuTipHolding
             // 
             this.mnuTipHolding.AutoToolTip = true;
-            this.mnuTipHolding.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(185)))), ((int)(((byte)(122)))), ((int)(((byte)(87)))));
+            this.mnuTipHolding.BackColor = System.Drawing.Color.FromArgb(185, 122, 87);
             this.mnuTipHolding.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.mnuTipHolding.Font = new System.Drawing.Font("Segoe UI", 9F, System.Drawing.FontStyle.Bold);
             this.mnuTipHolding.Image = ((System.Drawing.Image)(resources.GetObject("mnuTipHolding.Image")));
@@ -1157,7 +1157,7 @@ namespace Selvaria
             // mnuTipNetEq
             // 
             this.mnuTipNetEq.AutoToolTip = true;
-            this.mnuTipNetEq.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(34)))), ((int)(((byte)(177)))), ((int)(((byte)(76)))));
+            this.mnuTipNetEq.BackColor = System.Drawing.Color.FromArgb(34, 177, 76);
             this.mnuTipNetEq.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.mnuTipNetEq.Font = new System.Drawing.Font("Segoe UI", 9F, System.Drawing.FontStyle.Bold);
             this.mnuTipNetEq.ForeColor = System.Drawing.Color.Black;
@@ -1314,7 +1314,7 @@ namespace Selvaria
             // 
             this.lblHigh.BackColor = System.Drawing.Color.Transparent;
             this.lblHigh.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblHigh.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(24)))), ((int)(((byte)(161)))), ((int)(((byte)(38)))));
+            this.lblHigh.ForeColor = System.Drawing.Color.FromArgb(24, 161, 38);
             this.lblHigh.Name = "lblHigh";
             this.lblHigh.Size = new System.Drawing.Size(20, 17);
             this.lblHigh.Tag = "    ";
@@ -1324,7 +1324,7 @@ namespace Selvaria
             // 
             this.lblHighChg.BackColor = System.Drawing.Color.Transparent;
             this.lblHighChg.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblHighChg.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(24)))), ((int)(((byte)(161)))), ((int)(((byte)(38)))));
+            this.lblHighChg.ForeColor = System.Drawing.Color.FromArgb(24, 161, 38);
             this.lblHighChg.Name = "lblHighChg";
             this.lblHighChg.Size = new System.Drawing.Size(20, 17);
             this.lblHighChg.Tag = "    ";
@@ -1332,7 +1332,7 @@ namespace Selvaria
             // 
             // lblLow
             // 
-            this.lblLow.ActiveLinkColor = System.Drawing.Color.FromArgb(((int)(((byte)(133)))), ((int)(((byte)(38)))), ((int)(((byte)(44)))));
+            this.lblLow.ActiveLinkColor = System.Drawing.Color.FromArgb(133, 38, 44);
             this.lblLow.BackColor = System.Drawing.Color.Transparent;
             this.lblLow.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblLow.ForeColor = System.Drawing.Color.Red;
@@ -1342,7 +1342,7 @@ namespace Selvaria
             // 
             // lblLowChg
             // 
-            this.lblLowChg.ActiveLinkColor = System.Drawing.Color.FromArgb(((int)(((byte)(133)))), ((int)(((byte)(38)))), ((int)(((byte)(44)))));
+            this.lblLowChg.ActiveLinkColor = System.Drawing.Color.FromArgb(133, 38, 44);
             this.lblLowChg.BackColor = System.Drawing.Color.Transparent;
             this.lblLowChg.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblLowChg.ForeColor = System.Drawing.Color.Red;
@@ -1496,7 +1496,7 @@ namespace Selvaria
             this.lblDontHaveAccount.AutoSize = true;
             this.lblDontHaveAccount.BackColor = System.Drawing.Color.Transparent;
             this.lblDontHaveAccount.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblDontHaveAccount.LinkColor = System.Drawing.Color.FromArgb(((int)(((byte)(25)))), ((int)(((byte)(26)))), ((int)(((byte)(180)))));
+            this.lblDontHaveAccount.LinkColor = System.Drawing.Color.FromArgb(25, 26, 180);
             this.lblDontHaveAccount.Location = new System.Drawing.Point(54, 180);
             this.lblDontHaveAccount.Name = "lblDontHaveAccount";
             this.lblDontHaveAccount.Size = new System.Drawing.Size(175, 16);
@@ -1582,7 +1582,7 @@ namespace Selvaria
             // 
             this.lblForgotPwd.AutoSize = true;
             this.lblForgotPwd.BackColor = System.Drawing.Color.Transparent;
-            this.lblForgotPwd.LinkColor = System.Drawing.Color.FromArgb(((int)(((byte)(25)))), ((int)(((byte)(26)))), ((int)(((byte)(180)))));
+            this.lblForgotPwd.LinkColor = System.Drawing.Color.FromArgb(25, 26, 180);
             this.lblForgotPwd.Location = new System.Drawing.Point(101, 164);
             this.lblForgotPwd.Name = "lblForgotPwd";
             this.lblForgotPwd.Size = new System.Drawing.Size(86, 13);
@@ -1617,7 +1617,7 @@ namespace Selvaria
             // 
             // cmdLogin
             // 
-            this.cmdLogin.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(25)))), ((int)(((byte)(26)))), ((int)(((byte)(180)))));
+            this.cmdLogin.BackColor = System.Drawing.Color.FromArgb(25, 26, 180);
             this.cmdLogin.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.cmdLogin.ForeColor = System.Drawing.Color.White;
             this.cmdLogin.Location = new System.Drawing.Point(76, 130);
@@ -1841,7 +1841,7 @@ namespace Selvaria
             // 
             // grpBackLogo
             // 
-            this.grpBackLogo.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
+            this.grpBackLogo.BackColor = System.Drawing.Color.FromArgb(224, 224, 224);
             this.grpBackLogo.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
             this.grpBackLogo.Controls.Add(this.grpSignup);
             this.grpBackLogo.Controls.Add(this.grpForgotPwd);
