@@ -409,7 +409,7 @@ namespace Selvaria
             // mnuIndexWatch
             // 
             this.mnuIndexWatch.Name = "mnuIndexWatch";
-            this.mnuIndexWatch.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.E)));
+            this.mnuIndexWatch.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.E;
             this.mnuIndexWatch.Size = new System.Drawing.Size(262, 22);
             this.mnuIndexWatch.Text = "Index Watch";
             this.mnuIndexWatch.Click += new System.EventHandler(this.mnuIndex_Click);
@@ -417,7 +417,7 @@ namespace Selvaria
             // mnuNav
             // 
             this.mnuNav.Name = "mnuNav";
-            this.mnuNav.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.N)));
+            this.mnuNav.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.N;
             this.mnuNav.Size = new System.Drawing.Size(262, 22);
             this.mnuNav.Text = "ETF\'s NAV";
             this.mnuNav.Click += new System.EventHandler(this.nmuNav_Click);
@@ -426,7 +426,7 @@ namespace Selvaria
             // 
             this.mnuMsg1.Image = ((System.Drawing.Image)(resources.GetObject("mnuMsg1.Image")));
             this.mnuMsg1.Name = "mnuMsg1";
-            this.mnuMsg1.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.M)));
+            this.mnuMsg1.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.M;
             this.mnuMsg1.Size = new System.Drawing.Size(262, 22);
             this.mnuMsg1.Text = "Message Window";
             this.mnuMsg1.Click += new System.EventHandler(this.mnuMsg_Click);
@@ -435,7 +435,7 @@ namespace Selvaria
             // 
             this.mnuMBO.Image = ((System.Drawing.Image)(resources.GetObject("mnuMBO.Image")));
             this.mnuMBO.Name = "mnuMBO";
-            this.mnuMBO.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F1)));
+            this.mnuMBO.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F1;
             this.mnuMBO.Size = new System.Drawing.Size(262, 22);
             this.mnuMBO.Text = "Market By Order (MBO)";
             this.mnuMBO.Click += new System.EventHandler(this.mnuMBO_Click);
@@ -444,7 +444,7 @@ namespace Selvaria
             // 
             this.mnuMBP.Image = ((System.Drawing.Image)(resources.GetObject("mnuMBP.Image")));
             this.mnuMBP.Name = "mnuMBP";
-            this.mnuMBP.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F2)));
+            this.mnuMBP.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F2;
             this.mnuMBP.Size = new System.Drawing.Size(262, 22);
             this.mnuMBP.Text = "Market By Price (MBP)";
             this.mnuMBP.Click += new System.EventHandler(this.mnuMBP_Click);
@@ -486,7 +486,7 @@ namespace Selvaria
             // mnuOpenOrders
             // 
             this.mnuOpenOrders.Name = "mnuOpenOrders";
-            this.mnuOpenOrders.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F3)));
+            this.mnuOpenOrders.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F3;
             this.mnuOpenOrders.Size = new System.Drawing.Size(262, 22);
             this.mnuOpenOrders.Text = "Open Orders";
             this.mnuOpenOrders.Click += new System.EventHandler(this.mnuOpenOrders_Click);
@@ -495,7 +495,7 @@ namespace Selvaria
             // 
             this.mnuTradeLog.Name = "mnuTradeLog";
             this.mnuTradeLog.ShortcutKeyDisplayString = "";
-            this.mnuTradeLog.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F6)));
+            this.mnuTradeLog.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F6;
             this.mnuTradeLog.Size = new System.Drawing.Size(262, 22);
             this.mnuTradeLog.Text = "Executed Orders (Tradelog)";
             this.mnuTradeLog.Click += new System.EventHandler(this.mnuTradeLog_Click);
@@ -566,7 +566,7 @@ namespace Selvaria
             // munSearch
             // 
             this.munSearch.Name = "munSearch";
-            this.munSearch.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.S)));
+            this.munSearch.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.S;
             this.munSearch.Size = new System.Drawing.Size(262, 22);
             this.munSearch.Text = "Symbol &Search";
             this.munSearch.Click += new System.EventHandler(this.munSearch_Click);
@@ -590,8 +590,8 @@ namespace Selvaria
             this.mnuClientList.Enabled = false;
             this.mnuClientList.Image = ((System.Drawing.Image)(resources.GetObject("mnuClientList.Image")));
             this.mnuClientList.Name = "mnuClientList";
-            this.mnuClientList.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) 
-            | System.Windows.Forms.Keys.C)));
+            this.mnuClientList.ShortcutKeys = (System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) 
+            | System.Windows.Forms.Keys.C;
             this.mnuClientList.Size = new System.Drawing.Size(262, 22);
             this.mnuClientList.Text = "&Client Search";
             this.mnuClientList.Click += new System.EventHandler(this.mnuClientList_Click);
@@ -623,7 +623,7 @@ namespace Selvaria
             // mnuClientInfo
             // 
             this.mnuClientInfo.Name = "mnuClientInfo";
-            this.mnuClientInfo.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.I)));
+            this.mnuClientInfo.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.I;
             this.mnuClientInfo.Size = new System.Drawing.Size(262, 22);
             this.mnuClientInfo.Text = "Client Information";
             this.mnuClientInfo.Click += new System.EventHandler(this.mnuClientInfo_Click);
@@ -632,7 +632,7 @@ namespace Selvaria
             // 
             this.mnuClientAtAisk.Enabled = false;
             this.mnuClientAtAisk.Name = "mnuClientAtAisk";
-            this.mnuClientAtAisk.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.R)));
+            this.mnuClientAtAisk.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.R;
             this.mnuClientAtAisk.Size = new System.Drawing.Size(262, 22);
             this.mnuClientAtAisk.Text = "Client At Risk";
             this.mnuClientAtAisk.Click += new System.EventHandler(this.mnuClientAtAisk_Click);
@@ -772,7 +772,7 @@ namespace Selvaria
             this.mnuLbuyMF.ForeColor = System.Drawing.Color.Blue;
             this.mnuLbuyMF.Name = "mnuLbuyMF";
             this.mnuLbuyMF.ShortcutKeyDisplayString = "Ctrl+F7";
-            this.mnuLbuyMF.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.F7 | System.Windows.Forms.Keys.Control)));
+            this.mnuLbuyMF.ShortcutKeys = System.Windows.Forms.Keys.F7 | System.Windows.Forms.Keys.Control;
             this.mnuLbuyMF.Size = new System.Drawing.Size(232, 22);
             this.mnuLbuyMF.Tag = "LBUY-MF";
             this.mnuLbuyMF.Text = "Leverage Buy MF";
@@ -817,7 +817,7 @@ namespace Selvaria
             // 
             this.mnuAdvBuyOrder.ForeColor = System.Drawing.Color.Blue;
             this.mnuAdvBuyOrder.Name = "mnuAdvBuyOrder";
-            this.mnuAdvBuyOrder.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.F4 | System.Windows.Forms.Keys.Shift)));
+            this.mnuAdvBuyOrder.ShortcutKeys = System.Windows.Forms.Keys.F4 | System.Windows.Forms.Keys.Shift;
             this.mnuAdvBuyOrder.Size = new System.Drawing.Size(232, 22);
             this.mnuAdvBuyOrder.Tag = "BUY";
             this.mnuAdvBuyOrder.Text = "Bunch Buy";
@@ -827,7 +827,7 @@ namespace Selvaria
             // 
             this.mnuAdvSellOrder.ForeColor = System.Drawing.Color.Magenta;
             this.mnuAdvSellOrder.Name = "mnuAdvSellOrder";
-            this.mnuAdvSellOrder.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.F5 | System.Windows.Forms.Keys.Shift)));
+            this.mnuAdvSellOrder.ShortcutKeys = System.Windows.Forms.Keys.F5 | System.Windows.Forms.Keys.Shift;
             this.mnuAdvSellOrder.Size = new System.Drawing.Size(232, 22);
             this.mnuAdvSellOrder.Tag = "SELL";
             this.mnuAdvSellOrder.Text = "Bunch Sell";
@@ -837,7 +837,7 @@ namespace Selvaria
             // 
             this.mnuAdvLBuyOrder.ForeColor = System.Drawing.Color.Blue;
             this.mnuAdvLBuyOrder.Name = "mnuAdvLBuyOrder";
-            this.mnuAdvLBuyOrder.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.F7 | System.Windows.Forms.Keys.Shift)));
+            this.mnuAdvLBuyOrder.ShortcutKeys = System.Windows.Forms.Keys.F7 | System.Windows.Forms.Keys.Shift;
             this.mnuAdvLBuyOrder.Size = new System.Drawing.Size(232, 22);
             this.mnuAdvLBuyOrder.Tag = "LBUY";
             this.mnuAdvLBuyOrder.Text = "Bunch Leverage Buy";
@@ -847,7 +847,7 @@ namespace Selvaria
             // 
             this.mnuAdvSSellOrder.ForeColor = System.Drawing.Color.Magenta;
             this.mnuAdvSSellOrder.Name = "mnuAdvSSellOrder";
-            this.mnuAdvSSellOrder.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.F8 | System.Windows.Forms.Keys.Shift)));
+            this.mnuAdvSSellOrder.ShortcutKeys = System.Windows.Forms.Keys.F8 | System.Windows.Forms.Keys.Shift;
             this.mnuAdvSSellOrder.Size = new System.Drawing.Size(232, 22);
             this.mnuAdvSSellOrder.Tag = "SHORT";
             this.mnuAdvSSellOrder.Text = "Bunch Short Sell";
