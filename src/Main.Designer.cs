@@ -224,7 +224,7 @@ namespace Selvaria
         }
         private bool chkDigit(KeyPressEventArgs e, Control txt)
         {
-            return (!char.IsDigit(e.KeyChar) && e.KeyChar != 8) || (txt.Text.Contains(".") && e.KeyChar == (char)'.');
+            return (!char.IsDigit(e.KeyChar) && e.KeyChar != 8) || (txt.Text.Contains(".") && e.KeyChar == '.');
 
         }
 

@@ -996,7 +996,7 @@ namespace Selvaria
                 // after RemoveAt so the element that slides into this slot is not skipped.
                 for (int _i = 0; _i < MBOList.Count; _i++)
                 {
-                    MBO _mbo = (MBO)MBOList[_i];
+                    MBO _mbo = MBOList[_i];
                     if (!_mbo.IsDisposed)
                     {
                         string boardCode = _mbo.getSymbol();
@@ -1024,7 +1024,7 @@ namespace Selvaria
                     // its pair, listed first, leaves the request.
                     if (MBOList.Count > 5)
                     {
-                        MBO _mbo = (MBO)MBOList[0];
+                        MBO _mbo = MBOList[0];
                         mboLst.Replace(string.Format("~MBOLST|{0}^{1},", _mbo.getSymbol(), _mbo.getBook()), "~MBOLST|");
                         _mbo.Close();
                         MBOList.RemoveAt(0);
