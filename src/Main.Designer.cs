@@ -262,8 +262,7 @@ namespace Selvaria
 
         private void lblMktStatus_TextChanged(object sender, EventArgs e)
         {
-            string s=lblMktStatus.Text;
-            switch (s)
+            switch (lblMktStatus.Text)
             {
                 case "PRE_OPEN":
                 case "OPENED":
@@ -504,8 +503,7 @@ namespace Selvaria
         {
             if (Info.Login.Webxs_Selvaria && Info.Login.Type == "C")
             {
-                string Id = Encrypt.ENCRYPT(_id);
-                send(string.Format("~WEBXS_SELVARIA|{0}$", AES.Encrypt(Id, Info.Login.SessionID)));
+                send(string.Format("~WEBXS_SELVARIA|{0}$", AES.Encrypt(Encrypt.ENCRYPT(_id), Info.Login.SessionID)));
             }
         }
     }

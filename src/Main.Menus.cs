@@ -716,8 +716,7 @@ namespace Selvaria
                 {
                     Symbols item = Info.Login.oSymbolList[Symbol];                    
                     Title = item.Title;
-                    Sector oSector=Info.Login.oSectorList[item.SectorCode];
-                    Book = oSector.Book;
+                    Book = Info.Login.oSectorList[item.SectorCode].Book;
                     return true;
                 }
 

@@ -787,8 +787,7 @@ namespace Selvaria
             }
             if (MarketWatch.ht_Index.ContainsKey(lblSymbol.Text))
             {
-                IndexData oIndexData = (IndexData)MarketWatch.ht_Index[lblSymbol.Text];
-                setIndexStrip(oIndexData);
+                setIndexStrip((IndexData)MarketWatch.ht_Index[lblSymbol.Text]);
             }
         }
 

@@ -46,8 +46,7 @@ namespace Selvaria
                             for (int k = 0; k < spData.Length - 1; k++){
                                 try{
                                     if (spData[k].Contains("~HISTRADE|")){
-                                        String Zipstring = CompressString.UnZip(spData[k].Replace("~HISTRADE|", ""));
-                                        oHistoryTrade.update1(Zipstring);
+                                        oHistoryTrade.update1(CompressString.UnZip(spData[k].Replace("~HISTRADE|", "")));
                                         continue;
                                     }
 
@@ -57,8 +56,7 @@ namespace Selvaria
                                     }
 
                                     if (spData[k].Contains("~LISTWITHDRAW|")){
-                                        String newData = spData[k].Replace("~LISTWITHDRAW|", "");
-                                        oCashWithDrawal.UpdateView(newData);
+                                        oCashWithDrawal.UpdateView(spData[k].Replace("~LISTWITHDRAW|", ""));
                                         continue;
                                     }
 
@@ -163,8 +161,7 @@ namespace Selvaria
                                     }
                                     else if (spData[k].Contains("~MKTSUM")){
                                         //~MKTSUM|SDM-0119|50.25|Circuit Buy|11118|50.25|200|8891|12111|50.00|200|4181|17521|50.35|1503|10|5652|49.15|50.30|0.00|0.35||Y|$
-                                        String layout = spData[k].Replace("~MKTSUM|", "");
-                                        oSymbolSummary.UpdateMktSummary(layout);
+                                        oSymbolSummary.UpdateMktSummary(spData[k].Replace("~MKTSUM|", ""));
                                     }
                                     if (spData[k].Contains("~CINTRA|")){
                                         try{
@@ -221,8 +218,7 @@ namespace Selvaria
 
                                     if (spData[k].Contains("~BALANCE|")){
                                         try{
-                                            String data = spData[k].Replace("~BALANCE|", "");
-                                            oCashWithDrawal.update(data);
+                                            oCashWithDrawal.update(spData[k].Replace("~BALANCE|", ""));
                                         }
                                         catch { }
                                     }
@@ -339,8 +335,7 @@ namespace Selvaria
                                     }
 
                                     else if (spData[k].Contains("~ARISK|")){
-                                        String data = spData[k].Replace("~ARISK|", "");
-                                        oAccountRisk.update(data);
+                                        oAccountRisk.update(spData[k].Replace("~ARISK|", ""));
                                     }
                                     else if (spData[k].Contains("~CCLST|")){
                                         try{
@@ -410,8 +405,7 @@ namespace Selvaria
 
                                     else if (spData[k].Contains("~LOGO|")){
                                         String[] data = spData[k].Split(new Char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
-                                        byte[] Bytes2 = Convert.FromBase64String(data[1]);
-                                        using (Stream stream1 = new MemoryStream(Bytes2))
+                                        using (Stream stream1 = new MemoryStream(Convert.FromBase64String(data[1])))
                                         using (Image tmpImage1 = Image.FromStream(stream1)){
                                             bitmapBB = new Bitmap(tmpImage1);
                                         }
@@ -478,16 +472,14 @@ namespace Selvaria
                                     else if (spData[k].Contains("~HOLDING|")){
                                         try{
                                             if (oHolding != null && !oHolding.IsDisposed){
-                                                String data = spData[k].Replace("~HOLDING|", "");
-                                                oHolding.update(data);
+                                                oHolding.update(spData[k].Replace("~HOLDING|", ""));
                                             }
                                         }
                                         catch { }
                                     }
                                     else if (spData[k].Contains("~MARGINEQ|")){
                                         try{
-                                            String data = spData[k].Replace("~MARGINEQ|", "");
-                                            oTradeMarginEq.update(data);
+                                            oTradeMarginEq.update(spData[k].Replace("~MARGINEQ|", ""));
                                         }
                                         catch { }
                                     }
@@ -495,16 +487,14 @@ namespace Selvaria
                                     else if (spData[k].Contains("~EQUATION|")){
                                         try{
                                             if (oNetEquity != null && !oNetEquity.IsDisposed){
-                                                String data = spData[k].Replace("~EQUATION|", "");
-                                                oNetEquity.update(data);
+                                                oNetEquity.update(spData[k].Replace("~EQUATION|", ""));
                                             }
                                         }
                                         catch { }
                                     }
 
                                     else if (spData[k].Contains("~PRICELST|")){
-                                        String data = CompressString.UnZip(spData[k].Replace("~PRICELST|", ""));
-                                        oPriceList.update(data);
+                                        oPriceList.update(CompressString.UnZip(spData[k].Replace("~PRICELST|", "")));
                                     }
                                     else if (spData[k].Contains("~COUTSTANDING|")){
                                         String data = CompressString.UnZip(spData[k].Replace("~COUTSTANDING|", ""));
@@ -512,28 +502,22 @@ namespace Selvaria
                                         oOpenOrder.update(data);
                                     }
                                     else if (spData[k].Contains("~CPSX_CANCEL|")){
-                                        String data = CompressString.UnZip(spData[k].Replace("~CPSX_CANCEL|", ""));
-                                        oAutoCanceledOrder.update(data);
+                                        oAutoCanceledOrder.update(CompressString.UnZip(spData[k].Replace("~CPSX_CANCEL|", "")));
                                     }
                                     else if (spData[k].Contains("~CNDMOUTST|")){
-                                        String data = CompressString.UnZip(spData[k].Replace("~CNDMOUTST|", ""));
-                                        oNDMOutstanding.update(data);
+                                        oNDMOutstanding.update(CompressString.UnZip(spData[k].Replace("~CNDMOUTST|", "")));
                                     }
                                     else if (spData[k].Contains("~CNDMREQ|")){
-                                        String data = CompressString.UnZip(spData[k].Replace("~CNDMREQ|", ""));
-                                        oNDMRequest.update(data);
+                                        oNDMRequest.update(CompressString.UnZip(spData[k].Replace("~CNDMREQ|", "")));
                                     }
                                     else if (spData[k].Contains("~CTRADELOG|")){
-                                        String data = CompressString.UnZip(spData[k].Replace("~CTRADELOG|", ""));
-                                        processTradelog(data);
+                                        processTradelog(CompressString.UnZip(spData[k].Replace("~CTRADELOG|", "")));
                                     }
                                     else if (spData[k].Contains("~TRADELOG|")){
-                                        String data = spData[k].Replace("~TRADELOG|", "");
-                                        processTradelog(data);
+                                        processTradelog(spData[k].Replace("~TRADELOG|", ""));
                                     }
                                     else if (spData[k].Contains("~RECTI|")){
-                                        String data = spData[k].Replace("~RECTI|", "");
-                                        oRectificationOrder.update(data);
+                                        oRectificationOrder.update(spData[k].Replace("~RECTI|", ""));
                                     }
 
                                     else if (spData[k].Contains("~TLOGCMP|")){
@@ -541,35 +525,29 @@ namespace Selvaria
                                     }
 
                                     else if (spData[k].Contains("~TNETPOS|")){
-                                        String data = spData[k].Replace("~TNETPOS|", "");
-                                        oTradingSummary.update(data);
+                                        oTradingSummary.update(spData[k].Replace("~TNETPOS|", ""));
                                     }
                                     else if (spData[k].Contains("~CLGR|")){
                                         try{
-                                            var criptedBytes = spData[k].Replace("~CLGR|", "");
-                                            var data = CompressString.UnZip(criptedBytes);
-                                            oStatement.Update(data);
+                                            oStatement.Update(CompressString.UnZip(spData[k].Replace("~CLGR|", "")));
                                         }
                                         catch { }
                                     }
                                     else if (spData[k].Contains("~SWPF|")){
                                         try{
-                                            String data = spData[k].Replace("~SWPF|", "");
-                                            oSymbolPortFolio.Update(data);
+                                            oSymbolPortFolio.Update(spData[k].Replace("~SWPF|", ""));
                                         }
                                         catch { }
                                     }
                                     else if (spData[k].Contains("~NEP|")){
                                         try{
-                                            String data = spData[k].Replace("~NEP|", "");
-                                            oCompletePosition.Update(data);
+                                            oCompletePosition.Update(spData[k].Replace("~NEP|", ""));
                                         }
                                         catch { }
                                     }
                                     else if (spData[k].Contains("~OEP|")){
                                         try{
-                                            String data = spData[k].Replace("~OEP|", "");
-                                            oOpenPosition.Update(data);
+                                            oOpenPosition.Update(spData[k].Replace("~OEP|", ""));
                                         }
                                         catch { }
                                     }
@@ -879,8 +857,7 @@ namespace Selvaria
                 InitializeComponent();
 
                 try{
-                    System.Drawing.Icon ic = System.Drawing.Icon.ExtractAssociatedIcon(System.Reflection.Assembly.GetExecutingAssembly().Location);
-                    this.Icon = ic;
+                    this.Icon = System.Drawing.Icon.ExtractAssociatedIcon(System.Reflection.Assembly.GetExecutingAssembly().Location);
                 }
                 catch { }
                 GlobalPath = Application.StartupPath;
