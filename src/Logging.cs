@@ -46,7 +46,7 @@ namespace Selvaria
 		{
 			lock (tw)
 			{
-				tw.Write(" {0} | {1} |", DateTime.Now.ToString("HH:mm:ss.fff"), (DateTime.Now.Subtract(Main.ts)).ToString("hh:mm:ss tt"));
+				tw.Write(" {0} | {1} |", DateTime.Now.ToString("HH:mm:ss.fff"), (DateTime.Now.Subtract(Main.ClockOffset)).ToString("hh:mm:ss tt"));
 				// data is a composite format string. Literal braces must be doubled, or this
 				// throws.
 				tw.WriteLine(data, args);

@@ -24,7 +24,7 @@ namespace Selvaria
         /// </summary>
         public static string ApplicationPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase).Replace("file:\\", "").Replace("file:", "");
         public static bool ClientListComplete = false;
-        public static TimeSpan ts = new TimeSpan(0);
+        public static TimeSpan ClockOffset = new TimeSpan(0);
 
         public static string SelectedSymbol = string.Empty;
         public static string SelectedBook = string.Empty;

@@ -553,9 +553,9 @@ namespace Selvaria
        
         private void timer1_Tick(object sender, EventArgs e)
         {
-            // ts is subtracted before the time is shown in lblClock; mnuClock shows the local time
+            // ClockOffset is subtracted before the time is shown in lblClock; mnuClock shows the local time
             // without that offset.
-            lblClock.Text = DateTime.Now.Subtract(ts).ToString("dd MMM yyyy hh:mm:ss tt");
+            lblClock.Text = DateTime.Now.Subtract(ClockOffset).ToString("dd MMM yyyy hh:mm:ss tt");
             mnuClock.Text = DateTime.Now.ToString("hh:mm:ss tt");
 
             // Auto-lock runs only when a lock time is set, a password is known to unlock with, and

@@ -346,14 +346,14 @@ namespace Selvaria
 
 
                     // If the timestamp fails to parse, dt stays at DateTime's default and is shown
-                    // as 00:00:00. Main.ts is updated only on success, as local clock minus
+                    // as 00:00:00. Main.ClockOffset is updated only on success, as local clock minus
                     // message time. For example, local 10:00:05 against 05:00:00 plus five hours
                     // gives five seconds.
                     try
                     {
                         dt = DateTime.ParseExact(Date, "yyyyMMdd-HH:mm:ss.fff", null);
                         dt = dt.AddHours(5);
-                        Main.ts = DateTime.Now.Subtract(dt);
+                        Main.ClockOffset = DateTime.Now.Subtract(dt);
                     }
                     catch
                     { }
