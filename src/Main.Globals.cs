@@ -121,12 +121,12 @@ namespace Selvaria
             {
             }
         }
-        public void setbool(int row, Col col, bool a)
+        public void setbool(int row, Col col, bool flag)
         {
             try
             {
 
-                BlinkSetArray[(int)col, row] = a;
+                BlinkSetArray[(int)col, row] = flag;
             }
             catch
             {
@@ -275,9 +275,9 @@ namespace Selvaria
             file.Close();
         }
 
-        public string returnFontStyle(Font font1)
+        public string returnFontStyle(Font font)
         {
-            return converter.ConvertToString(font1);
+            return converter.ConvertToString(font);
         }
 
 
@@ -285,11 +285,11 @@ namespace Selvaria
         {
             // The input must contain at least two '|'-separated parts, each a valid Int32.
             // Otherwise Convert or the array index throws.
-            string[] temp = color.Split('|');
-            Color bak = Color.FromArgb(Convert.ToInt32(temp[0]));
-            Color fore = Color.FromArgb(Convert.ToInt32(temp[1]));
+            string[] parts = color.Split('|');
+            Color back = Color.FromArgb(Convert.ToInt32(parts[0]));
+            Color fore = Color.FromArgb(Convert.ToInt32(parts[1]));
 
-            return new colorType(bak, fore);
+            return new colorType(back, fore);
         }
 
         public colorType getColorTypebyName(string Name)
@@ -317,30 +317,30 @@ namespace Selvaria
                 // and setColor then throws.
                 try
                 {
-                    string x = sr.ReadLine();
-                    Normal = setColor(x);
-                    x = sr.ReadLine();
-                    Alternate = setColor(x);
-                    x = sr.ReadLine();
-                    BlinkBuy = setColor(x);
-                    x = sr.ReadLine();
-                    BlinkSell = setColor(x);
-                    x = sr.ReadLine();
-                    FontBuy = setColor(x);
-                    x = sr.ReadLine();
-                    FontSell = setColor(x);
-                    x = sr.ReadLine();
-                    ChangePositive = setColor(x);
-                    x = sr.ReadLine();
-                    ChangeNegative = setColor(x);
-                    x = sr.ReadLine();
-                    Selected = setColor(x);
-                    x = sr.ReadLine();
-                    oFont = (Font)converter.ConvertFromString(x);
-                    x = sr.ReadLine();
-                    Outline = setColor(x);
-                    x = sr.ReadLine();
-                    ChangeZero = setColor(x);
+                    string line = sr.ReadLine();
+                    Normal = setColor(line);
+                    line = sr.ReadLine();
+                    Alternate = setColor(line);
+                    line = sr.ReadLine();
+                    BlinkBuy = setColor(line);
+                    line = sr.ReadLine();
+                    BlinkSell = setColor(line);
+                    line = sr.ReadLine();
+                    FontBuy = setColor(line);
+                    line = sr.ReadLine();
+                    FontSell = setColor(line);
+                    line = sr.ReadLine();
+                    ChangePositive = setColor(line);
+                    line = sr.ReadLine();
+                    ChangeNegative = setColor(line);
+                    line = sr.ReadLine();
+                    Selected = setColor(line);
+                    line = sr.ReadLine();
+                    oFont = (Font)converter.ConvertFromString(line);
+                    line = sr.ReadLine();
+                    Outline = setColor(line);
+                    line = sr.ReadLine();
+                    ChangeZero = setColor(line);
                 }
                 catch
                 {
