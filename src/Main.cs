@@ -29,7 +29,7 @@ namespace Selvaria
             #endregion
         
             public void getMessage(){
-                string tmpMessage = "";
+                string disconnectMessage = "";
                 while (running){
                     try{
                         int sockLen = oSocket.ReceiveBufferSize;
@@ -225,7 +225,7 @@ namespace Selvaria
 
                                     else if (spData[k].Contains("~DISCONNECTED|")){
                                         try{
-                                            tmpMessage = spData[k].Replace("~DISCONNECTED|", "");
+                                            disconnectMessage = spData[k].Replace("~DISCONNECTED|", "");
                                             MarketWatch.oSocket.Close();
                                             oSocket.Close();
                                             running = false;
@@ -249,52 +249,52 @@ namespace Selvaria
                                     }
                                     else if (spData[k].Contains("~OrderPlace|")){
                                         try{
-                                            String[] datai = spData[k].Split('|');
+                                            String[] orderData = spData[k].Split('|');
 
-                                            if (datai.Length > 14 && datai[14].Contains("venue")){
+                                            if (orderData.Length > 14 && orderData[14].Contains("venue")){
                                                 continue;
                                             }
 
-                                            if (datai[1] == Para.SelectedClient){
-                                                send("~EQUATION|" + datai[1] + "$" + "~HOLDING|" + datai[1] + "$");
+                                            if (orderData[1] == Para.SelectedClient){
+                                                send("~EQUATION|" + orderData[1] + "$" + "~HOLDING|" + orderData[1] + "$");
                                             }
 
                                             MessageData tmpMD = new MessageData(1);
                                             tmpMD.MessageString = spData[k];
-                                            tmpMD.MessageArray = datai;
+                                            tmpMD.MessageArray = orderData;
 
                                             oMessageWindow.MessageQueue_Enqueue(tmpMD);
 
-                                            if (datai[14].Contains("filled")){
-                                                if (datai[2] == "E" || datai[2] == "I"){
+                                            if (orderData[14].Contains("filled")){
+                                                if (orderData[2] == "E" || orderData[2] == "I"){
                                                     if (!oTradeLog.IsDisposed){
-                                                        oTradeLog.InsertOrder(datai);
+                                                        oTradeLog.InsertOrder(orderData);
                                                     }
                                                 }
                                             }
 
-                                            if (datai[2] == "C" || datai[2] == "E"){
+                                            if (orderData[2] == "C" || orderData[2] == "E"){
                                                 try{
-                                                    if (datai[17] == "NDM"){
+                                                    if (orderData[17] == "NDM"){
                                                         if (!oNDMOutstanding.IsDisposed){
-                                                            oNDMOutstanding.remove(datai[11]);
+                                                            oNDMOutstanding.remove(orderData[11]);
                                                         }
                                                     }
                                                     else{
                                                         if (!oOutStanding.IsDisposed){
-                                                            oOutStanding.remove(datai[11]);
+                                                            oOutStanding.remove(orderData[11]);
                                                         }
                                                         if (!oOpenOrder.IsDisposed){
-                                                            oOpenOrder.remove(datai[11]);
+                                                            oOpenOrder.remove(orderData[11]);
                                                         }
                                                     }
                                                 }
                                                 catch { }
-                                                htOrderno.Remove(datai[10]);
+                                                htOrderno.Remove(orderData[10]);
                                             }
 
-                                            if (datai[2] == "I"){
-                                                if (datai[17] == "NDM"){
+                                            if (orderData[2] == "I"){
+                                                if (orderData[17] == "NDM"){
                                                     if (!oNDMOutstanding.IsDisposed){
                                                         try{
                                                             oNDMOutstanding.add(spData[k]);
@@ -317,8 +317,8 @@ namespace Selvaria
                                                     }
                                                 }
 
-                                                String[] tmpPara = new String[] { datai[1], datai[12], datai[15], datai[17], datai[10], datai[11], datai[5], " ", datai[6] };
-                                                htOrderno[datai[10]] = tmpPara;
+                                                String[] tmpPara = new String[] { orderData[1], orderData[12], orderData[15], orderData[17], orderData[10], orderData[11], orderData[5], " ", orderData[6] };
+                                                htOrderno[orderData[10]] = tmpPara;
 
                                             }
                                         }
@@ -358,9 +358,9 @@ namespace Selvaria
                                         }
                                     }
                                     else if (spData[k].Contains("~TRECHOLDER")){
-                                        String[] tmpTRE = spData[k].Replace("~TRECHOLDER|", "").Split(new Char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
-                                        for (int tk = 0; tk < tmpTRE.Length; tk++){
-                                            ht_ListedTRECHolder.Add(tmpTRE[tk], tmpTRE[tk]);
+                                        String[] trecHolders = spData[k].Replace("~TRECHOLDER|", "").Split(new Char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
+                                        for (int tk = 0; tk < trecHolders.Length; tk++){
+                                            ht_ListedTRECHolder.Add(trecHolders[tk], trecHolders[tk]);
                                         }
                                     }
 
@@ -433,9 +433,9 @@ namespace Selvaria
                                             Info.Login.oSymbolList[tradeData[0]] = tempSym;
                                             if (tradeData[0].Contains("-")){
                                                 Info.Login.oSymbolListFut[tradeData[0]] = tempSym;
-                                                string tmp = tradeData[0].Substring(tradeData[0].IndexOf('-') + 1, 3);
-                                                if (!FutContract.Contains(tmp)){
-                                                    FutContract.Add(tmp);
+                                                string contract = tradeData[0].Substring(tradeData[0].IndexOf('-') + 1, 3);
+                                                if (!FutContract.Contains(contract)){
+                                                    FutContract.Add(contract);
                                                 }
                                             }
                                         }
@@ -446,13 +446,13 @@ namespace Selvaria
                                         foreach (String tmpData in data){
                                             String[] tradeData = tmpData.Split(new string[] { "|" }, StringSplitOptions.None);
                                             CapInfo tmpInfo = new CapInfo();
-                                            decimal result1 = 0;
-                                            decimal.TryParse(tradeData[1], out result1);
-                                            tmpInfo.UpperCap = result1;
-                                            decimal.TryParse(tradeData[2], out result1);
-                                            tmpInfo.LowerCap = result1;
-                                            decimal.TryParse(tradeData[3], out result1);
-                                            tmpInfo.MinCap = result1;
+                                            decimal cap = 0;
+                                            decimal.TryParse(tradeData[1], out cap);
+                                            tmpInfo.UpperCap = cap;
+                                            decimal.TryParse(tradeData[2], out cap);
+                                            tmpInfo.LowerCap = cap;
+                                            decimal.TryParse(tradeData[3], out cap);
+                                            tmpInfo.MinCap = cap;
                                             Caps.dictionary.Add(tradeData[0], tmpInfo);
                                         }
                                     }
@@ -569,15 +569,15 @@ namespace Selvaria
                 }
 
                 // Exit stops the loop too; the exit itself closes the windows and ends the program.
-                if (!running && tmpMessage == "") return;
+                if (!running && disconnectMessage == "") return;
 
                 oSocket.Close();
                 timer1.Enabled = false;
                 MarketWatch.isClosing = false;
                 Invoke((MethodInvoker)ClosingChildWindows);
-                if (tmpMessage.Length > 10){
+                if (disconnectMessage.Length > 10){
                     // The prompts show on the UI thread: a box from this socket thread races its painting.
-                    DialogResult res = (DialogResult)Invoke((Func<DialogResult>)(() => MessageBox.Show(this, String.Format("{0} - Do you wish to login again ?", tmpMessage), Program.oTheme.Title, MessageBoxButtons.YesNo)));
+                    DialogResult res = (DialogResult)Invoke((Func<DialogResult>)(() => MessageBox.Show(this, String.Format("{0} - Do you wish to login again ?", disconnectMessage), Program.oTheme.Title, MessageBoxButtons.YesNo)));
                     if (res == DialogResult.Yes){
                         Thread.Sleep(50); //wait and then call new program again
                         StartAgain();
@@ -690,16 +690,16 @@ namespace Selvaria
 
                         for (int i = 0; i < trade.Length; i++){
                             if (trade[i].Length > 1){
-                                String[] str = trade[i].Split(new string[] { "|" }, StringSplitOptions.None);
-                                TradeLogDataSet tmp = new TradeLogDataSet(str);
-                                TradeLogDataSet.th_Data[str[8]] = tmp;
+                                String[] fields = trade[i].Split(new string[] { "|" }, StringSplitOptions.None);
+                                TradeLogDataSet entry = new TradeLogDataSet(fields);
+                                TradeLogDataSet.th_Data[fields[8]] = entry;
                                 int result;
-                                if (int.TryParse(str[8], out result)){
+                                if (int.TryParse(fields[8], out result)){
                                     if (result > TradeLogDataSet.MaxCount){
                                         TradeLogDataSet.MaxCount = result;
                                     }
                                 }
-                                oTradeLogData.Add(str);
+                                oTradeLogData.Add(fields);
                             }
                         }
                     }
