@@ -53,14 +53,14 @@ namespace Selvaria
         public NotifyAnnouncement(Icon oIcon, NotifyIcon _NotifyIcon, Main _me)
         {
             me = _me;
-            th = new Thread(function);
+            th = new Thread(showNotices);
             // A background thread does not keep the process alive after the main thread exits.
             th.IsBackground = true; // 必须设置，在退出后正常关闭线程
             th.Start();
             oNotifyIcon = _NotifyIcon;
             oNotifyIcon.Icon = oIcon;
         }
-        private void function()
+        private void showNotices()
         {
             // The loop ends only when Main.running turns false, checked once per pass.
             while (Main.running)
