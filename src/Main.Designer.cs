@@ -124,7 +124,7 @@ namespace Selvaria
 
         private void backgroundFP_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            bool haveConnected = true;
+            bool notConnected = true;
             string sprovidedip = txtFPServer.Text.Trim().ToLower();
             oSocket = new System.Net.Sockets.TcpClient();
             System.Net.IPAddress parseIP;
@@ -139,7 +139,7 @@ namespace Selvaria
             try
             {
                 oSocket.Connect(_serverIPs[0], 5001);
-                haveConnected = false;
+                notConnected = false;
             }
             catch
             {
@@ -147,12 +147,12 @@ namespace Selvaria
             }
             try
             {
-                if (haveConnected)
+                if (notConnected)
                 {
                     oSocket.Close();
                     oSocket = new System.Net.Sockets.TcpClient();
                     oSocket.Connect(_serverIPs[1], 5001);
-                    haveConnected = false;
+                    notConnected = false;
                 }
             }
             catch
@@ -161,12 +161,12 @@ namespace Selvaria
             }
             try
             {
-                if (haveConnected)
+                if (notConnected)
                 {
                     oSocket.Close();
                     oSocket = new System.Net.Sockets.TcpClient();
                     oSocket.Connect(_serverIPs[2], 5001);
-                    haveConnected = false;
+                    notConnected = false;
                 }
             }
             catch

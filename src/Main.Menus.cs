@@ -432,11 +432,11 @@ namespace Selvaria
         private void worker_ProgressChanged(object sender, System.ComponentModel.ProgressChangedEventArgs e)
         {
             lblMessage.ForeColor = Color.Blue; 
-            string s = "";
+            string message = "";
             try
             {
                if(e.UserState!=null)
-                s = (string)e.UserState;
+                message = (string)e.UserState;
             }
             catch(Exception)
             {
@@ -448,7 +448,7 @@ namespace Selvaria
                 EnableAll = true;
                 lblMessage.ForeColor = Color.Red;                 
             }
-            lblMessage.Text = s;
+            lblMessage.Text = message;
         }
         private void worker_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
@@ -459,7 +459,7 @@ namespace Selvaria
         }
 
 
-       private void SaveServer(string server,string[] s1)
+       private void SaveServer(string server,string[] serverIPs)
         {
             if (!Directory.Exists("Settings"))
                 Directory.CreateDirectory("Settings");
@@ -468,9 +468,9 @@ namespace Selvaria
             // reads the same layout back.
             StreamWriter oWriter = new StreamWriter("Settings\\server.inf");
             oWriter.WriteLine(txtServerIP.Text);
-            for (int i = 0; i < s1.Length; i++)
+            for (int i = 0; i < serverIPs.Length; i++)
             {
-                oWriter.WriteLine(s1[i]);
+                oWriter.WriteLine(serverIPs[i]);
             }
             oWriter.Close();
         }
@@ -481,17 +481,17 @@ namespace Selvaria
             {
                 if (File.Exists("Settings/server.inf"))
                 {
-                    string[] lst = File.ReadAllLines("Settings\\server.inf");
+                    string[] lines = File.ReadAllLines("Settings\\server.inf");
                     // A file with only the name line is ignored, so an empty list never replaces
                     // the addresses in memory.
-                    if (lst.Length > 1)
+                    if (lines.Length > 1)
                     {
-                        _serverName = lst[0];
+                        _serverName = lines[0];
                         this.txtServerIP.Text = _serverName;
-                        this._serverIPs = new string[lst.Length - 1];
-                        for (int i = 1; i < lst.Length; i++)
+                        this._serverIPs = new string[lines.Length - 1];
+                        for (int i = 1; i < lines.Length; i++)
                         {
-                            this._serverIPs[i - 1] = lst[i];
+                            this._serverIPs[i - 1] = lines[i];
                         }                        
                     }
                 }
@@ -530,9 +530,9 @@ namespace Selvaria
                 grpForgotPwd.Top = (this.Height - grpForgotPwd.Height) /2 - 50;
 
             }
-            catch (Exception r)
+            catch (Exception ex)
             {
-                MessageBox.Show(r.ToString());           
+                MessageBox.Show(ex.ToString());           
             }
         }
         private void cmdCancel_Click(object sender, EventArgs e)
@@ -885,14 +885,14 @@ namespace Selvaria
             GraphHistory.ht_GraphData.Clear();
             // Every data file is deleted except those whose path contains "Listed". A file that is
             // locked is skipped.
-            string[] src = Directory.GetFiles(Main.GlobalPath+"\\Data");
-            for (int i = 0; i < src.Length; i++)
+            string[] files = Directory.GetFiles(Main.GlobalPath+"\\Data");
+            for (int i = 0; i < files.Length; i++)
             {
                 try
                 {
-                    if (!src[i].Contains("Listed"))
+                    if (!files[i].Contains("Listed"))
                     {
-                        File.Delete(src[i]);
+                        File.Delete(files[i]);
                     }
                 }
                 catch

@@ -43,9 +43,9 @@ namespace Selvaria
 
                 oHistoryDataSet.Load();
 
-                Thread DeleteOldFiles = new Thread(new ThreadStart(this.DeleteOldFiles));
-                DeleteOldFiles.IsBackground = true;
-                DeleteOldFiles.Start();
+                Thread cleanupThread = new Thread(new ThreadStart(this.DeleteOldFiles));
+                cleanupThread.IsBackground = true;
+                cleanupThread.Start();
 
                 LoadServer();
                 // Branded themes fix the server to the theme's short name and hide the server
@@ -795,16 +795,16 @@ namespace Selvaria
         /// Login.indexList stops the same index from being added to the drop-down twice; the key
         /// and the value are both the symbol.
         /// </summary>
-        private void FillIndeces(string data)
+        private void FillIndeces(string symbol)
         {
             //How to use Tag, never use lable, use lable.Text insted
-            if (!Login.indexList.Contains(data))
+            if (!Login.indexList.Contains(symbol))
             {
-                Login.indexList.Add(data, data);
+                Login.indexList.Add(symbol, symbol);
 
                 Invoke((MethodInvoker)(() =>
                 {
-                    lblSymbol.DropDownItems.Add(data).Click += new System.EventHandler(mnuIndexSymbol_Click);
+                    lblSymbol.DropDownItems.Add(symbol).Click += new System.EventHandler(mnuIndexSymbol_Click);
                 }
                 ));
             }
@@ -815,10 +815,10 @@ namespace Selvaria
         /// The search starts at index + 1, so a match at position 0 is never counted. Example:
         /// ("a|b|c", "|", 2) returns 3.
         /// </summary>
-        public static int IndexOfOccurence(string str, string match, int occurence)
+        public static int IndexOfOccurence(string text, string match, int occurence)
         {
             int i = 1, index = 0;
-            while (i <= occurence && (index = str.IndexOf(match, index + 1)) != -1)
+            while (i <= occurence && (index = text.IndexOf(match, index + 1)) != -1)
             {
                 if (i == occurence)
                     return index;
@@ -1062,16 +1062,16 @@ namespace Selvaria
         /// </summary>
         private void mnuIntradayGraph_Click(object sender, EventArgs e)
         {
-            string SelectedSymbol = oMarketWatch.GetSelectedSymbol();
+            string symbol = oMarketWatch.GetSelectedSymbol();
             openWindow(oGraphIntraday);
-            oGraphIntraday.setSymbol(SelectedSymbol, 0);
+            oGraphIntraday.setSymbol(symbol, 0);
         }
 
         private void mnuHistoryGraph_Click(object sender, EventArgs e)
         {
-            string SelectedSymbol = oMarketWatch.GetSelectedSymbol();
+            string symbol = oMarketWatch.GetSelectedSymbol();
             openWindow(oGraphHistory);
-            oGraphHistory.setSymbol(SelectedSymbol, 0);
+            oGraphHistory.setSymbol(symbol, 0);
         }
 
         /// <summary>
