@@ -343,13 +343,13 @@ namespace Selvaria
 
                                             String zipData = CompressString.UnZip(data);
                                             foreach (String tmpData in zipData.Split(new Char[] { '*' }, StringSplitOptions.RemoveEmptyEntries)){
-                                                String[] tradeData = tmpData.Split(new Char[] { '|' });
+                                                String[] clientData = tmpData.Split(new Char[] { '|' });
                                                 Client tempClient = new Client();
-                                                tempClient.Dealer = tradeData[0];
-                                                tempClient.Code = tradeData[1];
-                                                tempClient.Kats = tradeData[2];
-                                                tempClient.Title = tradeData[3];
-                                                ht_ListedClient[tradeData[1]] = tempClient;
+                                                tempClient.Dealer = clientData[0];
+                                                tempClient.Code = clientData[1];
+                                                tempClient.Kats = clientData[2];
+                                                tempClient.Title = clientData[3];
+                                                ht_ListedClient[clientData[1]] = tempClient;
                                                 Info.Login.Client_Kats[tempClient.Code] = tempClient.Kats;
                                                 Info.Login.Kats_Client[tempClient.Kats] = tempClient.Code;
                                             }
@@ -368,13 +368,13 @@ namespace Selvaria
                                         try{
                                             String data = spData[k].Replace("~TRADERLIST|", "");
                                             foreach (String tmpData in data.Split(new Char[] { '*' }, StringSplitOptions.RemoveEmptyEntries)){
-                                                String[] tradeData = tmpData.Split(new Char[] { '|' });
+                                                String[] clientData = tmpData.Split(new Char[] { '|' });
                                                 Client tempClient = new Client();
-                                                tempClient.Dealer = tradeData[0];
-                                                tempClient.Code = tradeData[1];
-                                                tempClient.Kats = tradeData[2];
-                                                tempClient.Title = tradeData[3];
-                                                ht_ListedClient[tradeData[1]] = tempClient;
+                                                tempClient.Dealer = clientData[0];
+                                                tempClient.Code = clientData[1];
+                                                tempClient.Kats = clientData[2];
+                                                tempClient.Title = clientData[3];
+                                                ht_ListedClient[clientData[1]] = tempClient;
                                                 Info.Login.Client_Kats[tempClient.Code] = tempClient.Kats;
                                                 Info.Login.Kats_Client[tempClient.Kats] = tempClient.Code;
 
@@ -413,27 +413,27 @@ namespace Selvaria
 
                                     else if (spData[k].Contains("~SECTOR01|")){
                                         foreach (String tmpData in spData[k].Replace("~SECTOR01|", "").Split(new Char[] { '*' }, StringSplitOptions.RemoveEmptyEntries)){
-                                            String[] tradeData = tmpData.Split(new Char[] { '|' });
+                                            String[] sectorData = tmpData.Split(new Char[] { '|' });
                                             Sector tempSector = new Sector();
-                                            tempSector.Code = tradeData[0];
-                                            tempSector.Title = tradeData[1];
-                                            tempSector.Book = tradeData[2];
-                                            Info.Login.oSectorList.Add(tradeData[0], tempSector);
+                                            tempSector.Code = sectorData[0];
+                                            tempSector.Title = sectorData[1];
+                                            tempSector.Book = sectorData[2];
+                                            Info.Login.oSectorList.Add(sectorData[0], tempSector);
                                         }
                                     }
 
                                     else if (spData[k].Contains("~SYMBOL01|")){
                                         foreach (String tmpData in spData[k].Replace("~SYMBOL01|", "").Split(new Char[] { '*' }, StringSplitOptions.RemoveEmptyEntries)){
-                                            String[] tradeData = tmpData.Split(new Char[] { '|' });
+                                            String[] symbolData = tmpData.Split(new Char[] { '|' });
                                             Symbols tempSym = new Symbols();
-                                            tempSym.Code = tradeData[0];
-                                            tempSym.Title = tradeData[1];
-                                            tempSym.MarginAllow = (tradeData[2] == "Y");
-                                            tempSym.SectorCode = tradeData[3];
-                                            Info.Login.oSymbolList[tradeData[0]] = tempSym;
-                                            if (tradeData[0].Contains("-")){
-                                                Info.Login.oSymbolListFut[tradeData[0]] = tempSym;
-                                                string contract = tradeData[0].Substring(tradeData[0].IndexOf('-') + 1, 3);
+                                            tempSym.Code = symbolData[0];
+                                            tempSym.Title = symbolData[1];
+                                            tempSym.MarginAllow = (symbolData[2] == "Y");
+                                            tempSym.SectorCode = symbolData[3];
+                                            Info.Login.oSymbolList[symbolData[0]] = tempSym;
+                                            if (symbolData[0].Contains("-")){
+                                                Info.Login.oSymbolListFut[symbolData[0]] = tempSym;
+                                                string contract = symbolData[0].Substring(symbolData[0].IndexOf('-') + 1, 3);
                                                 if (!FutContract.Contains(contract)){
                                                     FutContract.Add(contract);
                                                 }
@@ -444,16 +444,16 @@ namespace Selvaria
                                     else if (spData[k].Contains("~CAPSPARA")){
                                         String[] data = spData[k].Replace("~CAPSPARA|", "").Split(new string[] { "*" }, StringSplitOptions.None);
                                         foreach (String tmpData in data){
-                                            String[] tradeData = tmpData.Split(new string[] { "|" }, StringSplitOptions.None);
+                                            String[] capData = tmpData.Split(new string[] { "|" }, StringSplitOptions.None);
                                             CapInfo tmpInfo = new CapInfo();
                                             decimal cap = 0;
-                                            decimal.TryParse(tradeData[1], out cap);
+                                            decimal.TryParse(capData[1], out cap);
                                             tmpInfo.UpperCap = cap;
-                                            decimal.TryParse(tradeData[2], out cap);
+                                            decimal.TryParse(capData[2], out cap);
                                             tmpInfo.LowerCap = cap;
-                                            decimal.TryParse(tradeData[3], out cap);
+                                            decimal.TryParse(capData[3], out cap);
                                             tmpInfo.MinCap = cap;
-                                            Caps.dictionary.Add(tradeData[0], tmpInfo);
+                                            Caps.dictionary.Add(capData[0], tmpInfo);
                                         }
                                     }
 
@@ -837,8 +837,8 @@ namespace Selvaria
 
             private void SplashForm()
             {
-                Splash xForm = new Splash();
-                xForm.ShowDialog();
+                Splash splash = new Splash();
+                splash.ShowDialog();
             } // SplashForm
 
             #endregion
