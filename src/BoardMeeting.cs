@@ -132,8 +132,7 @@ namespace Selvaria
         /// </summary>
         public static void setInitialDateParameters()
         {
-            int DOW = (int)DayOfWeek.Monday;
-            int daysToAdd = ((int)DOW - (int)(DateTime.Now.Date.AddDays(1).DayOfWeek) + 7) % 7;
+            int daysToAdd = ((int)DayOfWeek.Monday - (int)(DateTime.Now.Date.AddDays(1).DayOfWeek) + 7) % 7;
             nextMonday = DateTime.Now.Date.AddDays(1 + daysToAdd);
             sundayAfterNextMonday = nextMonday.AddDays(6);
             previousMonday = nextMonday.AddDays(-7);

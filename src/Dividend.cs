@@ -145,9 +145,8 @@ namespace Selvaria
 
             // The symbol is read from the grid's current row, not from hit.Row.
             string uid = grdClientList[grdClientList.Row, "SYMBOL"].ToString();
-            string strMarket = "REG";
 
-            Me.OpenMBO(uid, strMarket);
+            Me.OpenMBO(uid, "REG");
         }
 
         private void grdClientList_MouseClick(object sender, MouseEventArgs e)

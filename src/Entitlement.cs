@@ -16,9 +16,7 @@ namespace Selvaria
 			// The description arrives Base64-encoded UTF-8. Malformed Base64 throws
 			// FormatException.
 			byte[] barray = Convert.FromBase64String(col[1]);
-			string s = System.Text.Encoding.UTF8.GetString(barray);
-			
-			Decription = s;
+			Decription = System.Text.Encoding.UTF8.GetString(barray);
 			// The feed's month abbreviations are English, so they are matched in the invariant
 			// culture, whatever the current one.
 			LstTrDate = DateTime.ParseExact(col[2], "dd-MMM-yyyy", System.Globalization.CultureInfo.InvariantCulture);

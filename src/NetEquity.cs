@@ -107,11 +107,10 @@ namespace Selvaria
                 
                 policyReg = returnExposuseType(policyReg);
                 policyFut = returnExposuseType(policyFut);
-                string cashText = String.Format(fmt, (accountBalance - holdingSold));
                 
                 // Rows 0-7 get the same text in columns 2 and 3, so with row merging on they
                 // display as one cell across Regular and Future.
-                grdMargin1[0, 3] = grdMargin1[0, 2] = cashText;
+                grdMargin1[0, 3] = grdMargin1[0, 2] = String.Format(fmt, (accountBalance - holdingSold));
 
                 grdMargin1[1, 3] = grdMargin1[1, 2] = String.Format(fmt, profitWithheld);
 

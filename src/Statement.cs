@@ -51,8 +51,7 @@ namespace Selvaria
 					{
 						// The cached ledger shows at once; a Refresh or Enter by the user (an
 						// activation passes no sender) also asks the server for the entries since.
-						string value = ht_Lgr[txtClient.Text].ToString();
-						Update(value); 
+						Update(ht_Lgr[txtClient.Text].ToString()); 
 						if (sender!=null)
 							Me.send("~CLGR|"+ txtClient.Text +"$");
 					}

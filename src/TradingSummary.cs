@@ -79,8 +79,7 @@ namespace Selvaria
                 grd.Rows.MinSize = 25;
                 // Request layout: "~TNETPOS|login|market|symbol$". Client filtering is done
                 // locally in SetGrid, so the client is not part of the request.
-                string s = "~TNETPOS|" + Info.Login.LoginID + "|" + txtMkt.Text + "|" + txtSymbol.Text + "$";
-                Me.send(s);
+                Me.send("~TNETPOS|" + Info.Login.LoginID + "|" + txtMkt.Text + "|" + txtSymbol.Text + "$");
             }
         }
 
@@ -677,8 +676,7 @@ namespace Selvaria
 
         private void txt_Enter(object sender, EventArgs e)
         {
-            TextBox txt = (TextBox)sender;
-            txt.SelectAll();
+            ((TextBox)sender).SelectAll();
         }
 
         /// <summary>
@@ -919,8 +917,7 @@ namespace Selvaria
         /// </summary>
         private void cmdAdvSearch_Click(object sender, EventArgs e)
         {
-            Label cmd = (Label)sender;
-            contextMenuAvdSearch.Show(grp1, cmd.Location);
+            contextMenuAvdSearch.Show(grp1, ((Label)sender).Location);
         }
 
         /// <summary>
