@@ -293,7 +293,7 @@ namespace Selvaria
                         row = " ";
 
                         r[0] = dt.ToString("HH:mm:ss");
-                        r[1] = (object)msg;
+                        r[1] = msg;
 
                         return;
                     }
@@ -317,7 +317,7 @@ namespace Selvaria
                         msg = string.Format(" Order # {0} Rejected Due to ({1})",
                        col[6], col[8]);
 
-                        r[1] = (object)msg;
+                        r[1] = msg;
                         return;
                     }
 
@@ -412,7 +412,7 @@ namespace Selvaria
                                 msg = string.Format("{0} Order # {1} of {2} {3} Filled @ {4} - Remaining {5} for account # {6}{7}{8} in {9} Market",
                                         action, col[11], col[8].Replace(".00", ""), col[12], col[9], col[7].Replace(".00", ""), col[1], msg2, inits, col[17]);
 
-                                r[1] = (object)msg;
+                                r[1] = msg;
 
                                 // Console.Beep blocks until the tone ends, and here it runs on the
                                 // UI thread.
@@ -430,7 +430,7 @@ namespace Selvaria
                                 // is under 24 hours.
                                 if (Main.ht_Dividend.ContainsKey(inst) && col[17] == "FUT")
                                 {
-                                    Entitlement oEntitelment = (Entitlement)Main.ht_Dividend[inst];
+                                    Entitlement oEntitelment = Main.ht_Dividend[inst];
                                     if ((oEntitelment.LstTrDate - DateTime.Now).TotalHours < 24)
                                     {
                                         Row r1 = GetRow();
@@ -438,7 +438,7 @@ namespace Selvaria
                                         "Last trading day of {0} is {1}",
                                         inst, oEntitelment.LstTrDate.ToString("dd-MMM-yyyy"));
                                         r1[0] = " ";
-                                        r1[1] = (object)message;
+                                        r1[1] = message;
                                     }
 
                                 }
@@ -563,8 +563,8 @@ namespace Selvaria
                             // clicks on them return early.
                             if (msg.Length > 5)
                             {
-                                r[1] = (object)msg;
-                                r[2] = (object)row;
+                                r[1] = msg;
+                                r[2] = row;
                             }
 
                             row = " ";
@@ -599,7 +599,7 @@ namespace Selvaria
                                 msg = string.Format("{0} Order # {1} of {2} {3} Rejected @ {4} for account # {5}  \n\rDue to ({6}) in {7} Market",
                                         action, col[11], col[5], col[12], col[6], col[1], col[14], col[17]);
 
-                                r[1] = (object)msg;
+                                r[1] = msg;
 
                                 r.Height = 40;
                             }
@@ -608,7 +608,7 @@ namespace Selvaria
                                 msg = string.Format("{0} Order # {1} of {2} {3} Rejected  @ {4} for account # {5} Due to ({6}) in {7} Market",
                                 action, col[11], col[5], col[12], col[6], col[1], col[14], col[17]);
 
-                                r[1] = (object)msg;
+                                r[1] = msg;
                             }
 
                             break;
@@ -630,7 +630,7 @@ namespace Selvaria
                             catch
                             { }
                             r[0] = dt.ToString("HH:mm:ss");
-                            r[1] = (object)msg;
+                            r[1] = msg;
 
                             break;
                     }
@@ -1080,7 +1080,7 @@ namespace Selvaria
                         return;
                     }
 
-                    C1FlexGrid g = (C1FlexGrid)this.grdMessage;
+                    C1FlexGrid g = this.grdMessage;
                     HitTestInfo hti = g.HitTest(e.X, e.Y);
                     if (hti.Row < g.Rows.Fixed)
                     {
@@ -1167,7 +1167,7 @@ namespace Selvaria
             {
                 if (e.Button == MouseButtons.Right)
                 {
-                    C1FlexGrid g1 = (C1FlexGrid)this.grdMessage;
+                    C1FlexGrid g1 = this.grdMessage;
                     HitTestInfo hti1 = g1.HitTest(e.X, e.Y);
 
 

@@ -95,9 +95,9 @@ namespace Selvaria
 						// Fields: 0 code, 2 date (anything after the first space dropped), 3
 						// narration, 4 credit, 5 debit.
 						string[] temp = arr[i].Split(new string[]{"|"},StringSplitOptions.None);
-						string code = temp[0].ToString();				
-						string date = temp[2].Split(' ')[0].ToString();				
-						string narration = temp[3].ToString();
+						string code = temp[0];				
+						string date = temp[2].Split(' ')[0];				
+						string narration = temp[3];
 						Decimal debit = Convert.ToDecimal(temp[5]);							
 						Decimal credit = Convert.ToDecimal(temp[4]);
 

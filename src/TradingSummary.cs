@@ -131,9 +131,9 @@ namespace Selvaria
             {
             	
                 string[] d = D[i].Split(',');
-                String client = d[0].ToString();
-                string symbol=d[1].ToString();
-                string mkt =d[6].ToString();
+                String client = d[0];
+                string symbol=d[1];
+                string mkt =d[6];
                 
                 // The client must match exactly or the box must be empty. The market must match or
                 // "ALL" must be chosen. An empty symbol box lets every symbol through.
