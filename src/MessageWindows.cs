@@ -1704,7 +1704,7 @@ namespace Selvaria
                 try
                 {
                     ReleaseCapture();
-                    SendMessage(this.Handle, MessageWindows.WM_NCLBUTTONDOWN, 2, 0);
+                    SendMessage(this.Handle, MessageWindows.WM_NCLBUTTONDOWN, MessageWindows.HT_CAPTION, 0);
                 }
                 catch (EntryPointNotFoundException)
                 {
