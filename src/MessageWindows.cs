@@ -268,8 +268,8 @@ namespace Selvaria
                     {
                         if (col[3] == "REG")
                         {
-                            string[] st = col[5].Split(' ');
-                            Me.lblMktStatus.Text = st[st.Length - 2];
+                            string[] words = col[5].Split(' ');
+                            Me.lblMktStatus.Text = words[words.Length - 2];
                         }
 
                         r[0] = "";
@@ -321,16 +321,16 @@ namespace Selvaria
                         return;
                     }
 
-                    double Capval = 0;
-                    if (double.TryParse(col[6], out Capval))
+                    double priceValue = 0;
+                    if (double.TryParse(col[6], out priceValue))
                     {
-                        col[6] = Capval.ToString("0.00");
+                        col[6] = priceValue.ToString("0.00");
                     }
 
                     // The side code is also the prefix of the style key, so "BUY" plus "QUE" gives
                     // "BUYQUE". initStyle defines the QUE, CANCEL and CHANGE suffixes only for
                     // BUY, LBUY, SELL and SHORT, and "-MOD" only for BUY and SELL.
-                    string stle = col[15];
+                    string stylePrefix = col[15];
 
                     string action = col[15];
                     switch (col[15])
@@ -367,13 +367,13 @@ namespace Selvaria
                     // col[1].
                     if (col[11].Length == 10)
                     {
-                        string sbuid = col[11].Substring(1, 3);
-                        if (sbuid == "SLF")
+                        string initiator = col[11].Substring(1, 3);
+                        if (initiator == "SLF")
                         {
-                            sbuid = col[1];
+                            initiator = col[1];
                         }
 
-                        inits = string.Format(" Initiated by {0}", sbuid);
+                        inits = string.Format(" Initiated by {0}", initiator);
                     }
 
                     // The status checks below are separate ifs, not else-ifs, and they match
@@ -402,11 +402,11 @@ namespace Selvaria
 
                                 if (col[17] == "TRM")
                                 {
-                                    r.Style = grdMessage.Styles[stle + "-MOD"];
+                                    r.Style = grdMessage.Styles[stylePrefix + "-MOD"];
                                 }
                                 else
                                 {
-                                    r.Style = grdMessage.Styles[stle];
+                                    r.Style = grdMessage.Styles[stylePrefix];
                                 }
 
                                 msg = string.Format("{0} Order # {1} of {2} {3} Filled @ {4} - Remaining {5} for account # {6}{7}{8} in {9} Market",
@@ -430,13 +430,13 @@ namespace Selvaria
                                 // is under 24 hours.
                                 if (Main.ht_Dividend.ContainsKey(inst) && col[17] == "FUT")
                                 {
-                                    Entitlement oEntitelment = Main.ht_Dividend[inst];
-                                    if ((oEntitelment.LstTrDate - DateTime.Now).TotalHours < 24)
+                                    Entitlement oEntitlement = Main.ht_Dividend[inst];
+                                    if ((oEntitlement.LstTrDate - DateTime.Now).TotalHours < 24)
                                     {
                                         Row r1 = GetRow();
                                         string message = string.Format(
                                         "Last trading day of {0} is {1}",
-                                        inst, oEntitelment.LstTrDate.ToString("dd-MMM-yyyy"));
+                                        inst, oEntitlement.LstTrDate.ToString("dd-MMM-yyyy"));
                                         r1[0] = " ";
                                         r1[1] = message;
                                     }
@@ -444,7 +444,7 @@ namespace Selvaria
                                 }
 
                                 
-                                r.Style = grdMessage.Styles[stle + "QUE"];
+                                r.Style = grdMessage.Styles[stylePrefix + "QUE"];
 
                                 msg = string.Format("{0} Order # {1} of {2} {3} Queued @ {4} for account # {5}{6}{7} in {8} Market",
                                         action, col[11], col[5].Replace(".00", ""), col[12], col[6], col[1], msg2, inits, col[17]);
@@ -452,7 +452,7 @@ namespace Selvaria
 
                             if (col[14].Contains("Accepted"))
                             {
-                                r.Style = grdMessage.Styles[stle + "QUE"];
+                                r.Style = grdMessage.Styles[stylePrefix + "QUE"];
 
                                 // Every order type code other than "J" is labelled "-SL".
                                 var SL = col[16] == "J" ? "-MIT" : "-SL";
@@ -471,7 +471,7 @@ namespace Selvaria
 
                             if (col[14].Contains("activated") || col[14].Contains("Activated"))
                             {
-                                r.Style = grdMessage.Styles[stle + "QUE"];
+                                r.Style = grdMessage.Styles[stylePrefix + "QUE"];
                                 var SL = col[16] == "J" ? "-MIT" : "-SL";
 
                                 msg = string.Format("{0} Order # {1} of {2} {3} Activated @ {4} for account # {5}{6}{7}",
@@ -480,17 +480,17 @@ namespace Selvaria
 
                             if (col[14].Contains("changed"))
                             {
-                                r.Style = grdMessage.Styles[stle + "CHANGE"];
+                                r.Style = grdMessage.Styles[stylePrefix + "CHANGE"];
 
                                 if (col[11].Length == 10)
                                 {
-                                    string sbuid = col[11].Substring(1, 3);
-                                    if (sbuid == "SLF")
+                                    string initiator = col[11].Substring(1, 3);
+                                    if (initiator == "SLF")
                                     {
-                                        sbuid = col[1];
+                                        initiator = col[1];
                                     }
 
-                                    inits = string.Format(" Changed by {0}", sbuid);
+                                    inits = string.Format(" Changed by {0}", initiator);
                                 }
 
                                 msg = string.Format("{0} Order # {1} of {2} {3} changed @ {4} for account # {5}{6}{7} in {8} Market",
@@ -499,28 +499,28 @@ namespace Selvaria
 
                             if (col[14].Contains("Suspended"))
                             {
-                                r.Style = grdMessage.Styles[stle + "CHANGE"];
+                                r.Style = grdMessage.Styles[stylePrefix + "CHANGE"];
 
                                 msg = string.Format("{0} Order # {1} has been Suspended {2} {3} @ {4} for account # {5}{6}{7}",
                                         action, col[11], col[5].Replace(".00", ""), col[12], col[6], col[1], msg2, inits);
                             }
                             if (col[14].Contains("resumed"))
                             {
-                                r.Style = grdMessage.Styles[stle + "CHANGE"];
+                                r.Style = grdMessage.Styles[stylePrefix + "CHANGE"];
 
                                 msg = string.Format("{0} Order # {1} has been Resumed {2} {3} @ {4} for account # {5}{6}{7}",
                                         action, col[11], col[5].Replace(".00", ""), col[12], col[6], col[1], msg2, inits);
                             }
                             if (col[14].Contains("rectified"))
                             {
-                                r.Style = grdMessage.Styles[stle + "CHANGE"];
+                                r.Style = grdMessage.Styles[stylePrefix + "CHANGE"];
                                 msg = string.Format("{0} Order # {1} has been Rectified/Modified {2} {3} @ {4} for account # {5}{6}{7}",
                                         action, col[11], col[5].Replace(".00", ""), col[12], col[6], col[1], msg2, inits);
                             }
 
                             if (col[14].Contains("Remaining Cancelled"))
                             {
-                                r.Style = grdMessage.Styles[stle + "CANCEL"];
+                                r.Style = grdMessage.Styles[stylePrefix + "CANCEL"];
 
                                 msg = string.Format("{0} Order # {1} of {2} {3} Remaining Cancelled @ {4} for account # {5}{6}{7} in {8} Market",
                                         action, col[11], col[7], col[12], col[6], col[1], msg2, inits, col[17]);
@@ -528,7 +528,7 @@ namespace Selvaria
 
                             if (col[14].Contains("canceled"))
                             {
-                                r.Style = grdMessage.Styles[stle + "CANCEL"];
+                                r.Style = grdMessage.Styles[stylePrefix + "CANCEL"];
 
                                 // When col[11] is 10 characters, the initiator tag comes from
                                 // characters 1 to 3 of col[18], so col[18] then needs at least 4
@@ -540,13 +540,13 @@ namespace Selvaria
                                 else
                                     if (col[11].Length == 10)
                                     {
-                                        string sbuid = col[18].Substring(1, 3);
-                                        if (sbuid == "SLF")
+                                        string initiator = col[18].Substring(1, 3);
+                                        if (initiator == "SLF")
                                         {
-                                            sbuid = col[1];
+                                            initiator = col[1];
                                         }
 
-                                        inits = string.Format(" by {0}", sbuid);
+                                        inits = string.Format(" by {0}", initiator);
                                     }
 
                                 msg = string.Format("{0} Order # {1} of {2} {3} Cancelled @ {4} for account # {5}{6}{7} in {8} Market",
@@ -674,9 +674,9 @@ namespace Selvaria
                 {
                     string[] NewRow = row.Split('|');
 
-                    string plainTextBytes = Encoding.UTF8.GetString(Convert.FromBase64String(NewRow[1]));
+                    string plainText = Encoding.UTF8.GetString(Convert.FromBase64String(NewRow[1]));
 
-                    plainTextBytes = plainTextBytes.Substring(1, plainTextBytes.Length - 2);
+                    plainText = plainText.Substring(1, plainText.Length - 2);
                     int NewAnn;
 
                     // If the count does not parse, NewAnn stays 0, which decides whether a
@@ -687,25 +687,25 @@ namespace Selvaria
                     // and then on quote-colon-quote, so only a flat object of string values is
                     // understood. For example, {"A":"1","B":"2"} gives A=1 and B=2. A pair with no
                     // quote-colon-quote throws, and the whole announcement is dropped.
-                    string[] Parts = plainTextBytes.Replace(@"\/", "/").Split(new string[] { "\",\"" }, StringSplitOptions.None);
+                    string[] Parts = plainText.Replace(@"\/", "/").Split(new string[] { "\",\"" }, StringSplitOptions.None);
 
-                    string[,] TrasannetParts = new string[Parts.Length, 2];
+                    string[,] KeyValueParts = new string[Parts.Length, 2];
                     bool IsBoardMeeting = false;
                     for (int k = 0; k < Parts.Length; k++)
                     {
 
-                        string[] RowParts1 = Parts[k].Split(new string[] { "\":\"" }, StringSplitOptions.None);
-                        RowParts1[0] = RowParts1[0].Replace("\"", "");
-                        RowParts1[1] = RowParts1[1].Replace("\"", "");
-                        TrasannetParts[k, 0] = RowParts1[0]; TrasannetParts[k, 1] = RowParts1[1];
+                        string[] KeyAndValue = Parts[k].Split(new string[] { "\":\"" }, StringSplitOptions.None);
+                        KeyAndValue[0] = KeyAndValue[0].Replace("\"", "");
+                        KeyAndValue[1] = KeyAndValue[1].Replace("\"", "");
+                        KeyValueParts[k, 0] = KeyAndValue[0]; KeyValueParts[k, 1] = KeyAndValue[1];
                         // A later duplicate key overwrites an earlier one. The SortedList sets the
-                        // order of the detail rows below, while TrasannetParts keeps the original
+                        // order of the detail rows below, while KeyValueParts keeps the original
                         // order for the board meeting.
-                        RowParts[RowParts1[0]] = RowParts1[1];
+                        RowParts[KeyAndValue[0]] = KeyAndValue[1];
 
-                        if (RowParts1[0] == "AnnouncementType")
+                        if (KeyAndValue[0] == "AnnouncementType")
                         {
-                            IsBoardMeeting = RowParts1[1] == "BMV1001";
+                            IsBoardMeeting = KeyAndValue[1] == "BMV1001";
                         }
                     }
 
@@ -719,7 +719,7 @@ namespace Selvaria
                     if (IsBoardMeeting)
                     {
                         BoardMeeting oBoardMeeting = new BoardMeeting();
-                        oBoardMeeting.set(TrasannetParts);
+                        oBoardMeeting.set(KeyValueParts);
                     }
 
                     // This is a wider test than IsBoardMeeting: any type starting with "BM" needs
@@ -741,17 +741,17 @@ namespace Selvaria
                     // Free merging lets rows whose four cells hold the same text, with
                     // AllowMerging set, show as one wide cell.
                     grdAnnou.AllowMerging = AllowMergingEnum.Free;
-                    string SymbName, SymbName1;
-                    Me.ReturnSymbolDetail(Symbol, out SymbName, out SymbName1);
+                    string SymbolNameShort, CompanyName;
+                    Me.ReturnSymbolDetail(Symbol, out SymbolNameShort, out CompanyName);
 
                     // Each announcement is inserted at the top as a block: a header row, a title
                     // row, detail rows, then a separator, which pushes older blocks down. With two
                     // attachment names the first goes to column 2 and the second to column 3.
                     // Otherwise only the first is shown.
-                    Row rows = grdAnnou.Rows.Insert(0);
+                    Row headerRow = grdAnnou.Rows.Insert(0);
 
-                    rows[0] = string.Format(" {0} : {1}", RowParts["SymbolCode"], SymbName1);
-                    rows[1] = string.Format("{0} {1}", RowParts["PostingDate"], RowParts["PostingTime"]);
+                    headerRow[0] = string.Format(" {0} : {1}", RowParts["SymbolCode"], CompanyName);
+                    headerRow[1] = string.Format("{0} {1}", RowParts["PostingDate"], RowParts["PostingTime"]);
                     string[] Attachment = new string[2] { "", "" };
                     if (RowParts.ContainsKey("Attachment"))
                     {
@@ -759,37 +759,37 @@ namespace Selvaria
 
                         if (Attachment.Length == 2)
                         {
-                            rows[2] = Attachment[0];
-                            rows[3] = Attachment[1];
+                            headerRow[2] = Attachment[0];
+                            headerRow[3] = Attachment[1];
 
-                            grdAnnou.SetCellImage(rows.Index, 3, Selvaria.Properties.Resources.file_pdf_pucaar);
-                            grdAnnou.SetCellImage(rows.Index, 2, Selvaria.Properties.Resources.file_img_pucaar);
+                            grdAnnou.SetCellImage(headerRow.Index, 3, Selvaria.Properties.Resources.file_pdf_pucaar);
+                            grdAnnou.SetCellImage(headerRow.Index, 2, Selvaria.Properties.Resources.file_img_pucaar);
 
 
                         }
                         else
                         {
-                            grdAnnou.SetCellImage(rows.Index, 2, Selvaria.Properties.Resources.file_img_pucaar);
-                            rows[2] = Attachment[0];
-                            rows[3] = " ";
+                            grdAnnou.SetCellImage(headerRow.Index, 2, Selvaria.Properties.Resources.file_img_pucaar);
+                            headerRow[2] = Attachment[0];
+                            headerRow[3] = " ";
 
                         }
 
-                        rows.UserData = Attachment;
+                        headerRow.UserData = Attachment;
                     }
 
-                    Row r1 = grdAnnou.Rows.Insert(1);
-                    r1[0] = EventDescription;
-                    r1[1] = EventDescription;
-                    r1[2] = EventDescription;
-                    r1[3] = EventDescription;
+                    Row titleRow = grdAnnou.Rows.Insert(1);
+                    titleRow[0] = EventDescription;
+                    titleRow[1] = EventDescription;
+                    titleRow[2] = EventDescription;
+                    titleRow[3] = EventDescription;
 
-                    r1.AllowMerging = true;
-                    r1.UserData = Attachment;
+                    titleRow.AllowMerging = true;
+                    titleRow.UserData = Attachment;
 
                     // Details start right below the title row, and each is inserted one row lower,
                     // so they keep their key order.
-                    int r1Countt = 2;
+                    int detailRowIndex = 2;
                     string symbolDescription = "";
 
                     foreach (KeyValuePair<string, string> Detail in RowParts)
@@ -834,25 +834,25 @@ namespace Selvaria
                                 // Values of one character or less after trimming are skipped.
                                 if (Detail.Value.Trim().Length > 1)
                                 {
-                                    Row oR1 = grdAnnou.Rows.Insert(r1Countt);
+                                    Row detailRow = grdAnnou.Rows.Insert(detailRowIndex);
                                     symbolDescription = string.Format(" {0} : {1}", Detail.Key, Detail.Value);
-                                    oR1[0] = symbolDescription;
-                                    oR1[1] = symbolDescription;
-                                    oR1[2] = symbolDescription;
-                                    oR1[3] = symbolDescription;
-                                    oR1.UserData = Attachment;
-                                    oR1.AllowMerging = true;
-                                    r1Countt++;                                    
+                                    detailRow[0] = symbolDescription;
+                                    detailRow[1] = symbolDescription;
+                                    detailRow[2] = symbolDescription;
+                                    detailRow[3] = symbolDescription;
+                                    detailRow.UserData = Attachment;
+                                    detailRow.AllowMerging = true;
+                                    detailRowIndex++;                                    
                                 }
                                 break;
                         }
                     }
 
-                    Row oR2 = grdAnnou.Rows.Insert(r1Countt);
-                    oR2[0] = oR2[1] = oR2[2] = oR2[3] = " ";                   
+                    Row separatorRow = grdAnnou.Rows.Insert(detailRowIndex);
+                    separatorRow[0] = separatorRow[1] = separatorRow[2] = separatorRow[3] = " ";                   
 
-                    oR2.AllowMerging = true;
-                    oR2.Style = grdAnnou.Styles["SEPARATOR"];
+                    separatorRow.AllowMerging = true;
+                    separatorRow.Style = grdAnnou.Styles["SEPARATOR"];
 
                     if (NewAnn > Main.Announcement_ReadCount)
                     {
@@ -1103,14 +1103,14 @@ namespace Selvaria
 
                     if (oMessage.Contains("|") == false)
                     {
-                        String sCOrderID = oMessage;
+                        String sSymbol = oMessage;
 
                         if (Info.Login.Type != "V")
                         {
                             // A row without a report, such as a cap alert, holds its symbol: it opens
                             // a buy order for it, titled as the Buy menu item's window.
                             String formText = "Buy Order";
-                            Me.oOrder.init("D", sCOrderID, "BUY", formText, "LIMIT", "", "", "", "", "", "", "");
+                            Me.oOrder.init("D", sSymbol, "BUY", formText, "LIMIT", "", "", "", "", "", "", "");
                             Me.orderWindow();
                         }
                         return;
@@ -1126,17 +1126,17 @@ namespace Selvaria
                     // "1501", and text that does not parse becomes "0".
                     string[] col = oMessage.Split('|');
 
-                    String OrderID = col[12];
-                    String COrderID = col[15];
-                    String TIF = col[17];
-                    String OT = col[10];
-                    String Symbol = col[11];
+                    String Symbol = col[12];
+                    String Side = col[15];
+                    String Book = col[17];
+                    String ExchangeOrderNo = col[10];
+                    String OrderNo = col[11];
                     string otype = "LIMIT";
 
-                    double PX;
-                    double.TryParse(col[5], out PX);
+                    double Volume;
+                    double.TryParse(col[5], out Volume);
 
-                    string PX1 = col[6];
+                    string Price = col[6];
 
                     String sAccNo = col[1];
                     String market = "";
@@ -1155,7 +1155,7 @@ namespace Selvaria
                         return;
                     }
 
-                    Me.oOrder.init("G", OrderID, COrderID, "Change Order", otype, TIF, OT, Symbol, PX1, PX.ToString("0"), sAccNo, market);
+                    Me.oOrder.init("G", Symbol, Side, "Change Order", otype, Book, ExchangeOrderNo, OrderNo, Price, Volume.ToString("0"), sAccNo, market);
                     Me.orderWindow();
                 }
             }
@@ -1202,19 +1202,19 @@ namespace Selvaria
                         return;
                     }
 
-                    String OrderID = col[12];
-                    String COrderID = col[15];
-                    String TIF = col[17];
-                    String OT = col[10];
-                    String Symbol = col[11];
+                    String Symbol = col[12];
+                    String Side = col[15];
+                    String Book = col[17];
+                    String ExchangeOrderNo = col[10];
+                    String OrderNo = col[11];
                     string otype = "LIMIT";
 
-                    string Symbol1 = col[1];
+                    string AccountNo = col[1];
 
-                    double PX;
-                    double.TryParse(col[5], out PX);
+                    double Volume;
+                    double.TryParse(col[5], out Volume);
 
-                    string PX1 = col[6];
+                    string Price = col[6];
 
                     String sAccNo = col[1];
                     String market = "";                    
@@ -1226,7 +1226,7 @@ namespace Selvaria
                         case "J": otype = "MIT"; break;
                     }
 
-                    Me.oOrder.init("F", OrderID, COrderID, "Cancel Order", otype, TIF, OT, Symbol, PX1, PX.ToString("0"), Symbol1, market);
+                    Me.oOrder.init("F", Symbol, Side, "Cancel Order", otype, Book, ExchangeOrderNo, OrderNo, Price, Volume.ToString("0"), AccountNo, market);
                     Me.orderWindow();
                 }
             }
@@ -1247,9 +1247,9 @@ namespace Selvaria
         /// <summary>
         /// True shows the message panel and false hides it.
         /// </summary>
-        public void ApplicatonLockedUnlock(bool theLock)
+        public void ApplicatonLockedUnlock(bool unlocked)
         {
-            this.pnlMessages.Visible = theLock;
+            this.pnlMessages.Visible = unlocked;
         }
 
         protected override void Dispose(bool disposing)
