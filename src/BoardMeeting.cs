@@ -9,7 +9,7 @@ namespace Selvaria
     /// </summary>
     public class BoardMeetingContainer
     {
-        public static List<BoardMeeting> oMessages = new List<BoardMeeting>();
+        public static List<BoardMeeting> oBoardMeetings = new List<BoardMeeting>();
         public BoardMeetingContainer()
         {
             
@@ -121,7 +121,7 @@ namespace Selvaria
                         break;
                 }
             }
-            BoardMeetingContainer.oMessages.Add(this);
+            BoardMeetingContainer.oBoardMeetings.Add(this);
         }
 
         /// <summary>
@@ -144,20 +144,20 @@ namespace Selvaria
         /// </summary>
         public static string getWeekDistribution(DateTime inDate)
         {
-            string tmp="Later";
+            string week="Later";
             if (inDate < nextMonday && inDate >= previousMonday)
             {
-                tmp = "CurrentWeek";
+                week = "CurrentWeek";
             }
             else if (inDate >= nextMonday && inDate <= sundayAfterNextMonday)
             {
-                tmp = "NextWeek";
+                week = "NextWeek";
             }
             else if (inDate < previousMonday)
             {
-                tmp= "LastWeek";
+                week= "LastWeek";
             }
-            return tmp;
+            return week;
         }
      }
 }

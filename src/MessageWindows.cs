@@ -1597,17 +1597,17 @@ namespace Selvaria
         private void lblBoardMeetings_Click(object sender, EventArgs e)
         {
             SelectTab(lblBoardMeetings, pnlBoardMeetings);
-            BoardMeetingContainer.oMessages.Sort(new BoardMeetingSorter());
+            BoardMeetingContainer.oBoardMeetings.Sort(new BoardMeetingSorter());
 
             oTreeView.Nodes["Node0"].Nodes["LastWeek"].Nodes.Clear();
             oTreeView.Nodes["Node0"].Nodes["CurrentWeek"].Nodes.Clear();
             oTreeView.Nodes["Node0"].Nodes["NextWeek"].Nodes.Clear();
             oTreeView.Nodes["Node0"].Nodes["Later"].Nodes.Clear();
 
-            for (int i = 0; i < BoardMeetingContainer.oMessages.Count; i++)
+            for (int i = 0; i < BoardMeetingContainer.oBoardMeetings.Count; i++)
             {
-                string key = BoardMeetingContainer.oMessages[i].Held_Date;
-                string Week = BoardMeetingContainer.oMessages[i].Held_Week;
+                string key = BoardMeetingContainer.oBoardMeetings[i].Held_Date;
+                string Week = BoardMeetingContainer.oBoardMeetings[i].Held_Week;
 
                 if (!oTreeView.Nodes["Node0"].Nodes[Week].Nodes.ContainsKey(key))
                 {
@@ -1644,39 +1644,39 @@ namespace Selvaria
             {
                 var key = oNode.Name;
 
-                for (int i = 0; i < BoardMeetingContainer.oMessages.Count; i++)
+                for (int i = 0; i < BoardMeetingContainer.oBoardMeetings.Count; i++)
                 {
-                    BoardMeeting oBoardMeeting = BoardMeetingContainer.oMessages[i];
+                    BoardMeeting oBoardMeeting = BoardMeetingContainer.oBoardMeetings[i];
 
                     if ((key == oBoardMeeting.Held_Week && oNode.Level == 1) ||
                         (key == oBoardMeeting.Held_Date && oNode.Level == 2) 
                         )
                     {
-                        Row rows = grdBoardMeeting.Rows.Insert(0);
-                        rows[0] = oBoardMeeting.symbol;
-                        rows[1] = string.Format("{0} : {1}",
+                        Row row = grdBoardMeeting.Rows.Insert(0);
+                        row[0] = oBoardMeeting.symbol;
+                        row[1] = string.Format("{0} : {1}",
                             oBoardMeeting.Held_Date, oBoardMeeting.Held_Time);
                         
                         string[] Attachment = oBoardMeeting.Attachment.Split('|');
 
                         if (Attachment.Length == 2)
                         {
-                            rows[2] = Attachment[0];
-                            rows[3] = Attachment[1];
+                            row[2] = Attachment[0];
+                            row[3] = Attachment[1];
 
-                            grdBoardMeeting.SetCellImage(rows.Index, 3, Selvaria.Properties.Resources.file_pdf_pucaar);
-                            grdBoardMeeting.SetCellImage(rows.Index, 2, Selvaria.Properties.Resources.file_img_pucaar);
+                            grdBoardMeeting.SetCellImage(row.Index, 3, Selvaria.Properties.Resources.file_pdf_pucaar);
+                            grdBoardMeeting.SetCellImage(row.Index, 2, Selvaria.Properties.Resources.file_img_pucaar);
 
 
                         }
                         else
                         {
-                            grdBoardMeeting.SetCellImage(rows.Index, 2, Selvaria.Properties.Resources.file_img_pucaar);
-                            rows[2] = Attachment[0];
-                            rows[3] = " ";
+                            grdBoardMeeting.SetCellImage(row.Index, 2, Selvaria.Properties.Resources.file_img_pucaar);
+                            row[2] = Attachment[0];
+                            row[3] = " ";
 
                         }
-                        rows[4] = string.Format("Place {0}, Period Ended {1}, Closed Form {2} To {3}, Accounts Ended {4}",
+                        row[4] = string.Format("Place {0}, Period Ended {1}, Closed Form {2} To {3}, Accounts Ended {4}",
                             oBoardMeeting.Held_Place, 
                             oBoardMeeting.Period_Ended,
                             oBoardMeeting.ClosedForm,
