@@ -37,14 +37,14 @@ namespace Selvaria
                 {
                     return;
                 }
-                string name;
-                if (!(Info.Login.returnClientCode(txtClient.Text, out name)))
+                string clientCode;
+                if (!(Info.Login.returnClientCode(txtClient.Text, out clientCode)))
                 {
                     lblMessage.Text = "Client Not Listed";
                     return;
                 }
                 else
-                    txtClient.Text = name;
+                    txtClient.Text = clientCode;
                 lblMessage.Text = "";
 					if(txtClient.Text.Trim().Length > 1)
 					{
@@ -62,12 +62,12 @@ namespace Selvaria
 			{
 				// Records are split on "|*", and empty entries are dropped so a trailing separator
 				// adds no row.
-				string[] dataArray = data.Split(new string[]{"|*"},StringSplitOptions.RemoveEmptyEntries);
+				string[] records = data.Split(new string[]{"|*"},StringSplitOptions.RemoveEmptyEntries);
 				// Row 0 is the header, so record i goes to row i + 1.
-				grdClientList.Rows.Count = dataArray.Length + 1;
+				grdClientList.Rows.Count = records.Length + 1;
 			
 				int totalnet = 0;
-                for (int i = 0; i < dataArray.Length; i++)
+                for (int i = 0; i < records.Length; i++)
 				{
 					// A malformed record leaves its row blank and is left out of the total; later
 					// records still load.
@@ -76,21 +76,21 @@ namespace Selvaria
 						// Fields arrive as scrip, name, total buy, total sell, open buy, open
 						// sell, but the grid shows name, scrip, open buy, open sell, total buy,
 						// total sell.
-						string[] temp = dataArray[i].Split(new string[]{"|"},StringSplitOptions.None);
-                        string scrip = temp[0];
-						string name = temp[1];
-                        int totalbuy = Convert.ToInt32(temp[2]);
-                        int totalsell = Convert.ToInt32(temp[3]);
-                        int opentbuy = Convert.ToInt32(temp[4]);
-                        int opentsell = Convert.ToInt32(temp[5]);
+						string[] fields = records[i].Split(new string[]{"|"},StringSplitOptions.None);
+                        string scrip = fields[0];
+						string name = fields[1];
+                        int totalbuy = Convert.ToInt32(fields[2]);
+                        int totalsell = Convert.ToInt32(fields[3]);
+                        int openbuy = Convert.ToInt32(fields[4]);
+                        int opensell = Convert.ToInt32(fields[5]);
 						// Net adds closed and open sides: total buy 100, total sell 40, open buy
 						// 10, open sell 5 gives 60 + 5 = 65.
-						int net =  (totalbuy - totalsell) + (opentbuy - opentsell);
+						int net =  (totalbuy - totalsell) + (openbuy - opensell);
 						totalnet = totalnet + net;
 						grdClientList[i + 1,0] = name;
 						grdClientList[i + 1,1] = scrip;
-						grdClientList[i + 1,2] = opentbuy;
-						grdClientList[i + 1,3] = opentsell;
+						grdClientList[i + 1,2] = openbuy;
+						grdClientList[i + 1,3] = opensell;
 						grdClientList[i + 1,4] = totalbuy;
 						grdClientList[i + 1,5] = totalsell;
 						grdClientList[i + 1,6] = net;
@@ -106,8 +106,8 @@ namespace Selvaria
                 // next statement adds Subtotal style to entire row of subtotal list
                 C1.Win.C1FlexGrid.CellRange r = grdClientList.GetCellRange(grdClientList.Rows.Count - 1, 0, grdClientList.Rows.Count - 1, grdClientList.Cols.Count - 1);
                 r.Style = grdClientList.Styles["sub-total"];       
-                grdClientList[dataArray.Length + 1, 0] = "Total";
-                grdClientList[dataArray.Length + 1, 6] = totalnet;
+                grdClientList[records.Length + 1, 0] = "Total";
+                grdClientList[records.Length + 1, 6] = totalnet;
 			}	
 			finally
 			{

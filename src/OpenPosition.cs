@@ -57,16 +57,16 @@ namespace Selvaria
       {
         // Records are separated by "|*" and fields by "|". Empty records are dropped, so an empty
         // reply leaves only the two header rows.
-        string[] row = data.Split(new string[] { "|*" }, StringSplitOptions.RemoveEmptyEntries);
+        string[] records = data.Split(new string[] { "|*" }, StringSplitOptions.RemoveEmptyEntries);
         // The two extra rows are the fixed header rows, so record i goes to grid row i + 2.
-        this.grdClientList.Rows.Count = row.Length + 2;
-        for (int i = 0; i < row.Length; i++)
+        this.grdClientList.Rows.Count = records.Length + 2;
+        for (int i = 0; i < records.Length; i++)
         {
           // A bad record (fewer than six fields, or a quantity or rate that will not convert)
           // shows the error and skips only that row, leaving it blank.
           try
           {
-            string[] rowData = row[i].Split(new string[] { "|" }, StringSplitOptions.None);
+            string[] rowData = records[i].Split(new string[] { "|" }, StringSplitOptions.None);
             // The reply gives client before symbol, but the grid shows symbol first.
             string client = rowData[0];
             string symbol = rowData[1];
@@ -74,13 +74,13 @@ namespace Selvaria
             double BuyRate = Convert.ToDouble(rowData[3]);
             int SellQty = Convert.ToInt32(rowData[4]);
             double SellRate = Convert.ToDouble(rowData[5]);
-            int rw = i + 2;
-            this.grdClientList[rw, 0] = symbol;
-            this.grdClientList[rw, 1] = client;
-            this.grdClientList[rw, 2] = BuyQty;
-            this.grdClientList[rw, 3] = BuyRate;
-            this.grdClientList[rw, 4] = SellQty;
-            this.grdClientList[rw, 5] = SellRate;
+            int gridRow = i + 2;
+            this.grdClientList[gridRow, 0] = symbol;
+            this.grdClientList[gridRow, 1] = client;
+            this.grdClientList[gridRow, 2] = BuyQty;
+            this.grdClientList[gridRow, 3] = BuyRate;
+            this.grdClientList[gridRow, 4] = SellQty;
+            this.grdClientList[gridRow, 5] = SellRate;
           }
           catch (Exception ex)
           {
@@ -127,14 +127,14 @@ namespace Selvaria
       if (this.txtClient.Text == "")
           return;
      
-      string clcd;
-      if (!Info.Login.returnClientCode(this.txtClient.Text, out clcd))
+      string clientCode;
+      if (!Info.Login.returnClientCode(this.txtClient.Text, out clientCode))
       {
         this.lblMessage.Text = "Client Not Listed";
         return;
       }
       // The box now shows the code from the client list, and that is the code sent.
-      this.txtClient.Text = clcd;
+      this.txtClient.Text = clientCode;
       this.lblMessage.Text = "";
 
       // Single-character codes are never sent.

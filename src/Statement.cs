@@ -82,24 +82,24 @@ namespace Selvaria
 			{
 				// Records end with "|*", so the loop skips the piece after the last separator;
 				// record i fills grid row i+1.
-				string[] arr = data.Split(new string[]{"|*"},StringSplitOptions.None);
+				string[] records = data.Split(new string[]{"|*"},StringSplitOptions.None);
 				
-				grdClientList.Rows.Count = arr.Length;
+				grdClientList.Rows.Count = records.Length;
 
 				Decimal bal = new Decimal(); //bal is just a place holder which keeps track of the balance....
 
-				for(int i=0;i<arr.Length-1;i++)
+				for(int i=0;i<records.Length-1;i++)
 				{
 					try
 					{
 						// Fields: 0 code, 2 date (anything after the first space dropped), 3
 						// narration, 4 credit, 5 debit.
-						string[] temp = arr[i].Split(new string[]{"|"},StringSplitOptions.None);
-						string code = temp[0];				
-						string date = temp[2].Split(' ')[0];				
-						string narration = temp[3];
-						Decimal debit = Convert.ToDecimal(temp[5]);							
-						Decimal credit = Convert.ToDecimal(temp[4]);
+						string[] fields = records[i].Split(new string[]{"|"},StringSplitOptions.None);
+						string code = fields[0];				
+						string date = fields[2].Split(' ')[0];				
+						string narration = fields[3];
+						Decimal debit = Convert.ToDecimal(fields[5]);							
+						Decimal credit = Convert.ToDecimal(fields[4]);
 
 						// The whole ledger text is cached under the record's code and written to
 						// disk only when it differs from the cached text.
