@@ -69,34 +69,34 @@ namespace Selvaria
             lock (lockObject)
             {
                 clearGrid();
-                string[] line = data.Split(new string[] { "|" }, StringSplitOptions.None);
+                string[] fields = data.Split(new string[] { "|" }, StringSplitOptions.None);
                
-                decimal accountBalance = Convert.ToDecimal(line[1]);
-                decimal creditLimit = Convert.ToDecimal(line[2]);
-                decimal exposureCash = Convert.ToDecimal(line[3]);
-                decimal exposureReg = Convert.ToDecimal(line[4]);
-                decimal exposureFut = Convert.ToDecimal(line[5]);
-                decimal profitReg =  Math.Round(Convert.ToDecimal(line[6]),2);
+                decimal accountBalance = Convert.ToDecimal(fields[1]);
+                decimal creditLimit = Convert.ToDecimal(fields[2]);
+                decimal exposureCash = Convert.ToDecimal(fields[3]);
+                decimal exposureReg = Convert.ToDecimal(fields[4]);
+                decimal exposureFut = Convert.ToDecimal(fields[5]);
+                decimal profitReg =  Math.Round(Convert.ToDecimal(fields[6]),2);
                 // Fields 7 and 19 use TryParse, so a blank or non-numeric value becomes 0. Every
                 // other numeric field goes through Convert.ToDecimal and throws on bad text.
-                decimal profitFut; Decimal.TryParse(line[7], out profitFut); profitFut = Math.Round(profitFut, 2);
-                decimal marketValue = Convert.ToDecimal(line[8]);
-                decimal securityReg = Convert.ToDecimal(line[9]);
-                decimal securityFut = Convert.ToDecimal(line[10]);
-                decimal percentReg = Convert.ToDecimal(line[11]);
-                decimal percentFut = Convert.ToDecimal(line[12]);
-                string policyReg = line[13];
-                string policyFut = line[14];
-                decimal limitCash = Convert.ToDecimal(line[15]);
-                decimal limitReg = Convert.ToDecimal(line[16]);
-                decimal limitFut = Convert.ToDecimal(line[17]);
-                decimal reqWithdraw = Convert.ToDecimal(line[18]);
+                decimal profitFut; Decimal.TryParse(fields[7], out profitFut); profitFut = Math.Round(profitFut, 2);
+                decimal marketValue = Convert.ToDecimal(fields[8]);
+                decimal securityReg = Convert.ToDecimal(fields[9]);
+                decimal securityFut = Convert.ToDecimal(fields[10]);
+                decimal percentReg = Convert.ToDecimal(fields[11]);
+                decimal percentFut = Convert.ToDecimal(fields[12]);
+                string policyReg = fields[13];
+                string policyFut = fields[14];
+                decimal limitCash = Convert.ToDecimal(fields[15]);
+                decimal limitReg = Convert.ToDecimal(fields[16]);
+                decimal limitFut = Convert.ToDecimal(fields[17]);
+                decimal reqWithdraw = Convert.ToDecimal(fields[18]);
                 decimal holdingSold;
-                decimal mtm = Convert.ToDecimal(line[22]);
-                decimal custodyReduced = Convert.ToDecimal(line[23]);
-                decimal.TryParse(line[19], out holdingSold); 
-                decimal utilizedCash = Convert.ToDecimal(line[20]);
-                decimal profitWithheld = Convert.ToDecimal(line[21]);
+                decimal mtm = Convert.ToDecimal(fields[22]);
+                decimal custodyReduced = Convert.ToDecimal(fields[23]);
+                decimal.TryParse(fields[19], out holdingSold); 
+                decimal utilizedCash = Convert.ToDecimal(fields[20]);
+                decimal profitWithheld = Convert.ToDecimal(fields[21]);
                 // Negative amounts are shown in parentheses: -1234.5 gives "(1,234.50)" and 1234.5
                 // gives "1,234.50".
                 string fmt = "{0:#,##0.00;(#,##0.00)}";
@@ -105,8 +105,8 @@ namespace Selvaria
                 decimal netEquityReg = securityReg + accountBalance + creditLimit + profitReg - utilizedCash;
                 decimal netEquityFut = securityFut + accountBalance + creditLimit + profitFut - utilizedCash;
                 
-                policyReg = returnExposuseType(policyReg);
-                policyFut = returnExposuseType(policyFut);
+                policyReg = returnExposureType(policyReg);
+                policyFut = returnExposureType(policyFut);
                 
                 // Rows 0-7 get the same text in columns 2 and 3, so with row merging on they
                 // display as one cell across Regular and Future.
@@ -196,48 +196,48 @@ namespace Selvaria
         /// </summary>
         private void clearGrid()
         {
-            string fmt = String.Format("{0:#,##0.00}", 0);
-            grdMargin1[0, 3] = fmt;
-            grdMargin1[0, 2] = fmt;
+            string zeroText = String.Format("{0:#,##0.00}", 0);
+            grdMargin1[0, 3] = zeroText;
+            grdMargin1[0, 2] = zeroText;
 
-            grdMargin1[1, 3] = grdMargin1[1, 2] = fmt;
+            grdMargin1[1, 3] = grdMargin1[1, 2] = zeroText;
 
-            grdMargin1[2, 3] = grdMargin1[2, 2] = fmt;
+            grdMargin1[2, 3] = grdMargin1[2, 2] = zeroText;
 
-            grdMargin1[3, 3] = grdMargin1[3, 2] = fmt;
+            grdMargin1[3, 3] = grdMargin1[3, 2] = zeroText;
 
-            grdMargin1[4, 3] = grdMargin1[4, 2] = fmt;
+            grdMargin1[4, 3] = grdMargin1[4, 2] = zeroText;
 
-            grdMargin1[5, 3] = grdMargin1[5, 2] = fmt;
+            grdMargin1[5, 3] = grdMargin1[5, 2] = zeroText;
 
-            grdMargin1[6, 3] = grdMargin1[6, 2] = fmt;
+            grdMargin1[6, 3] = grdMargin1[6, 2] = zeroText;
 
-            grdMargin1[7, 3] = grdMargin1[7, 2] = fmt;
+            grdMargin1[7, 3] = grdMargin1[7, 2] = zeroText;
 
-            grdMargin1[9, 2] = fmt;
-            grdMargin1[9, 3] = fmt;
+            grdMargin1[9, 2] = zeroText;
+            grdMargin1[9, 3] = zeroText;
 
-            grdMargin1[10, 2] = fmt;
-            grdMargin1[10, 3] = fmt;
+            grdMargin1[10, 2] = zeroText;
+            grdMargin1[10, 3] = zeroText;
 
-            grdMargin1[11, 2] = fmt;
-            grdMargin1[11, 3] = fmt;
+            grdMargin1[11, 2] = zeroText;
+            grdMargin1[11, 3] = zeroText;
 
-            grdMargin1[12, 2] = fmt;
-            grdMargin1[12, 3] = fmt;
+            grdMargin1[12, 2] = zeroText;
+            grdMargin1[12, 3] = zeroText;
 
             grdMargin1[13, 0] = " ";
             grdMargin1[13, 1] = "Cash @ 100%";
             grdMargin1[13, 2] = String.Format("Reg @ {0}%", 100);
             grdMargin1[13, 3] = String.Format("Fut @ {0}%", 100);
 
-            grdMargin1[14, 1] = fmt;
-            grdMargin1[14, 2] = fmt;
-            grdMargin1[14, 3] = fmt;
+            grdMargin1[14, 1] = zeroText;
+            grdMargin1[14, 2] = zeroText;
+            grdMargin1[14, 3] = zeroText;
 
-            grdMargin1[15, 1] = fmt;
-            grdMargin1[15, 2] = fmt;
-            grdMargin1[15, 3] = fmt;
+            grdMargin1[15, 1] = zeroText;
+            grdMargin1[15, 2] = zeroText;
+            grdMargin1[15, 3] = zeroText;
 
             lblNetLiquid.Text = "";
             
@@ -246,7 +246,7 @@ namespace Selvaria
         /// Maps a policy code to display text. Anything other than "1", "2" or "3", null included,
         /// shows as "Unknown".
         /// </summary>
-        private static string returnExposuseType(string exposureType)
+        private static string returnExposureType(string exposureType)
         {
             switch (exposureType)
             {
