@@ -88,26 +88,26 @@ namespace Selvaria
                         // Row 0 is the header, so the grid holds one row per entry plus one, and
                         // data rows start at 1. An empty Main.ht_Dividend leaves only the header.
                         this.grdClientList.Rows.Count = Main.ht_Dividend.Count + 1;
-                        int rcount = 1;
+                        int row = 1;
                         foreach (KeyValuePair<string, Entitlement> pair in Main.ht_Dividend)
                         {
                             Entitlement entitlement = pair.Value;
-                            this.grdClientList[rcount, "Symbol"] = entitlement.Symbol;
-                            this.grdClientList[rcount, "Detail"] = entitlement.Decription;
+                            this.grdClientList[row, "Symbol"] = entitlement.Symbol;
+                            this.grdClientList[row, "Detail"] = entitlement.Decription;
 
                             // Symbols containing a hyphen show the last trading date but leave the
                             // ex-date cell blank.
                             if (entitlement.Symbol.Contains("-"))
                             {
-                                this.grdClientList[rcount, "Ldate"] = entitlement.LstTrDate;
-                                this.grdClientList[rcount, "Exdate"] = null;
+                                this.grdClientList[row, "Ldate"] = entitlement.LstTrDate;
+                                this.grdClientList[row, "Exdate"] = null;
                             }
                             else
                             {
-                                this.grdClientList[rcount, "Ldate"] = entitlement.LstTrDate;
-                                this.grdClientList[rcount, "Exdate"] = entitlement.ExDate;
+                                this.grdClientList[row, "Ldate"] = entitlement.LstTrDate;
+                                this.grdClientList[row, "Exdate"] = entitlement.ExDate;
                             }
-                            rcount++;
+                            row++;
                         }
                     }
                     catch { }
@@ -144,9 +144,9 @@ namespace Selvaria
             }
 
             // The symbol is read from the grid's current row, not from hit.Row.
-            string uid = grdClientList[grdClientList.Row, "SYMBOL"].ToString();
+            string symbol = grdClientList[grdClientList.Row, "SYMBOL"].ToString();
 
-            Me.OpenMBO(uid, "REG");
+            Me.OpenMBO(symbol, "REG");
         }
 
         private void grdClientList_MouseClick(object sender, MouseEventArgs e)
@@ -188,11 +188,11 @@ namespace Selvaria
         /// </summary>
         private void SearchSymbol()
         {
-            for (int grdScrolls = 1; grdScrolls < this.grdClientList.Rows.Count; grdScrolls++)
+            for (int row = 1; row < this.grdClientList.Rows.Count; row++)
             {
-                if (this.grdClientList.Rows[grdScrolls]["SYMBOL"].ToString() == this.txtSymbol.Text)
+                if (this.grdClientList.Rows[row]["SYMBOL"].ToString() == this.txtSymbol.Text)
                 {
-                    this.grdClientList.Row = grdScrolls;
+                    this.grdClientList.Row = row;
                 }
             }
         }
