@@ -31,7 +31,7 @@ namespace Selvaria
         /// Print cursor. It holds the next data row to print across PrintPage calls and is reset
         /// to 0 when a print starts and after the last page.
         /// </summary>
-        int i = 0;
+        int printRow = 0;
 
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.Panel grp1;
@@ -116,7 +116,7 @@ namespace Selvaria
         {
             // Keeps only the header row. Every reply replaces the whole list.
             grd.Rows.Count = 1;
-            string[] D = data.Split(new char[] { '*' }, StringSplitOptions.RemoveEmptyEntries);
+            string[] records = data.Split(new char[] { '*' }, StringSplitOptions.RemoveEmptyEntries);
 
             double totalBuyVol = 0;
             double totalSellVol = 0;
@@ -126,14 +126,13 @@ namespace Selvaria
             double totalSellAvg = 0;
             double totalPnL = 0;
 
-            // This loop's i hides the print-cursor field of the same name.
-            for (int i = 0; i < D.Length; i++)
+            for (int i = 0; i < records.Length; i++)
             {
             	
-                string[] d = D[i].Split(',');
-                String client = d[0];
-                string symbol=d[1];
-                string mkt =d[6];
+                string[] fields = records[i].Split(',');
+                String client = fields[0];
+                string symbol=fields[1];
+                string mkt =fields[6];
                 
                 // The client must match exactly or the box must be empty. The market must match or
                 // "ALL" must be chosen. An empty symbol box lets every symbol through.
@@ -147,16 +146,16 @@ namespace Selvaria
 	                    // A field that fails to parse is counted as 0 rather than rejecting the
 	                    // row.
 	                    double buyVol = 0;
-	                    double.TryParse(d[2], out buyVol);
+	                    double.TryParse(fields[2], out buyVol);
 	
 	                    double sellVol = 0;
-	                    double.TryParse(d[3], out sellVol);
+	                    double.TryParse(fields[3], out sellVol);
 	
 	                    double buyAmt = 0;
-	                    double.TryParse(d[4], out buyAmt);
+	                    double.TryParse(fields[4], out buyAmt);
 	
 	                    double sellAmt = 0;
-	                    double.TryParse(d[5], out sellAmt);
+	                    double.TryParse(fields[5], out sellAmt);
 	
 	                    // Average prices are 0 when no volume was traded on that side, which
 	                    // avoids dividing by zero.
@@ -201,18 +200,18 @@ namespace Selvaria
 
             // The total row is always added, even when no record passed the filters; it then shows
             // zeros.
-            C1.Win.C1FlexGrid.Row r1 = grd.Rows.Add();
-            r1["Client"] = "Total";
-            r1["Symbol"] = "====";
-            r1["BuyVol"] = totalBuyVol;
-            r1["BuyAmt"] = totalBuyAmt;
-            r1["SellVol"] = totalSellVol;
-            r1["SellAmt"] = totalSellAmt;
-            r1["NetVol"] = totalBuyVol - totalSellVol;
-            r1["NetAmt"] = totalBuyAmt - totalSellAmt;
-            r1["GVol"] = totalSellVol + totalBuyVol;
-            r1["GAmt"] = totalSellAmt + totalBuyAmt;
-            r1["pnl"] = totalPnL;
+            C1.Win.C1FlexGrid.Row totalRow = grd.Rows.Add();
+            totalRow["Client"] = "Total";
+            totalRow["Symbol"] = "====";
+            totalRow["BuyVol"] = totalBuyVol;
+            totalRow["BuyAmt"] = totalBuyAmt;
+            totalRow["SellVol"] = totalSellVol;
+            totalRow["SellAmt"] = totalSellAmt;
+            totalRow["NetVol"] = totalBuyVol - totalSellVol;
+            totalRow["NetAmt"] = totalBuyAmt - totalSellAmt;
+            totalRow["GVol"] = totalSellVol + totalBuyVol;
+            totalRow["GAmt"] = totalSellAmt + totalBuyAmt;
+            totalRow["pnl"] = totalPnL;
         }
 
         /// <summary>
@@ -708,13 +707,13 @@ namespace Selvaria
         /// </summary>
         private void cmdPrint_Click(object sender, EventArgs e)
         {
-            i = 0;
+            printRow = 0;
             printPreviewDialog1.ShowDialog();
         }
 
         /// <summary>
-        /// Draws as many rows as fit, starting from the cursor i. It returns with HasMorePages set
-        /// when the bottom margin is reached, so the next call continues from i.
+        /// Draws as many rows as fit, starting from the cursor printRow. It returns with HasMorePages
+        /// set when the bottom margin is reached, so the next call continues from printRow.
         /// </summary>
         private void printDocument1_PrintPage(object sender, PrintPageEventArgs e)
         {
@@ -750,30 +749,30 @@ namespace Selvaria
             e.Graphics.DrawString("___________________________________________________________________________________________", fnt, br, left, y);
             y += 15;
 
-            // i + 1 skips the header row, so the loop ends after the last grid row.
-            while (i < grd.Rows.Count - 1)
+            // printRow + 1 skips the header row, so the loop ends after the last grid row.
+            while (printRow < grd.Rows.Count - 1)
             {
-                string symbol = grd[i + 1, "symbol"].ToString();
+                string symbol = grd[printRow + 1, "symbol"].ToString();
 
                 if (!symbol.Contains("Total"))
                 {
                     fnt = new Font(this.Font.FontFamily, 10);
                     // Cells that SetGrid does not fill are null and print as empty text.
-                    string mkt = Convert.ToString(grd[i + 1, "Market"]);
-                    string order = Convert.ToString(grd[i + 1, "Order#"]);
-                    string placer = Convert.ToString(grd[i + 1, "OrderPlacer"]);
-                    string qty = Convert.ToString(grd[i + 1, "BuyVol"]);
-                    string type = Convert.ToString(grd[i + 1, "type"]);
-                    string time = Convert.ToString(grd[i + 1, "time"]);
-                    string rate = SelvariaFormats.toChange(Convert.ToString(grd[i + 1, "BuyRate"]));
-                    string account = Convert.ToString(grd[i + 1, "Account#"]);
-                    string remark = Convert.ToString(grd[i + 1, "Remark"]);
+                    string mkt = Convert.ToString(grd[printRow + 1, "Market"]);
+                    string order = Convert.ToString(grd[printRow + 1, "Order#"]);
+                    string placer = Convert.ToString(grd[printRow + 1, "OrderPlacer"]);
+                    string qty = Convert.ToString(grd[printRow + 1, "BuyVol"]);
+                    string type = Convert.ToString(grd[printRow + 1, "type"]);
+                    string time = Convert.ToString(grd[printRow + 1, "time"]);
+                    string rate = SelvariaFormats.toChange(Convert.ToString(grd[printRow + 1, "BuyRate"]));
+                    string account = Convert.ToString(grd[printRow + 1, "Account#"]);
+                    string remark = Convert.ToString(grd[printRow + 1, "Remark"]);
 
                     // Sell-side rows print the sell volume and rate instead of the buy columns.
                     if (type == "SELL" || type == "SHORT")
                     {
-                        qty = grd[i + 1, "SellVol"].ToString();
-                        rate = SelvariaFormats.toChange(grd[i + 1, "SellRate"].ToString());
+                        qty = grd[printRow + 1, "SellVol"].ToString();
+                        rate = SelvariaFormats.toChange(grd[printRow + 1, "SellRate"].ToString());
                     }
 
                     e.Graphics.DrawString(symbol, fnt, br, left, y);
@@ -798,7 +797,7 @@ namespace Selvaria
                     if (y >= e.MarginBounds.Bottom)
                     {
                         e.HasMorePages = true;
-                        i++;
+                        printRow++;
                         return;
                     }
                 }
@@ -810,12 +809,12 @@ namespace Selvaria
                     if (symbol.Contains("Total"))
                     {
                         fnt = new Font(this.Font.FontFamily, 10, FontStyle.Bold);
-                        string buyAmt = grd[i + 1, 2] + " ( " + grd[i + 1, 3] + " )";
-                        string sellAmt = grd[i + 1, 4] + " ( " + grd[i + 1, 5] + " )";
-                        string buyDetail = grd[i + 1, 6].ToString();
-                        string sellDetail = grd[i + 1, 8].ToString();
-                        string pnl = grd[i + 1, 10].ToString();
-                        string qty = grd[i + 1, 12].ToString();
+                        string buyAmt = grd[printRow + 1, 2] + " ( " + grd[printRow + 1, 3] + " )";
+                        string sellAmt = grd[printRow + 1, 4] + " ( " + grd[printRow + 1, 5] + " )";
+                        string buyDetail = grd[printRow + 1, 6].ToString();
+                        string sellDetail = grd[printRow + 1, 8].ToString();
+                        string pnl = grd[printRow + 1, 10].ToString();
+                        string qty = grd[printRow + 1, 12].ToString();
 
                         e.Graphics.DrawString(symbol, fnt, br, left, y);
 
@@ -861,15 +860,15 @@ namespace Selvaria
                         if (y >= e.MarginBounds.Bottom)
                         {
                             e.HasMorePages = true;
-                            i++;
+                            printRow++;
                             return;
                         }
                     }
                 }
-                i++;
+                printRow++;
             }
             // Resets so the next preview or print starts from the top.
-            i = 0;
+            printRow = 0;
             e.HasMorePages = false;
         }
 
