@@ -15,8 +15,8 @@ namespace Selvaria
 			Symbol = col[0];
 			// The description arrives Base64-encoded UTF-8. Malformed Base64 throws
 			// FormatException.
-			byte[] barray = Convert.FromBase64String(col[1]);
-			Decription = System.Text.Encoding.UTF8.GetString(barray);
+			byte[] descriptionBytes = Convert.FromBase64String(col[1]);
+			Decription = System.Text.Encoding.UTF8.GetString(descriptionBytes);
 			// The feed's month abbreviations are English, so they are matched in the invariant
 			// culture, whatever the current one.
 			LstTrDate = DateTime.ParseExact(col[2], "dd-MMM-yyyy", System.Globalization.CultureInfo.InvariantCulture);
