@@ -424,11 +424,11 @@ namespace Selvaria
             // This reads row 1, so the grid must hold at least one data row when this runs.
             string prev = grd[1, "Symbol"].ToString();
 
-            int tion = 0;
-            int tioff = 0;
+            int buyVolume = 0;
+            int sellVolume = 0;
 
-            double TionAmount = 0;
-            double afsAmount = 0;
+            double buyAmount = 0;
+            double sellAmount = 0;
 
             for (int i = 1; i < ((RowColCollection)grd.Rows).Count; i++)
             {
@@ -443,20 +443,20 @@ namespace Selvaria
                     grd.Rows.Insert(i);
                     grd[i, "Symbol"] = "Symbol Total (" + prevS + ")";
 
-                    grd[i, "BuyVol"] = tion;
-                    grd[i, "SellVol"] = tioff;
+                    grd[i, "BuyVol"] = buyVolume;
+                    grd[i, "SellVol"] = sellVolume;
 
-                    // Weighted average: for buys of 100 at 10 and 300 at 12, TionAmount is 4200
-                    // and tion is 400, so the rate is 10.5. A zero amount gives 0 instead of
+                    // Weighted average: for buys of 100 at 10 and 300 at 12, buyAmount is 4200
+                    // and buyVolume is 400, so the rate is 10.5. A zero amount gives 0 instead of
                     // dividing by a zero volume.
-                    grd[i, "BuyRate"] = Math.Round( TionAmount == 0 ? 0 : TionAmount / tion, 2);
-                    grd[i, "SellRate"] = Math.Round( afsAmount == 0 ? 0 : afsAmount / tioff, 2);
+                    grd[i, "BuyRate"] = Math.Round( buyAmount == 0 ? 0 : buyAmount / buyVolume, 2);
+                    grd[i, "SellRate"] = Math.Round( sellAmount == 0 ? 0 : sellAmount / sellVolume, 2);
 
-                    tion = 0;
-                    tioff = 0;
+                    buyVolume = 0;
+                    sellVolume = 0;
 
-                    TionAmount = 0;
-                    afsAmount = 0;
+                    buyAmount = 0;
+                    sellAmount = 0;
                 }
                 else
                 {
@@ -478,8 +478,8 @@ namespace Selvaria
                         }
                     }
                     catch (Exception xe) { xe.ToString(); }
-                    tion += onBuy;
-                    tioff += onSell;
+                    buyVolume += onBuy;
+                    sellVolume += onSell;
 
                     double onBuyRate = 0;
                     double onSellRate = 0;
@@ -497,8 +497,8 @@ namespace Selvaria
                         }
                     }
                     catch (Exception xe) { xe.ToString(); }
-                    TionAmount += onBuyRate * onBuy;
-                    afsAmount += onSellRate * onSell;
+                    buyAmount += onBuyRate * onBuy;
+                    sellAmount += onSellRate * onSell;
                 }
             }
             grd.Rows.Remove(((RowColCollection)grd.Rows).Count - 1);
@@ -585,36 +585,36 @@ namespace Selvaria
                                 string orderNo = grd[i, "Order#"].ToString();
                                 string ticket = grd[i, "TICKET"].ToString();
                                 string market = grd[i, "Market"].ToString();
-                                string ids = "";
+                                string sideCode = "";
 
                                 // Maps the row's side to the side code the server expects; any
                                 // unlisted side becomes "6Y".
                                 switch (side)
                                 {
                                     case "BUY":
-                                        ids = "1Y";
+                                        sideCode = "1Y";
                                         break;
                                     case "SELL":
-                                        ids = "2Y";
+                                        sideCode = "2Y";
                                         break;
                                     case "LBUY-MTS":
                                     case "LBUY":
-                                        ids = "GY";
+                                        sideCode = "GY";
                                         break;
                                     case "LBUY-MF":
-                                        ids = "1Y";
+                                        sideCode = "1Y";
                                         break;
                                     case "SHORT":
-                                        ids = "5N";
+                                        sideCode = "5N";
                                         break;
                                     case "MSF":
-                                        ids = "TY";
+                                        sideCode = "TY";
                                         break;
                                     default:
-                                        ids = "6Y";
+                                        sideCode = "6Y";
                                         break;
                                 }
-                                    Me.send(string.Format("~ORDER|{0}|AER|{1}|{2}|{3:0.00}|{4}|{5:0.0000}|{6}|||-|{7}|LIMIT|{8}|{9}|$", Info.Login.SessionID, ids, market, qty, symbol, price, client, Info.Login.LoginID, orderNo, ticket));
+                                    Me.send(string.Format("~ORDER|{0}|AER|{1}|{2}|{3:0.00}|{4}|{5:0.0000}|{6}|||-|{7}|LIMIT|{8}|{9}|$", Info.Login.SessionID, sideCode, market, qty, symbol, price, client, Info.Login.LoginID, orderNo, ticket));
                                 // Short pause between sends so the requests go out one at a time
                                 // and not in a burst.
                                 System.Threading.Thread.Sleep(10);
@@ -730,37 +730,37 @@ namespace Selvaria
                                 string orderNo = grd[i, "Order#"].ToString();
                                 string ticket = grd[i, "TICKET"].ToString();
                                 string market = grd[i, "Market"].ToString();
-                                string ids = "";
+                                string sideCode = "";
 
                                 switch (side)
                                 {
                                     case "BUY":
-                                        ids = "1Y";
+                                        sideCode = "1Y";
                                         break;
                                     case "SELL":
-                                        ids = "2Y";
+                                        sideCode = "2Y";
                                         break;
                                     case "LBUY-MTS":
                                     case "LBUY":
-                                        ids = "GY";
+                                        sideCode = "GY";
                                         break;
                                     case "LBUY-MF":
-                                        ids = "1Y";
+                                        sideCode = "1Y";
                                         break;
                                     case "SHORT":
-                                        ids = "5N";
+                                        sideCode = "5N";
                                         break;
                                     case "MSF":
-                                        ids = "TY";
+                                        sideCode = "TY";
                                         break;
                                     default:
-                                        ids = "6Y";
+                                        sideCode = "6Y";
                                         break;
                                 }
                                 // Whatever the row's side, the request always goes out with the
                                 // short-sell code.
-                                ids = "5N";
-                                Me.send(string.Format("~ORDER|{0}|AEM|{1}|{2}|{3:0.00}|{4}|{5:0.0000}|{6}|||-|{7}|LIMIT|{8}|{9}|$", Info.Login.SessionID, ids, market, qty, symbol, price, client, Info.Login.LoginID, orderNo, ticket));
+                                sideCode = "5N";
+                                Me.send(string.Format("~ORDER|{0}|AEM|{1}|{2}|{3:0.00}|{4}|{5:0.0000}|{6}|||-|{7}|LIMIT|{8}|{9}|$", Info.Login.SessionID, sideCode, market, qty, symbol, price, client, Info.Login.LoginID, orderNo, ticket));
                                 System.Threading.Thread.Sleep(10);
                             }
                         }
