@@ -56,9 +56,9 @@ namespace Selvaria
 
                 cmdRefresh.Enabled = false;
                 
-                string templatesDefaultSales = "";
-                string templatesDefaultSales2 = "";
-                using (WebClient webClient2 = new WebClient())
+                string acceptedPart = "";
+                string pendingPart = "";
+                using (WebClient webClient = new WebClient())
                 {
                     // Set before the download so the request goes out over TLS 1.2. This setting
                     // is process-wide.
@@ -66,58 +66,58 @@ namespace Selvaria
                     ServicePointManager.DefaultConnectionLimit = 9999;
                     // A random query value makes each request URL different, so a cached copy of
                     // the page is not reused.
-                    templatesDefaultSales2 = templatesDefaultSales = webClient2.DownloadString(Selvaria.Properties.Settings.Default.NDMSummaryUrl + "?" + new Random().Next().ToString());
+                    pendingPart = acceptedPart = webClient.DownloadString(Selvaria.Properties.Settings.Default.NDMSummaryUrl + "?" + new Random().Next().ToString());
                 }
                 // Takes the first tbody after the page start up to the first closing tbody, which
                 // is the accepted table. If either marker is missing, IndexOf returns -1 and
                 // Substring throws, and the catch below shows the exception.
-                templatesDefaultSales = templatesDefaultSales.Substring(templatesDefaultSales.IndexOf("<tbody class=\"tbl__body\">"), (templatesDefaultSales.IndexOf("</tbody>") - templatesDefaultSales.IndexOf("<tbody class=\"tbl__body\">")));
-                templatesDefaultSales = templatesDefaultSales.Replace("<tbody class=\"tbl__body\"><tr><td>", "");
-                templatesDefaultSales = templatesDefaultSales.Replace("<tr><td>", "");
-                templatesDefaultSales = templatesDefaultSales.Replace(" class=\"center\"", "");
-                templatesDefaultSales = templatesDefaultSales.Replace(" class=\"right\"", "");
+                acceptedPart = acceptedPart.Substring(acceptedPart.IndexOf("<tbody class=\"tbl__body\">"), (acceptedPart.IndexOf("</tbody>") - acceptedPart.IndexOf("<tbody class=\"tbl__body\">")));
+                acceptedPart = acceptedPart.Replace("<tbody class=\"tbl__body\"><tr><td>", "");
+                acceptedPart = acceptedPart.Replace("<tr><td>", "");
+                acceptedPart = acceptedPart.Replace(" class=\"center\"", "");
+                acceptedPart = acceptedPart.Replace(" class=\"right\"", "");
                 // Each row becomes a record ending in '*' and each cell boundary becomes '|'.
                 // Example: "<tr><td>a</td><td>b</td></tr>" turns into "a|b*".
-                templatesDefaultSales = templatesDefaultSales.Replace("</td></tr>", "*");
-                templatesDefaultSales = templatesDefaultSales.Replace("</td><td>", "|");
+                acceptedPart = acceptedPart.Replace("</td></tr>", "*");
+                acceptedPart = acceptedPart.Replace("</td><td>", "|");
                 // Cuts the copy from the pending tab onward, so the tbody search that follows
                 // finds the pending table and not the accepted one.
-                templatesDefaultSales2 = templatesDefaultSales2.Substring(templatesDefaultSales2.IndexOf("<div class=\"tabs__panel\" data-name=\"pending\">"), templatesDefaultSales2.Length - templatesDefaultSales2.IndexOf("<div class=\"tabs__panel\" data-name=\"pending\">"));
-                templatesDefaultSales2 = templatesDefaultSales2.Substring(templatesDefaultSales2.IndexOf("<tbody class=\"tbl__body\">"), (templatesDefaultSales2.IndexOf("</tbody>") - templatesDefaultSales2.IndexOf("<tbody class=\"tbl__body\">")));
-                templatesDefaultSales2 = templatesDefaultSales2.Replace("<tbody class=\"tbl__body\"><tr><td>", "");
-                templatesDefaultSales2 = templatesDefaultSales2.Replace("<tr><td>", "");
-                templatesDefaultSales2 = templatesDefaultSales2.Replace(" class=\"center\"", "");
-                templatesDefaultSales2 = templatesDefaultSales2.Replace(" class=\"right\"", "");
-                templatesDefaultSales2 = templatesDefaultSales2.Replace("</td></tr>", "*");
-                templatesDefaultSales2 = templatesDefaultSales2.Replace("</td><td>", "|");
+                pendingPart = pendingPart.Substring(pendingPart.IndexOf("<div class=\"tabs__panel\" data-name=\"pending\">"), pendingPart.Length - pendingPart.IndexOf("<div class=\"tabs__panel\" data-name=\"pending\">"));
+                pendingPart = pendingPart.Substring(pendingPart.IndexOf("<tbody class=\"tbl__body\">"), (pendingPart.IndexOf("</tbody>") - pendingPart.IndexOf("<tbody class=\"tbl__body\">")));
+                pendingPart = pendingPart.Replace("<tbody class=\"tbl__body\"><tr><td>", "");
+                pendingPart = pendingPart.Replace("<tr><td>", "");
+                pendingPart = pendingPart.Replace(" class=\"center\"", "");
+                pendingPart = pendingPart.Replace(" class=\"right\"", "");
+                pendingPart = pendingPart.Replace("</td></tr>", "*");
+                pendingPart = pendingPart.Replace("</td><td>", "|");
                 // Accepted rows come first, then pending. Each part ends with '*', so the last
                 // split element is the text after the final record, and the loop stops one short
                 // of it.
-                String[] Final = (templatesDefaultSales + templatesDefaultSales2).Split('*');
-                // Row 0 is the header, so Final.Length rows give room for Final.Length - 1 records
+                String[] records = (acceptedPart + pendingPart).Split('*');
+                // Row 0 is the header, so records.Length rows give room for records.Length - 1 records
                 // starting at row 1.
-                grd.Rows.Count = Final.Length;
-                for (int i = 0; i < Final.Length - 1; i++)
+                grd.Rows.Count = records.Length;
+                for (int i = 0; i < records.Length - 1; i++)
                 {
-                    String[] fields1 = Final[i].Split('|');
+                    String[] fields = records[i].Split('|');
                     // Field 1 holds buyer and seller joined by the "(-)" marker. Removing "(+)"
                     // and turning "(-)" into '|' splits them. Example: "AB(+)(-)CD" gives "AB" and
-                    // "CD". A record without "(-)" has no fields2[1] and throws.
-                    fields1[1] = fields1[1].Replace("(+)", "");
-                    fields1[1] = fields1[1].Replace("(-)", "|");
-                    String[] fields2 = fields1[1].Split('|');
-                    grd[i+1, "Time"] = fields1[5];
-                    grd[i + 1, "Symbol"] = fields1[2];
-                    grd[i + 1, "Volume"] = fields1[7];
-                    grd[i + 1, "Rate"] = fields1[8];
-                    grd[i + 1, "Buyer"] = fields2[0];
-                    grd[i + 1, "Seller"] = fields2[1];
-                    grd[i + 1, "Ticket"] = fields1[3];
-                    grd[i + 1, "Settlement"] = fields1[6];
-                    grd[i + 1, "status"] = fields1[4];
+                    // "CD". A record without "(-)" has no buyerSeller[1] and throws.
+                    fields[1] = fields[1].Replace("(+)", "");
+                    fields[1] = fields[1].Replace("(-)", "|");
+                    String[] buyerSeller = fields[1].Split('|');
+                    grd[i+1, "Time"] = fields[5];
+                    grd[i + 1, "Symbol"] = fields[2];
+                    grd[i + 1, "Volume"] = fields[7];
+                    grd[i + 1, "Rate"] = fields[8];
+                    grd[i + 1, "Buyer"] = buyerSeller[0];
+                    grd[i + 1, "Seller"] = buyerSeller[1];
+                    grd[i + 1, "Ticket"] = fields[3];
+                    grd[i + 1, "Settlement"] = fields[6];
+                    grd[i + 1, "status"] = fields[4];
                     // The status text picks the row style by name, so it must match a style added
                     // in initStyle, such as "Accepted" or "Pending".
-                    grd.Rows[i + 1].Style = grd.Styles[fields1[4]];
+                    grd.Rows[i + 1].Style = grd.Styles[fields[4]];
                 }
             }
             catch (Exception ex)
