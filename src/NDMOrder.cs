@@ -84,7 +84,7 @@ namespace Selvaria
                     cmdSubmit.Enabled = true;
                     return;
                 }
-                Decimal price1 = txtPrice.Value;
+                Decimal price = txtPrice.Value;
                 // Any side other than SELL is refused when the market is SQR.
                 if (cmbMarket.Text == "SQR" && cmbSide.Text != "SELL")
                 {
@@ -150,15 +150,15 @@ namespace Selvaria
                 // uses {4:0.00}, so 1500 is sent as "1500.00". Price uses four decimals, so 12.5
                 // is sent as "12.5000". Field 10 is always empty. The settlement date is sent as
                 // yyyyMMdd.
-                String message1 =
+                String payload =
                 String.Format("{0}|{1}|{2}|{3}|{4:0.00}|{5}|{6:0.0000}|{7}|{8}|{9}|{10}|{11}|{12}|{13}|{14}|",
-                Info.Login.SessionID, OrderType, side, cmbMarket.Text, Volume, txtSymbol.Text.Trim(), price1,
+                Info.Login.SessionID, OrderType, side, cmbMarket.Text, Volume, txtSymbol.Text.Trim(), price,
                 txtAccount.Text.Trim(), cboHouse.Text, dtpSettlement.Value.ToString("yyyyMMdd"),
                 "", Method, "LIMIT", txtOrderNum.Text.Trim(), txtKseOrder.Text.Trim());
                 // The payload is AES-encrypted with the session ID as the key and wrapped as
                 // ~NDMODR|...$. Fields are read by position, so adding or reordering fields in
-                // message1 changes what the receiver reads.
-                var v = string.Format(format: "~NDMODR|{0}$", arg0: AES.Encrypt(message1, Info.Login.SessionID));
+                // payload changes what the receiver reads.
+                var v = string.Format(format: "~NDMODR|{0}$", arg0: AES.Encrypt(payload, Info.Login.SessionID));
                 Me.send(v);
                 toolStripStatusLabel1.Text = "Order has been sent.";
                 txtVolume.Text = "";
@@ -457,16 +457,16 @@ namespace Selvaria
 
         private void txtAccount_KeyPress(object sender, KeyPressEventArgs e)
         {
-            string c;
-            string s;
+            string clientCode;
+            string clientName;
   
-            if (e.KeyChar == '\r' && Info.Login.returnClientCode(txtAccount.Text, out c, out s))
+            if (e.KeyChar == '\r' && Info.Login.returnClientCode(txtAccount.Text, out clientCode, out clientName))
             {
                 // Handled only when the code resolves. An unknown code leaves Enter unhandled and
                 // focus stays put.
                 e.Handled = true;
-                txtAccount.Text = c;
-                lblClientTitle.Text = s;
+                txtAccount.Text = clientCode;
+                lblClientTitle.Text = clientName;
                 Me.SetSelectedClient(txtAccount.Text);
                 validateAndFocus();
             }
@@ -576,19 +576,19 @@ namespace Selvaria
             Main.OrderSymbol = txtSymbol.Text;
             var text = txtSymbol.Text;
 
-            string mNemonic = String.Empty, longName = String.Empty;
-            if (Me.ReturnSymbolDetail(text, out mNemonic, out longName))
+            string market = String.Empty, longName = String.Empty;
+            if (Me.ReturnSymbolDetail(text, out market, out longName))
             {
                 Text = String.Format(format: "{0} - {1}", arg0: OrderTitle, arg1: longName);
 
                 // Same rule as in validation, but here both ODL and SQR are kept when the symbol
                 // resolves to REG.
-                if ((cmbMarket.Text == "ODL" || cmbMarket.Text == "SQR") && mNemonic == "REG")
+                if ((cmbMarket.Text == "ODL" || cmbMarket.Text == "SQR") && market == "REG")
                 {
                 }
                 else
                 {
-                    cmbMarket.Text = mNemonic;
+                    cmbMarket.Text = market;
                 }
             }
         }
@@ -662,9 +662,9 @@ namespace Selvaria
         }
         private void txtAccount_TextChanged(object sender, EventArgs e)
         {
-            string s;
+            string clientCode;
             string name;
-            if (Info.Login.returnClientCode(txtAccount.Text, out s, out name))
+            if (Info.Login.returnClientCode(txtAccount.Text, out clientCode, out name))
             {
                 lblClientTitle.Text = name;
             }
