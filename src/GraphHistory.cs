@@ -42,10 +42,10 @@ namespace Selvaria
 		{
 			string strHeader = txtSymbol.Text.ToUpper();
 			string strSymbol = txtSymbol.Text.ToUpper().Trim();
-			string securityId;
+			string market;
 			string instName;
 			// When the symbol lookup succeeds, the header also shows the instrument name.
-			if (Me.ReturnSymbolDetail(strSymbol, out securityId, out instName))
+			if (Me.ReturnSymbolDetail(strSymbol, out market, out instName))
 			{
 				strHeader = txtSymbol.Text + " - " + instName;
 			}

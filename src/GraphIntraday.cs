@@ -56,9 +56,9 @@ namespace Selvaria
 		private void InitChart2()
 		{
             string symbolName = txtSymbol.Text.ToUpper();
-            String index = "";
+            String market = "";
             string header = txtSymbol.Text.ToUpper();
-            if (Me.ReturnSymbolDetail(header, out index, out symbolName))
+            if (Me.ReturnSymbolDetail(header, out market, out symbolName))
             {
                 c1Chart1.Header.Text = txtSymbol.Text.ToUpper();
                 header = String.Format("{0} - {1}", txtSymbol.Text, symbolName);
@@ -200,7 +200,7 @@ namespace Selvaria
 					arrClose.Clear();
 					arrVolumn.Clear();
 
-					int vol = 0;
+					int volMax = 0;
 					int volMin = 100000;
 					pricelow = oIntradayGraphData.LowPrice;
 					pricehigh = oIntradayGraphData.HighPrice;
@@ -209,8 +209,8 @@ namespace Selvaria
 					try
 					{
 						int lastVol = 0;
-						int cl = 0;
-						bool st = true;
+						int tradeCount = 0;
+						bool isFirstTrade = true;
 						grdClientList.Rows.Count = oDataRow.Length + 1;
 						for (int i = 0; i < oDataRow.Length; i++)
 						{
@@ -222,28 +222,28 @@ namespace Selvaria
 							int volDiff = iVol - lastVol;
 							if (volDiff > 0)
 							{
-								if (st == true)
+								if (isFirstTrade == true)
 								{
-									st = false;
+									isFirstTrade = false;
 									StartTime = oDataRow[i]["TIME"].ToString();
 								}
-								if (volDiff > vol)
+								if (volDiff > volMax)
 								{
-									vol = volDiff;
+									volMax = volDiff;
 								}
 								if (volDiff < volMin)
 								{
 									volMin = volDiff;
 								}
-								grdClientList[cl + 1, 0] = oDataRow[i]["TIME"].ToString();
-								grdClientList[cl + 1, 1] = oDataRow[i]["PRICE"].ToString();
-								grdClientList[cl + 1, 2] = volDiff;
-								cl++;
+								grdClientList[tradeCount + 1, 0] = oDataRow[i]["TIME"].ToString();
+								grdClientList[tradeCount + 1, 1] = oDataRow[i]["PRICE"].ToString();
+								grdClientList[tradeCount + 1, 2] = volDiff;
+								tradeCount++;
 								EndTime = oDataRow[i]["TIME"].ToString();
 							}
 							lastVol = iVol;
 						}
-						grdClientList.Rows.Count = cl + 1;
+						grdClientList.Rows.Count = tradeCount + 1;
 					}
 					catch (Exception ec)
 					{
@@ -251,7 +251,7 @@ namespace Selvaria
 					}
 					// The volume axis tops out at the largest single trade plus 30% headroom,
 					// truncated. A largest trade of 2000 gives 2600.
-					highvol = (long)(vol * 1.3);
+					highvol = (long)(volMax * 1.3);
 					InitChart2();
 					// Order matters. InitChart2 needs the prices and times found above, and
 					// SetupChartData fills the arrays that setData copies into series0.
