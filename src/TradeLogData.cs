@@ -73,15 +73,15 @@ namespace Selvaria
             oDataRow = oDataTable.NewRow();
             oDataRow["Symbol"] = Col[1];
             oDataRow["Market"] = Col[6];
-            double v;
+            double volume;
             // An unparsable volume or rate becomes 0, so Amount is 0 as well. For example, volume
             // 100 at rate 12.5 gives 1250.
-            double.TryParse(Col[2], out v);
-            double r;
-            double.TryParse(Col[3], out r);
-            double amount = v * r;
-            oDataRow["Volume"] = v;
-            oDataRow["Rate"] = r;
+            double.TryParse(Col[2], out volume);
+            double rate;
+            double.TryParse(Col[3], out rate);
+            double amount = volume * rate;
+            oDataRow["Volume"] = volume;
+            oDataRow["Rate"] = rate;
             oDataRow["Amount"] = amount;
             oDataRow["OrderNo"] = Col[7];
             oDataRow["Side"] = Col[4];
