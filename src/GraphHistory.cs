@@ -243,8 +243,7 @@ namespace Selvaria
 			{
 				if (ht_GraphData.Contains(txtSymbol.Text))
 				{
-					string graphdata = ht_GraphData[txtSymbol.Text].ToString();
-					update(graphdata);
+					update(ht_GraphData[txtSymbol.Text].ToString());
 
 				}
 				else
@@ -558,8 +557,7 @@ namespace Selvaria
 				// Each item is drawn as its icon, with the image-list key as text 20 px to the
 				// right.
 				e.Graphics.DrawImage(comboImageList.Images[e.Index], e.Bounds.Left, e.Bounds.Top);
-				string st = comboImageList.Images.Keys[e.Index].ToString();
-				e.Graphics.DrawString(st, this.Font, Brushes.Black, new PointF(e.Bounds.X + 20, e.Bounds.Y));
+				e.Graphics.DrawString(comboImageList.Images.Keys[e.Index].ToString(), this.Font, Brushes.Black, new PointF(e.Bounds.X + 20, e.Bounds.Y));
 			}
 		}
 
@@ -719,8 +717,7 @@ namespace Selvaria
 				{
 					if (ht_GraphData.Contains(txtSymbol.Text))
 					{
-						string graphdata = ht_GraphData[txtSymbol.Text].ToString();
-						update(graphdata);
+						update(ht_GraphData[txtSymbol.Text].ToString());
 					}
 					else
 					{

@@ -158,8 +158,7 @@ namespace Selvaria
                 // The payload is AES-encrypted with the session ID as the key and wrapped as
                 // ~NDMODR|...$. Fields are read by position, so adding or reordering fields in
                 // payload changes what the receiver reads.
-                var v = string.Format(format: "~NDMODR|{0}$", arg0: AES.Encrypt(payload, Info.Login.SessionID));
-                Me.send(v);
+                Me.send(string.Format(format: "~NDMODR|{0}$", arg0: AES.Encrypt(payload, Info.Login.SessionID)));
                 toolStripStatusLabel1.Text = "Order has been sent.";
                 txtVolume.Text = "";
                 txtPrice.Text = "";
@@ -420,8 +419,7 @@ namespace Selvaria
             {
                 var market = "REG";
                 var underlying = "";
-                string s = txtSymbol.Text.Trim();
-                if (Me.ReturnSymbolDetail(s, out market, out underlying))
+                if (Me.ReturnSymbolDetail(txtSymbol.Text.Trim(), out market, out underlying))
                 {
                     Text = String.Format(format: "{0} - {1}", arg0: OrderTitle, arg1: underlying);
 
@@ -625,8 +623,7 @@ namespace Selvaria
                 {
                     foreach (KeyValuePair<string, string> keyValuePair1 in Main.ht_ListedTRECHolder)
                     {
-                        var cTRECHOLDER = keyValuePair1.Value;
-                        cboHouse.Items.Add(item: cTRECHOLDER);
+                        cboHouse.Items.Add(item: keyValuePair1.Value);
                     }
                     cboHouse.Refresh();
                     cboHouse.Sorted = true;
