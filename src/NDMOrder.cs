@@ -476,8 +476,6 @@ namespace Selvaria
             // box unticks itself and clears the PIN.
             if (checkBox1.Checked)
             {
-                var x = Encrypt.ENCRYPT(txtPin.Text);
-
                 if (Info.Login.Pin == Encrypt.ENCRYPT(txtPin.Text))
                 {
                     txtPin.ReadOnly = true;

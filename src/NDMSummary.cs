@@ -49,7 +49,6 @@ namespace Selvaria
         {
             try
             {
-                TimeSpan ts = oDateTime.Subtract(DateTime.Now);
                 // Clears every row except the header before restyling and reloading.
                 grd.Rows.Count = 1;
                 initStyle();

@@ -363,12 +363,10 @@ namespace Selvaria
                     // BUY and LBUY rows. Any other side keeps "0".
                     if (grd[aRow, "SIDE"].ToString() == "SHORT" || grd[aRow, "SIDE"].ToString() == "SELL")
                     {
-                        string svol = grd[aRow, "SellVol"].ToString();
                         wide = grd[aRow, "SellVol"].ToString();
                     }
                     else if (grd[aRow, "SIDE"].ToString() == "BUY" || grd[aRow, "SIDE"].ToString() == "LBUY")
                     {
-                        string bvol = grd[aRow, "BuyVol"].ToString();
                         wide = grd[aRow, "BuyVol"].ToString();
                     }
                    
