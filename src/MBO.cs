@@ -503,16 +503,16 @@ namespace Selvaria
                     String ProIotype = orderdetail[3];
                     String ordtype = orderdetail[4];
                     String side = orderdetail[5];
-                    Double pri;
+                    Double vol;
                     // Parsing and then printing with "0" drops the group separators, so "1,500"
                     // becomes "1500".
-                    Double.TryParse(volume, out pri);
+                    Double.TryParse(volume, out vol);
                     String qty = orderdetail[7];
                     String AO = price;
 
                     Main.ErrorLog.WriteLog(root, new object[] { });
 
-                    Me.oOrder.init("F", ordno, root, "Cancel Order", "LIMIT", ProIotype, ordtype, side, AO, pri.ToString("0"), pktno, qty);
+                    Me.oOrder.init("F", ordno, root, "Cancel Order", "LIMIT", ProIotype, ordtype, side, AO, vol.ToString("0"), pktno, qty);
                     Me.orderWindow();
                 }
             }
@@ -553,12 +553,12 @@ namespace Selvaria
                         String ProIotype = orderdetail[3];
                         String ordtype = orderdetail[4];
                         String side = orderdetail[5];
-                        Double pri;
-                        Double.TryParse(volume, out pri);
+                        Double vol;
+                        Double.TryParse(volume, out vol);
                         String qty = orderdetail[7];
                         String AO = price;
 
-                        Me.oOrder.init("G", ordno, root, "Change Order(not recommended)", "LIMIT", ProIotype, ordtype, side, AO, pri.ToString("0"), pktno, qty);
+                        Me.oOrder.init("G", ordno, root, "Change Order(not recommended)", "LIMIT", ProIotype, ordtype, side, AO, vol.ToString("0"), pktno, qty);
                         Me.orderWindow();
                     }
                 }
@@ -622,9 +622,9 @@ namespace Selvaria
 
         private void cmbMarket_MouseClick(object sender, MouseEventArgs e)
         {
-            Point g = txtMarket.Location;
-            g.Y += txtMarket.Height;
-            mnuMarket.Show(this, g);
+            Point location = txtMarket.Location;
+            location.Y += txtMarket.Height;
+            mnuMarket.Show(this, location);
         }
 
 
