@@ -508,11 +508,10 @@ namespace Selvaria
                     // becomes "1500".
                     Double.TryParse(volume, out vol);
                     String qty = orderdetail[7];
-                    String AO = price;
 
                     Main.ErrorLog.WriteLog(root, new object[] { });
 
-                    Me.oOrder.init("F", ordno, root, "Cancel Order", "LIMIT", ProIotype, ordtype, side, AO, vol.ToString("0"), pktno, qty);
+                    Me.oOrder.init("F", ordno, root, "Cancel Order", "LIMIT", ProIotype, ordtype, side, price, vol.ToString("0"), pktno, qty);
                     Me.orderWindow();
                 }
             }
@@ -556,9 +555,8 @@ namespace Selvaria
                         Double vol;
                         Double.TryParse(volume, out vol);
                         String qty = orderdetail[7];
-                        String AO = price;
 
-                        Me.oOrder.init("G", ordno, root, "Change Order(not recommended)", "LIMIT", ProIotype, ordtype, side, AO, vol.ToString("0"), pktno, qty);
+                        Me.oOrder.init("G", ordno, root, "Change Order(not recommended)", "LIMIT", ProIotype, ordtype, side, price, vol.ToString("0"), pktno, qty);
                         Me.orderWindow();
                     }
                 }
