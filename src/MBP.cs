@@ -56,10 +56,10 @@ namespace Selvaria
                     // none.
                     if (Main.oInavContainer.ContainsKey(txtSymbol.Text))
                     {
-                        INAV tmp = Main.oInavContainer[txtSymbol.Text];
+                        INAV oInav = Main.oInavContainer[txtSymbol.Text];
 
-                        lblNav.Text = string.Format("NAV  {0}", tmp.NAV);
-                        lblNavTime.Text = string.Format("{0}", tmp.Time);
+                        lblNav.Text = string.Format("NAV  {0}", oInav.NAV);
+                        lblNavTime.Text = string.Format("{0}", oInav.Time);
                     }
                     else
                     {
@@ -173,14 +173,14 @@ namespace Selvaria
             lock (lockObject)
             {
                 data = data.Replace("~MBP|", "");
-                string[] Client = data.Split(';');
-                if (Client[0] == txtSymbol.Text)
+                string[] dataParts = data.Split(';');
+                if (dataParts[0] == txtSymbol.Text)
                 {
                     // ClearGrd runs first, so levels from an earlier, deeper book never stay under
                     // a shorter one.
                     ClearGrd();
-                    string buyTwoSideMBO = Client[3];
-                    string sellTwoSideMBO = Client[5];
+                    string buyTwoSideMBO = dataParts[3];
+                    string sellTwoSideMBO = dataParts[5];
 
                     string[] buyTwosideMboArray = buyTwoSideMBO.Split('|');
                     double total = 0;
@@ -193,17 +193,17 @@ namespace Selvaria
                     {
                         double qty = 0;
                         double price = 0;
-                        string[] temp = buyTwosideMboArray[i].Split(',');
-                        double.TryParse(temp[1], out qty);
-                        double.TryParse(temp[2], out price);
+                        string[] levelFields = buyTwosideMboArray[i].Split(',');
+                        double.TryParse(levelFields[1], out qty);
+                        double.TryParse(levelFields[2], out price);
                         // Row 0 is the header; levels fill rows 1 to 10 and row 11 holds the
                         // totals.
-                        grdMboBuy[i + 1, 0] = temp[0];
+                        grdMboBuy[i + 1, 0] = levelFields[0];
                         grdMboBuy[i + 1, 1] = qty.ToString("#,##0");
                         grdMboBuy[i + 1, 2] = price.ToString("0.00");
                         total = total + qty;
                         totalVal = totalVal + qty * price;
-                        totalOrder = totalOrder + Convert.ToInt32(temp[0]);
+                        totalOrder = totalOrder + Convert.ToInt32(levelFields[0]);
                     }
 
                     // Quantity-weighted average price. Example: 100 at 10.00 and 300 at 10.40 give
@@ -223,17 +223,17 @@ namespace Selvaria
                     {
                         double qty = 0;
                         double price = 0;
-                        string[] temp = sellTwosideMboArray[i].Split(',');
-                        double.TryParse(temp[1], out qty);
-                        double.TryParse(temp[2], out price);
+                        string[] levelFields = sellTwosideMboArray[i].Split(',');
+                        double.TryParse(levelFields[1], out qty);
+                        double.TryParse(levelFields[2], out price);
                         // Sell columns mirror the buy columns (price, quantity, count), so both
                         // prices sit next to each other in the middle.
                         grdMboBuy[i + 1, 3] = price.ToString("0.00");
                         grdMboBuy[i + 1, 4] = qty.ToString("#,##0");
-                        grdMboBuy[i + 1, 5] = temp[0];
+                        grdMboBuy[i + 1, 5] = levelFields[0];
                         total = total + qty;
                         totalVal = totalVal + price * qty;
-                        totalOrder = totalOrder + Convert.ToInt32(temp[0]);
+                        totalOrder = totalOrder + Convert.ToInt32(levelFields[0]);
                     }
                     finalWeAve = totalVal == 0 ? 0 : totalVal / total;
                     grdMboBuy[11, 3] = finalWeAve.ToString("0.00;0.00;' '");
@@ -252,23 +252,23 @@ namespace Selvaria
         {
             lock (lockObject)
             {
-                string mc = "REG";
+                string market = "REG";
 
-                string eb = "";
+                string description = "";
 
-                string Symbol = txtSymbol.Text.Trim();
-                if (Me.ReturnSymbolDetail(Symbol, out mc, out eb))
+                string symbol = txtSymbol.Text.Trim();
+                if (Me.ReturnSymbolDetail(symbol, out market, out description))
                 {
                     // replacing text with company description
-                    this.Text = string.Format("Market By Price ({0})", eb);
+                    this.Text = string.Format("Market By Price ({0})", description);
                     // An ODL or SQR board the user picked is kept for a REG symbol; in every other
                     // case the symbol's own market replaces the board.
-                    if ((txtMarket.Text == "ODL" && mc == "REG") || (txtMarket.Text=="SQR" && mc=="REG"))
+                    if ((txtMarket.Text == "ODL" && market == "REG") || (txtMarket.Text=="SQR" && market=="REG"))
                     {
                     }
                     else
                     {
-                        txtMarket.Text = mc;
+                        txtMarket.Text = market;
                     }
                     ClearGrd();
                     initStyle();
