@@ -93,22 +93,22 @@ namespace Selvaria
                         // Records are separated by '*' and empty records are dropped; fields are
                         // separated by '|' as symbol, change, previous close, last price, volume,
                         // trades.
-                        string[] split = readData.Split(new char[] { '*' }, StringSplitOptions.RemoveEmptyEntries);
+                        string[] records = readData.Split(new char[] { '*' }, StringSplitOptions.RemoveEmptyEntries);
                         // One row per record plus the header, so an empty reply leaves only the
                         // header.
-                        grdClientList.Rows.Count = split.Length + 1;
-                        for (int i = 0; i < split.Length; i++)
+                        grdClientList.Rows.Count = records.Length + 1;
+                        for (int i = 0; i < records.Length; i++)
                         {
-                            string[] symb = split[i].Split('|');
-                            grdClientList[i + 1, 0] = symb[0];
-                            grdClientList[i + 1, "CHANGE"] = Convert.ToDouble(symb[1]);
-                            grdClientList[i + 1, "PClose"] = Convert.ToDouble(symb[2]);
-                            grdClientList[i + 1, "LastPrice"] = Convert.ToDouble(symb[3]);
-                            grdClientList[i + 1, "Volume"] = Convert.ToInt32(symb[4]);
-                            grdClientList[i + 1, "Trades"] = Convert.ToInt32(symb[5]);
+                            string[] fields = records[i].Split('|');
+                            grdClientList[i + 1, 0] = fields[0];
+                            grdClientList[i + 1, "CHANGE"] = Convert.ToDouble(fields[1]);
+                            grdClientList[i + 1, "PClose"] = Convert.ToDouble(fields[2]);
+                            grdClientList[i + 1, "LastPrice"] = Convert.ToDouble(fields[3]);
+                            grdClientList[i + 1, "Volume"] = Convert.ToInt32(fields[4]);
+                            grdClientList[i + 1, "Trades"] = Convert.ToInt32(fields[5]);
                             // The sign is read from the raw text, so any change without '-', zero
                             // included, gets the changeB style.
-                            if (symb[1].Contains("-"))
+                            if (fields[1].Contains("-"))
                             {
                                 rg = grdClientList.GetCellRange(i + 1, grdClientList.Cols["CHANGE"].Index);
                                 rg.Style = grdClientList.Styles["changeA"];
@@ -132,8 +132,8 @@ namespace Selvaria
             // Row 0 is the header and never opens the order book, nor does the blank area (-1).
             if (ht.Row > 0)
             {
-                int z = ht.Column;
-                if (grdClientList.Cols[z].Name != "Symbol" && grdClientList.Cols[z].Name != "MKT")
+                int column = ht.Column;
+                if (grdClientList.Cols[column].Name != "Symbol" && grdClientList.Cols[column].Name != "MKT")
                 {
                     // Reads the selected row, which row selection mode has already moved to the
                     // clicked row.
