@@ -99,8 +99,8 @@ namespace Selvaria
                 if (ht.Row != 0)
                 {
                     int i = ht.Row;
-                    string clt = grdClientList[i, "CODE"].ToString();
-                    Me.SetSelectedClient(clt);
+                    string clientCode = grdClientList[i, "CODE"].ToString();
+                    Me.SetSelectedClient(clientCode);
                 }
             }
             catch { }
