@@ -116,24 +116,24 @@ namespace Selvaria
 					Directory.CreateDirectory(Application.StartupPath + "\\Settings");
 				}			
 
-				string fn = Application.StartupPath + "/Settings/" + this.Name + ".inf";
-				if(File.Exists(fn))
+				string fileName = Application.StartupPath + "/Settings/" + this.Name + ".inf";
+				if(File.Exists(fileName))
 				{
-					FileStream fs = new FileStream(fn,
+					FileStream fs = new FileStream(fileName,
 						FileMode.Open, FileAccess.Read);
 					StreamReader m_streamReader = new StreamReader(fs);
 					try 
 					{
 						// Then retrieve the information and write it through.
 
-						String[] p = m_streamReader.ReadLine().Split(new char[] {','});
-						this.Left = Convert.ToInt32(p[0]);
-						this.Top = Convert.ToInt32(p[1]);
-						this.Width = Convert.ToInt32(p[2]);
-						this.Height = Convert.ToInt32(p[3]);						
+						String[] bounds = m_streamReader.ReadLine().Split(new char[] {','});
+						this.Left = Convert.ToInt32(bounds[0]);
+						this.Top = Convert.ToInt32(bounds[1]);
+						this.Width = Convert.ToInt32(bounds[2]);
+						this.Height = Convert.ToInt32(bounds[3]);						
 						// Location is set again after the size so the position from the file wins.
 						// Any parse error leaves the values applied so far.
-						this.Location = new Point(Convert.ToInt32(p[0]),Convert.ToInt32(p[1]));
+						this.Location = new Point(Convert.ToInt32(bounds[0]),Convert.ToInt32(bounds[1]));
 					}
 					catch(Exception e)
 					{
