@@ -14,11 +14,11 @@ namespace Selvaria
 	{
 		public static Dictionary<string, CapInfo> dictionary = new Dictionary<string, CapInfo>();
 
-		public static void Calculate(string Symbol, string market, double _DLastClosing, out string upper, out string lower)
+		public static void Calculate(string Symbol, string market, double lastDayClosePrice, out string upper, out string lower)
 		{
 			// Falls back to this market's caps, then the "REG" entry, then CapInfo's defaults of
 			// 7.5% each way with a floor of 1.
-			decimal LC = (decimal)_DLastClosing;
+			decimal lastClose = (decimal)lastDayClosePrice;
 			CapInfo info;
 
 			if (dictionary.ContainsKey(market))
@@ -34,8 +34,8 @@ namespace Selvaria
 				info =  new CapInfo();
 			}
 
-			decimal upperDiff = LC * info.UpperCap / 100;
-			decimal lowerDiff = LC * info.LowerCap / 100;
+			decimal upperDiff = lastClose * info.UpperCap / 100;
+			decimal lowerDiff = lastClose * info.LowerCap / 100;
 			decimal minCap = info.MinCap;
 
 			// Symbols ending in "ETF" get no floor, so their band is purely the percentage.
@@ -45,8 +45,8 @@ namespace Selvaria
 
 			// The 0.00001 nudge makes midpoints round up despite decimal's default banker's
 			// rounding: 1.125 becomes 1.13, not 1.12.
-			upper = Math.Round(LC + Math.Max(upperDiff, minCap) + 0.00001m, 2).ToString("0.00");
-			lower = Math.Round(LC - Math.Max(lowerDiff, minCap) + 0.00001m, 2).ToString("0.00");
+			upper = Math.Round(lastClose + Math.Max(upperDiff, minCap) + 0.00001m, 2).ToString("0.00");
+			lower = Math.Round(lastClose - Math.Max(lowerDiff, minCap) + 0.00001m, 2).ToString("0.00");
 		}
 	}
 }
