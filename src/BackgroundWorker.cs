@@ -27,11 +27,11 @@ namespace Selvaria
             System.IO.MemoryStream ms = new System.IO.MemoryStream();
             // The true argument leaves ms open after the GZipStream is disposed, and disposing it
             // writes the gzip footer before the bytes are read back.
-            using (System.IO.Compression.GZipStream sw = new System.IO.Compression.GZipStream(ms,
+            using (System.IO.Compression.GZipStream gzip = new System.IO.Compression.GZipStream(ms,
                 System.IO.Compression.CompressionMode.Compress, true))
             {
                 //Compress
-                sw.Write(byteArray, 0, byteArray.Length);
+                gzip.Write(byteArray, 0, byteArray.Length);
             }
 
             //Read back the compressed bytes
@@ -51,25 +51,25 @@ namespace Selvaria
         public static string UnZip(string compressedText)
         {
 
-            byte[] ByteArray = Convert.FromBase64String(compressedText);
+            byte[] zipBuffer = Convert.FromBase64String(compressedText);
             //Read the original length stored in front of the compressed data
             using (MemoryStream ms = new MemoryStream())
             {
                 // The stored byte count sizes the output buffer, so the input must come from Zip
                 // with its 4-byte prefix intact.
-                int dataLength = BitConverter.ToInt32(ByteArray, 0);
-                ms.Write(ByteArray, 4, ByteArray.Length - 4);
+                int dataLength = BitConverter.ToInt32(zipBuffer, 0);
+                ms.Write(zipBuffer, 4, zipBuffer.Length - 4);
 
                 byte[] buffer = new byte[dataLength];
 
                 // Rewind so decompression starts at the gzip header rather than the end of the
                 // stream.
                 ms.Position = 0;
-                using (GZipStream sr = new GZipStream(ms, CompressionMode.Decompress))
+                using (GZipStream gzip = new GZipStream(ms, CompressionMode.Decompress))
                 {
                     // One Read may return fewer bytes than asked; read on until the buffer is full.
                     int n = 0, got;
-                    while (n < buffer.Length && (got = sr.Read(buffer, n, buffer.Length - n)) > 0)
+                    while (n < buffer.Length && (got = gzip.Read(buffer, n, buffer.Length - n)) > 0)
                     {
                         n += got;
                     }
