@@ -20,7 +20,7 @@ namespace Selvaria
         public HeartBeat(Main frm)
         {
             Me = frm;
-            thread = new Thread(new ThreadStart(heartBearTheard));
+            thread = new Thread(new ThreadStart(heartBeatThread));
             thread.IsBackground = true;
             
         }
@@ -35,7 +35,7 @@ namespace Selvaria
             lastSendTime = DateTime.Now;
         }
 
-        void heartBearTheard()
+        void heartBeatThread()
         {
             Thread.Sleep(100);
             while(Main.running)

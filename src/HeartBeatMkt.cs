@@ -20,7 +20,7 @@ namespace Selvaria
         public HeartBeatMkt(MarketWatch frm)
         {
             Me = frm;
-            thread = new Thread(new ThreadStart(heartBearTheard));
+            thread = new Thread(new ThreadStart(heartBeatThread));
             thread.IsBackground = true;
             
         }
@@ -37,7 +37,7 @@ namespace Selvaria
                 {
                     if ((thread.ThreadState & ThreadState.Unstarted) == 0)
                     {
-                        thread = new Thread(new ThreadStart(heartBearTheard));
+                        thread = new Thread(new ThreadStart(heartBeatThread));
                         thread.IsBackground = true;
                     }
                     thread.Start();
@@ -56,7 +56,7 @@ namespace Selvaria
             started = false;
         }
 
-        void heartBearTheard()
+        void heartBeatThread()
         {
             while (started)
             {
