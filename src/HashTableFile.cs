@@ -35,8 +35,7 @@ namespace Selvaria
                 BinaryFormatter bin = new BinaryFormatter();
                 try
                 {
-                    Hashtable ht = (Hashtable)bin.Deserialize(sr.BaseStream);
-                    return ht;
+                    return (Hashtable)bin.Deserialize(sr.BaseStream);
                 }
                 finally
                 {
@@ -76,8 +75,7 @@ namespace Selvaria
                     BinaryFormatter bin = new BinaryFormatter();
                     try
                     {
-                        Hashtable ht = (Hashtable)bin.Deserialize(sr.BaseStream);
-                        return ht;
+                        return (Hashtable)bin.Deserialize(sr.BaseStream);
                     }
                     finally
                     {
