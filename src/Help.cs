@@ -89,12 +89,12 @@ namespace Selvaria
             this.grd.Rows.Count = 15;
             this.grd.ScrollTips = true;
             this.grd.ShowCursor = true;
-            this.grd.Size = new Size(0x376, 580);
+            this.grd.Size = new Size(886, 580);
             this.grd.Styles = new CellStyleCollection(resources.GetString("grd.Styles"));
-            this.grd.TabIndex = 0x10;
+            this.grd.TabIndex = 16;
             this.AutoScaleDimensions = new SizeF(6f, 13f);
             this.AutoScaleMode = AutoScaleMode.Font;
-            base.ClientSize = new Size(0x376, 580);
+            base.ClientSize = new Size(886, 580);
             base.Controls.Add(this.grd);
             base.Name = "Help";
             base.Tag = "x";
