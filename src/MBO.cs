@@ -497,21 +497,21 @@ namespace Selvaria
                 {
                     String[] orderdetail = Main.htOrderno[orderno];
 
-                    String pktno = orderdetail[0];
-                    String ordno = orderdetail[1];
-                    String root = orderdetail[2];
-                    String ProIotype = orderdetail[3];
-                    String ordtype = orderdetail[4];
-                    String side = orderdetail[5];
+                    String account = orderdetail[0];
+                    String symbol = orderdetail[1];
+                    String side = orderdetail[2];
+                    String market = orderdetail[3];
+                    String exchangeOrderNo = orderdetail[4];
+                    String clientOrderId = orderdetail[5];
                     Double vol;
                     // Parsing and then printing with "0" drops the group separators, so "1,500"
                     // becomes "1500".
                     Double.TryParse(volume, out vol);
-                    String qty = orderdetail[7];
+                    String time = orderdetail[7];
 
-                    Main.ErrorLog.WriteLog(root, new object[] { });
+                    Main.ErrorLog.WriteLog(side, new object[] { });
 
-                    Me.oOrder.init("F", ordno, root, "Cancel Order", "LIMIT", ProIotype, ordtype, side, price, vol.ToString("0"), pktno, qty);
+                    Me.oOrder.init("F", symbol, side, "Cancel Order", "LIMIT", market, exchangeOrderNo, clientOrderId, price, vol.ToString("0"), account, time);
                     Me.orderWindow();
                 }
             }
@@ -546,17 +546,17 @@ namespace Selvaria
                     {
                         String[] orderdetail = Main.htOrderno[orderno];
 
-                        String pktno = orderdetail[0];
-                        String ordno = orderdetail[1];
-                        String root = orderdetail[2];
-                        String ProIotype = orderdetail[3];
-                        String ordtype = orderdetail[4];
-                        String side = orderdetail[5];
+                        String account = orderdetail[0];
+                        String symbol = orderdetail[1];
+                        String side = orderdetail[2];
+                        String market = orderdetail[3];
+                        String exchangeOrderNo = orderdetail[4];
+                        String clientOrderId = orderdetail[5];
                         Double vol;
                         Double.TryParse(volume, out vol);
-                        String qty = orderdetail[7];
+                        String time = orderdetail[7];
 
-                        Me.oOrder.init("G", ordno, root, "Change Order(not recommended)", "LIMIT", ProIotype, ordtype, side, price, vol.ToString("0"), pktno, qty);
+                        Me.oOrder.init("G", symbol, side, "Change Order(not recommended)", "LIMIT", market, exchangeOrderNo, clientOrderId, price, vol.ToString("0"), account, time);
                         Me.orderWindow();
                     }
                 }
