@@ -98,8 +98,7 @@ namespace Selvaria
                 ht = grdClientList.HitTest(e.X, e.Y);
                 if (ht.Row != 0)
                 {
-                    int i = ht.Row;
-                    string clientCode = grdClientList[i, "CODE"].ToString();
+                    string clientCode = grdClientList[ht.Row, "CODE"].ToString();
                     Me.SetSelectedClient(clientCode);
                 }
             }

@@ -138,8 +138,7 @@ namespace Selvaria
                     // Reads the selected row, which row selection mode has already moved to the
                     // clicked row.
                     string sym = grdClientList[grdClientList.Row, "SYMBOL"].ToString();
-                    string mkt = "REG";
-                    Me.OpenMBO(sym, mkt);
+                    Me.OpenMBO(sym, "REG");
                 }
             }
         }
