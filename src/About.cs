@@ -53,8 +53,8 @@ namespace Selvaria
         {
             // AboutUS holds base64 text. The decoded bytes overwrite ABOUTUS.RTF in the working
             // directory.
-            byte[] b = Convert.FromBase64String(Info.Login.AboutUS);
-            File.WriteAllBytes("ABOUTUS.RTF", b);
+            byte[] rtfBytes = Convert.FromBase64String(Info.Login.AboutUS);
+            File.WriteAllBytes("ABOUTUS.RTF", rtfBytes);
             label1.Text = string.Format("Selvaria Trading Application \n\rVersion {0}.0\n\rSymeZa (Private) Limited\n\rAll rights reserved.\n\r",Main.ApplicationVersion);
             update(Info.Login.CompanyInfo);
         }
