@@ -98,9 +98,8 @@ namespace Selvaria
                 ht = grdClientList.HitTest(e.X, e.Y);
                 if (ht.Row != 0)
                 {
-                    int i = ht.Row;
-                    string clt = grdClientList[i, "CODE"].ToString();
-                    Me.SetSelectedClient(clt);
+                    string clientCode = grdClientList[ht.Row, "CODE"].ToString();
+                    Me.SetSelectedClient(clientCode);
                 }
             }
             catch { }
