@@ -12,7 +12,7 @@ namespace Selvaria
     /// </summary>
     public class Order : BaseClassDocking
     {
-        private string OrderType = "D";
+        private string Mode = "D";
         private string OrderTitle = "";
         private static bool ClientLoaded;
 
@@ -81,7 +81,7 @@ namespace Selvaria
         {
             lock (lockObject)
             {
-                OrderType = mode;
+                Mode = mode;
                 // Callers pass "LBUY", which is the combo item "LBUY-MTS".
                 cmbSide.Text = side == "LBUY" ? "LBUY-MTS" : side;
                 Text = OrderTitle = title;
@@ -102,8 +102,8 @@ namespace Selvaria
         /// <summary>New orders start at the symbol or volume, changes at the price, cancels at the button.</summary>
         public void SetFocus()
         {
-            if (OrderType == "F") cmdSubmit.Focus();
-            else if (OrderType == "G") txtPrice.Focus();
+            if (Mode == "F") cmdSubmit.Focus();
+            else if (Mode == "G") txtPrice.Focus();
             else if (txtSymbol.Text == "") txtSymbol.Focus();
             else txtVolume.Focus();
         }
@@ -124,14 +124,14 @@ namespace Selvaria
                 }
                 txtAccount.Text = client;
                 // Only a client login is asked to confirm a new order.
-                if (Info.Login.Type == "C" && OrderType == "D" && MessageBox.Show(
+                if (Info.Login.Type == "C" && Mode == "D" && MessageBox.Show(
                     string.Format("The following order is going to place in account {0} \n\r Market :{1} \t Symbol :{2} \n\r Transaction Type :{3} \n\r Volume :{4} \t Price :{5} \n\r Order Type :{6}  ",
                         client, cmbMarket.Text, txtSymbol.Text, cmbSide.Text, volume, price, cmbType.Text),
                     "Order Placement Confirmation", MessageBoxButtons.OKCancel) != DialogResult.OK)
                 {
                     return;
                 }
-                Me.send(Message(OrderType, cmbSide.Text, cmbMarket.Text, volume, txtSymbol.Text.Trim(), price, client,
+                Me.send(Message(Mode, cmbSide.Text, cmbMarket.Text, volume, txtSymbol.Text.Trim(), price, client,
                     cmbType.Text, txtOrderNum.Text.Trim(), txtKseOrder.Text.Trim()));
                 toolStripStatusLabel1.Text = "Order has been sent.";
                 txtVolume.Text = "";
@@ -144,7 +144,7 @@ namespace Selvaria
                     txtAccount.Text = "";
                 }
                 // A cancel or change window closes after one send.
-                if (OrderType == "F" || OrderType == "G") Hide();
+                if (Mode == "F" || Mode == "G") Hide();
             }
             System.Threading.Thread.Sleep(50);
             Me.SetSelectedClient(client);
@@ -160,10 +160,10 @@ namespace Selvaria
             {
                 foreach (Control c in new Control[] { cmbSide, cmbMarket, cmbType, txtSymbol, txtAccount, cmbClient })
                 {
-                    c.Enabled = OrderType == "D";
+                    c.Enabled = Mode == "D";
                 }
-                txtVolume.Enabled = txtPrice.Enabled = OrderType != "F";
-                cmdSubmit.Text = OrderType == "F" ? "Cancel" : OrderType == "G" ? "Change" : "Submit";
+                txtVolume.Enabled = txtPrice.Enabled = Mode != "F";
+                cmdSubmit.Text = Mode == "F" ? "Cancel" : Mode == "G" ? "Change" : "Submit";
                 BackColor = cmbSide.Text.Contains("BUY") || cmbSide.Text == "MSF"
                     ? Selvaria.Properties.Settings.Default.BuyColor : Selvaria.Properties.Settings.Default.SellColor;
                 statusStrip1.BackColor = BackColor;
