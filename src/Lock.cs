@@ -7,12 +7,12 @@ namespace Selvaria
     /// <summary>
     /// The lock screen (File > Lock, or the idle auto-lock of timer1): it unlocks only with the login
     /// password, which the session keeps as Encrypt(password) in Info.Login.Pwd. While it is locked,
-    /// status is true and the message list is hidden.
+    /// isLocked is true and the message list is hidden.
     /// </summary>
     public class Lock : Form
     {
         private System.ComponentModel.IContainer components = null;
-        public static bool status;
+        public static bool isLocked;
         private Main Me;
         private Label lblLocked;
         private TextBox txtPassword;
@@ -23,7 +23,7 @@ namespace Selvaria
         {
             Me = me;
             InitializeComponent();
-            status = true;
+            isLocked = true;
             lblLocked.Text = string.Format("{0} is locked by {1}", Program.oTheme.Title, Info.Login.LoginID);
             cmdUnlock.BackColor = Program.oTheme.LoginBtnBackColor;
             cmdUnlock.ForeColor = Program.oTheme.LoginBtnForeColor;
@@ -55,14 +55,14 @@ namespace Selvaria
                 txtPassword.Focus();
                 return;
             }
-            status = false;
+            isLocked = false;
             Windows(true);
             Close();
         }
 
         private void Lock_FormClosing(object sender, FormClosingEventArgs e)
         {
-            e.Cancel = status;
+            e.Cancel = isLocked;
         }
 
         protected override void Dispose(bool disposing)

@@ -560,7 +560,7 @@ namespace Selvaria
 
             // Auto-lock runs only when a lock time is set, a password is known to unlock with, and
             // the screen is not already locked.
-            if (Info.Login.ForceLockTime != 0 && Info.Login.Pwd != "" && Lock.status == false)
+            if (Info.Login.ForceLockTime != 0 && Info.Login.Pwd != "" && Lock.isLocked == false)
             {
                 tagLASTINPUTINFO info = new tagLASTINPUTINFO();
 

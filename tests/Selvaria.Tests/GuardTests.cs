@@ -133,16 +133,16 @@ namespace Selvaria.Tests
             Panel messages = App.Ui(() => App.Get<Panel>(App.Get<MessageWindows>(App.Main, "oMessageWindow"), "pnlMessages"));
             App.Later(() => App.Click("mnuLock"));
             Lock l = App.Form<Lock>();
-            Assert.True(Lock.status);
+            Assert.True(Lock.isLocked);
             Assert.False(App.Ui(() => messages.Visible));
 
             Enter(l, "cmdUnlock", "pass1234");
             Assert.Equal("Invalid Password", Text(l, "lblMessage"));
-            Assert.True(App.Ui(() => l.Visible) && Lock.status);
+            Assert.True(App.Ui(() => l.Visible) && Lock.isLocked);
 
             Enter(l, "cmdUnlock", "pass123");
             App.Until(() => !l.Visible, "the unlock");
-            Assert.False(Lock.status);
+            Assert.False(Lock.isLocked);
             Assert.True(App.Ui(() => messages.Visible));
         }
 
@@ -161,7 +161,7 @@ namespace Selvaria.Tests
 
             App.Ui(() => Main.InputWatch.LastInput = Environment.TickCount);
             Enter(l, "cmdUnlock", "pass123");
-            App.Until(() => !l.Visible && !Lock.status, "the unlock");
+            App.Until(() => !l.Visible && !Lock.isLocked, "the unlock");
         }
 
         [Fact]
