@@ -45,7 +45,7 @@ namespace Selvaria
         }
 
         /// <summary>The unzipped trades, records separated by '*', replace the rows.</summary>
-        public void update1(string data)
+        public void update(string data)
         {
             Outstanding.Run(this, () =>
             {

@@ -47,7 +47,7 @@ namespace Selvaria
                                 try{
                                     if (spData[k].Contains("~HISTRADE|")){
                                         String Zipstring = CompressString.UnZip(spData[k].Replace("~HISTRADE|", ""));
-                                        oHistoryTrade.update1(Zipstring);
+                                        oHistoryTrade.update(Zipstring);
                                         continue;
                                     }
 
