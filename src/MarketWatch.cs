@@ -494,19 +494,19 @@ namespace Selvaria
                         break;
                     }
                     readData += Encoding.ASCII.GetString(recData, 0, n);
-                    string[] spData = readData.Split('$');
-                    for (int k = 0; k < spData.Length - 1; k++)
+                    string[] frames = readData.Split('$');
+                    for (int k = 0; k < frames.Length - 1; k++)
                     {
                         try
                         {
-                            dispatch(spData[k]);
+                            dispatch(frames[k]);
                         }
                         catch (Exception ex)
                         {
                             Main.ErrorLog.WriteError("MarketWatch.getMessage", ex.ToString());
                         }
                     }
-                    readData = spData[spData.Length - 1];
+                    readData = frames[frames.Length - 1];
                 }
                 catch
                 {

@@ -70,9 +70,9 @@ namespace Selvaria
         }
 
         /// <summary>The ~MKTSUM payload (without the tag) fills the items, or a refusal blanks them.</summary>
-        public void UpdateMktSummary(string layout)
+        public void UpdateMktSummary(string data)
         {
-            string[] f = layout.Split('|');
+            string[] f = data.Split('|');
             Outstanding.Run(this, () =>
             {
                 bool listed = f.Length > Items.Length;
