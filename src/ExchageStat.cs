@@ -48,8 +48,8 @@ namespace Selvaria
                     grdIndex[r, "VOLUME"] = d.Volume.ToString("#,##0");
                     grdIndex[r, "VALUE"] = d.Value.ToString("#,##0.00");
                 }
-                string[] split = AdvDec.Split(';');
-                lblAdvDec.Text = string.Format("Advances ▲ {0}     Declines ▼ {1}     Unchanged ■ {2}", split[0], split[1], split[2]);
+                string[] counts = AdvDec.Split(';');
+                lblAdvDec.Text = string.Format("Advances ▲ {0}     Declines ▼ {1}     Unchanged ■ {2}", counts[0], counts[1], counts[2]);
             }
         }
 
