@@ -46,7 +46,7 @@ namespace Selvaria
                             for (int k = 0; k < spData.Length - 1; k++){
                                 try{
                                     if (spData[k].Contains("~HISTRADE|")){
-                                        oHistoryTrade.update1(CompressString.UnZip(spData[k].Replace("~HISTRADE|", "")));
+                                        oHistoryTrade.update(CompressString.UnZip(spData[k].Replace("~HISTRADE|", "")));
                                         continue;
                                     }
 
