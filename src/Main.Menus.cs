@@ -72,12 +72,12 @@ namespace Selvaria
                                             // the walk goes on to older rows.
                                             if (senUserID == Info.Login.LoginID)
                                             {
-                                                string OrderRef = data[12];
-                                                string AcctNo = data[10];
-                                                string Dealer = data[15];
-                                                string Exchg = data[17];
-                                                string RPTUnique = data[11];
-                                                string Symbol = data[1];
+                                                string Symbol = data[12];
+                                                string ExchangeOrderNo = data[10];
+                                                string Side = data[15];
+                                                string Book = data[17];
+                                                string OrderNo = data[11];
+                                                string AccountNo = data[1];
                                                 double Quantity = 0.0;
                                                 // A quantity that does not parse stays 0, and
                                                 // ToString("0") later turns it into "0" on the form
@@ -109,7 +109,7 @@ namespace Selvaria
                                                 // "G" selects the change mode of the shared order
                                                 // form. init must run before orderWindow so the form
                                                 // opens already filled with this report.
-                                                oOrder.init("G", OrderRef, Dealer, "Change Order", txnType, Exchg, AcctNo, RPTUnique, price, Quantity.ToString("0"), Symbol,txnTime);
+                                                oOrder.init("G", Symbol, Side, "Change Order", txnType, Book, ExchangeOrderNo, OrderNo, price, Quantity.ToString("0"), AccountNo,txnTime);
 
                                                 orderWindow();
 
@@ -171,13 +171,13 @@ namespace Selvaria
                                         if (senUserID == Info.Login.LoginID)
                                         {
 
-                                            string AcctNo = data[10];
-                                            string OrderRef = data[12];
-                                            string Dealer = data[15];
-                                            string Exchg = data[17];
-                                            string RPTUnique = data[11];
+                                            string ExchangeOrderNo = data[10];
+                                            string Symbol = data[12];
+                                            string Side = data[15];
+                                            string Book = data[17];
+                                            string OrderNo = data[11];
                                             string txnType = "LIMIT";
-                                            string Symbol = data[1];
+                                            string AccountNo = data[1];
                                             double Quantity=0.0;
                                             double.TryParse(data[5], out Quantity);
                                             string txnTime = " ";
@@ -195,7 +195,7 @@ namespace Selvaria
                                             // "F" selects the cancel mode of the shared order
                                             // form. The break stops the walk at the newest
                                             // matching own report.
-                                            oOrder.init("F", OrderRef, Dealer, "Cancel Order", txnType, Exchg, AcctNo, RPTUnique, price, Quantity.ToString("0"), Symbol,txnTime);
+                                            oOrder.init("F", Symbol, Side, "Cancel Order", txnType, Book, ExchangeOrderNo, OrderNo, price, Quantity.ToString("0"), AccountNo,txnTime);
                                             orderWindow();
                                             break;
                                         }
