@@ -8,7 +8,7 @@ namespace Selvaria
 {
     public partial class NDMOrder:BaseClassDocking
     {
-        private string OrderType = "AE0";
+        private string Mode = "AE0";
 
         private string OrderTitle = "";
 
@@ -135,9 +135,9 @@ namespace Selvaria
                     cmdSubmit.Enabled = true;
                     return;
                 }
-                // Only login type "C" with OrderType "D" is asked to confirm. Cancel leaves the
+                // Only login type "C" with Mode "D" is asked to confirm. Cancel leaves the
                 // form as it was.
-                if (Info.Login.Type == "C" && OrderType == "D")
+                if (Info.Login.Type == "C" && Mode == "D")
                 {
                     String message = $"The following order is going to place in account {txtAccount.Text} \n\r Market :{cmbMarket.Text} \t Symbol :{txtSymbol.Text} \n\r Transaction Type :{cmbSide.Text} \n\r Volume :{txtVolume.Text} \t Price :{txtPrice.Text} \n\r Order Type :LIMIT  ";
                     if (MessageBox.Show(text: message, caption: $@"Order Placement Confirmation", buttons: MessageBoxButtons.OKCancel) != DialogResult.OK)
@@ -152,7 +152,7 @@ namespace Selvaria
                 // yyyyMMdd.
                 String payload =
                 String.Format("{0}|{1}|{2}|{3}|{4:0.00}|{5}|{6:0.0000}|{7}|{8}|{9}|{10}|{11}|{12}|{13}|{14}|",
-                Info.Login.SessionID, OrderType, side, cmbMarket.Text, Volume, txtSymbol.Text.Trim(), price,
+                Info.Login.SessionID, Mode, side, cmbMarket.Text, Volume, txtSymbol.Text.Trim(), price,
                 txtAccount.Text.Trim(), cboHouse.Text, dtpSettlement.Value.ToString("yyyyMMdd"),
                 "", Method, "LIMIT", txtOrderNum.Text.Trim(), txtKseOrder.Text.Trim());
                 // The payload is AES-encrypted with the session ID as the key and wrapped as
@@ -179,7 +179,7 @@ namespace Selvaria
                 // The PIN survives a submit only while the checkbox is ticked.
                 if (!checkBox1.Checked) txtPin.Text = "";
                 // Forms of type F or G close after one send.
-                if (OrderType == "F" || OrderType == "G") Hide();
+                if (Mode == "F" || Mode == "G") Hide();
             }
 
             // This runs outside the lock, after the send, with a 50 ms pause before the main
@@ -191,13 +191,13 @@ namespace Selvaria
         /// <summary>
         /// This overload passes remark as the settlement date and an empty counterparty house.
         /// </summary>
-        public void init(String OrderType, String symbol, String Side, String orderTitle, string type, string book, string kseOrderNo, string OrderNo, String Price, String Volume, String Account, string remark) => this.init(OrderType: OrderType, symbol: symbol, Side: Side, orderTitle: orderTitle, type: type, book: book, kseOrderNo: kseOrderNo, OrderNo: OrderNo, Price: Price, Volume: Volume, Account: Account, stdate: remark, Countra: "");
+        public void init(String Mode, String symbol, String Side, String orderTitle, string type, string book, string kseOrderNo, string OrderNo, String Price, String Volume, String Account, string remark) => this.init(Mode: Mode, symbol: symbol, Side: Side, orderTitle: orderTitle, type: type, book: book, kseOrderNo: kseOrderNo, OrderNo: OrderNo, Price: Price, Volume: Volume, Account: Account, stdate: remark, Countra: "");
 
-        public void init(String OrderType, String symbol, String Side, String orderTitle, string type, string book, string kseOrderNo, string OrderNo, String Price, String Volume, String Account, string stdate, string Countra)
+        public void init(String Mode, String symbol, String Side, String orderTitle, string type, string book, string kseOrderNo, string OrderNo, String Price, String Volume, String Account, string stdate, string Countra)
         {
             lock (lockObject)
             {
-                this.OrderType = OrderType;
+                this.Mode = Mode;
                 // Callers pass "LBUY", which is mapped to the combo item "LBUY-MTS".
                 cmbSide.Text = Side == "LBUY" ? "LBUY-MTS" : Side;
                 Text = orderTitle;
@@ -208,7 +208,7 @@ namespace Selvaria
                 // For accept or decline, the account is cleared so the user must enter their own.
                 // stdate must be dd-MMM-yyyy in the invariant culture, or ParseExact throws
                 // FormatException.
-                if (OrderType == "AEA" || OrderType == "AED")
+                if (Mode == "AEA" || Mode == "AED")
                 {
                     txtAccount.Text = "";
                     dtpSettlement.Value = DateTime.ParseExact(s: stdate, format: "dd-MMM-yyyy",
@@ -224,7 +224,7 @@ namespace Selvaria
             }
 
             // Called after the fields are set, because the colours and enabled state depend on
-            // OrderType and the side text.
+            // Mode and the side text.
             setBackColor();
         }
 
@@ -322,7 +322,7 @@ namespace Selvaria
             {
                 // Type F locks everything except the settlement date and turns the button into
                 // Cancel. AEA and AED lock everything except the account.
-                if (OrderType == "F")
+                if (Mode == "F")
                 {
                     txtVolume.Enabled = false;
                     txtPrice.Enabled = false;
@@ -334,7 +334,7 @@ namespace Selvaria
                     cmdSubmit.Text = "Cancel";
                     dtpSettlement.Enabled = true;
                 }
-                else if (OrderType == "AEA")
+                else if (Mode == "AEA")
                 {
                     txtOrderNum.Enabled = false;
                     txtSymbol.Enabled = false;
@@ -347,7 +347,7 @@ namespace Selvaria
                     dtpSettlement.Enabled = false;
                     cboHouse.Enabled = false;
                 }
-                else if (OrderType == "AED")
+                else if (Mode == "AED")
                 {
                     txtOrderNum.Enabled = false;
                     txtSymbol.Enabled = false;
@@ -379,30 +379,30 @@ namespace Selvaria
                 // configured colours.
                 if (cmbSide.Text.Contains(value: "BUY") || cmbSide.Text == "MSF")
                 {
-                    if (OrderType == "AEA")
+                    if (Mode == "AEA")
                     {
                         BackColor = Color.FromArgb(red: 243, green: 165, blue: 118);
                     }
-                    if (OrderType == "AED")
+                    if (Mode == "AED")
                     {
                         BackColor = Color.FromArgb(red: 102, green: 170, blue: 122);
                     }
-                    if (OrderType == "AE0")
+                    if (Mode == "AE0")
                     {
                         BackColor = Selvaria.Properties.Settings.Default.BuyColor;
                     }
                 }
                 else
                 {
-                    if (OrderType == "AEA")
+                    if (Mode == "AEA")
                     {
                         BackColor = Color.FromArgb(red: 243, green: 165, blue: 118);
                     }
-                    if (OrderType == "AED")
+                    if (Mode == "AED")
                     {
                         BackColor = Color.FromArgb(red: 102, green: 170, blue: 122);
                     }
-                    if (OrderType == "AE0")
+                    if (Mode == "AE0")
                     {
                         BackColor = Selvaria.Properties.Settings.Default.SellColor;
                     }
