@@ -353,24 +353,24 @@ namespace Selvaria
                     string orderNo = grd[aRow, "Order#"].ToString();
 
                     string status = grd[aRow, "Status"].ToString();
-                    string wide = "0";
+                    string volume = "0";
 
 
                     string account = grd[aRow, "Account#"].ToString();
                     string BuyVol = grd[aRow, "BuyVol"].ToString();
                     string Price = grd[aRow, "Price"].ToString();
-                    // wide carries the sell volume for SHORT and SELL rows and the buy volume for
+                    // volume carries the sell volume for SHORT and SELL rows and the buy volume for
                     // BUY and LBUY rows. Any other side keeps "0".
                     if (grd[aRow, "SIDE"].ToString() == "SHORT" || grd[aRow, "SIDE"].ToString() == "SELL")
                     {
-                        wide = grd[aRow, "SellVol"].ToString();
+                        volume = grd[aRow, "SellVol"].ToString();
                     }
                     else if (grd[aRow, "SIDE"].ToString() == "BUY" || grd[aRow, "SIDE"].ToString() == "LBUY")
                     {
-                        wide = grd[aRow, "BuyVol"].ToString();
+                        volume = grd[aRow, "BuyVol"].ToString();
                     }
                    
-                    Me.oNDMOrder.init("AE1", symbol, side, "Cancle NDM Order", "LIMIT", market, kseOrderNO, orderNo, Price, wide,"","", countra);
+                    Me.oNDMOrder.init("AE1", symbol, side, "Cancle NDM Order", "LIMIT", market, kseOrderNO, orderNo, Price, volume,"","", countra);
                     Me.openWindow(Me.oNDMOrder);
                 }
             }
