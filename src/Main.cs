@@ -42,32 +42,32 @@ namespace Selvaria
 
                         if (readData.Contains("$")){
                             readData = readData.Trim('\0');
-                            String[] spData = readData.Split('$');
-                            for (int k = 0; k < spData.Length - 1; k++){
+                            String[] frames = readData.Split('$');
+                            for (int k = 0; k < frames.Length - 1; k++){
                                 try{
-                                    if (spData[k].Contains("~HISTRADE|")){
-                                        oHistoryTrade.update(CompressString.UnZip(spData[k].Replace("~HISTRADE|", "")));
+                                    if (frames[k].Contains("~HISTRADE|")){
+                                        oHistoryTrade.update(CompressString.UnZip(frames[k].Replace("~HISTRADE|", "")));
                                         continue;
                                     }
 
-                                    if (spData[k].Contains("~ABOUTUS|")){
-                                        Info.Login.AboutUS = spData[k].Replace("~ABOUTUS|", "");
+                                    if (frames[k].Contains("~ABOUTUS|")){
+                                        Info.Login.AboutUS = frames[k].Replace("~ABOUTUS|", "");
                                         continue;
                                     }
 
-                                    if (spData[k].Contains("~LISTWITHDRAW|")){
-                                        oCashWithDrawal.UpdateView(spData[k].Replace("~LISTWITHDRAW|", ""));
+                                    if (frames[k].Contains("~LISTWITHDRAW|")){
+                                        oCashWithDrawal.UpdateView(frames[k].Replace("~LISTWITHDRAW|", ""));
                                         continue;
                                     }
 
-                                    if (spData[k].Contains("~SYMBOLS|")){
-                                        oMarketWatch.SetSymbolGrid(spData[k]);
+                                    if (frames[k].Contains("~SYMBOLS|")){
+                                        oMarketWatch.SetSymbolGrid(frames[k]);
                                         continue;
                                     }
 
-                                    if (spData[k].Contains("~HGRAPH|")){
+                                    if (frames[k].Contains("~HGRAPH|")){
                                         try{
-                                            var newData = CompressString.UnZip(spData[k].Replace("~HGRAPH|", "")).Split('*');
+                                            var newData = CompressString.UnZip(frames[k].Replace("~HGRAPH|", "")).Split('*');
                                             var symbol = newData[0];
 
                                             for (var i = 1; i < newData.Length - 1; i++){
@@ -81,38 +81,38 @@ namespace Selvaria
                                         continue;
                                     }
 
-                                    if (spData[k].Contains("~T25|")){
-                                        oTop25.update(spData[k].Replace("~T25|", ""));
+                                    if (frames[k].Contains("~T25|")){
+                                        oTop25.update(frames[k].Replace("~T25|", ""));
                                         continue;
                                     }
 
-                                    if (spData[k].Contains("~SL01|")){
-                                        oSecondLevelPwd.update(spData[k]);
+                                    if (frames[k].Contains("~SL01|")){
+                                        oSecondLevelPwd.update(frames[k]);
                                         continue;
                                     }
 
-                                    if (spData[k].Contains("~SL02|")){
-                                        oSecondLevelPwd.update(spData[k]);
+                                    if (frames[k].Contains("~SL02|")){
+                                        oSecondLevelPwd.update(frames[k]);
                                         continue;
                                     }
 
-                                    if (spData[k].Contains("EXG-STAT|")){
-                                        oMarketWatch.SetIndexData(spData[k]);
+                                    if (frames[k].Contains("EXG-STAT|")){
+                                        oMarketWatch.SetIndexData(frames[k]);
                                         continue;
                                     }
 
-                                    else if (spData[k].Contains("~ULA") || spData[k].Contains("~LLA")){
-                                        String[] spMessage = spData[k].Split('|');
+                                    else if (frames[k].Contains("~ULA") || frames[k].Contains("~LLA")){
+                                        String[] spMessage = frames[k].Split('|');
                                         MessageData tmpMD = new MessageData(2);
-                                        tmpMD.MessageString = spData[k];
+                                        tmpMD.MessageString = frames[k];
                                         tmpMD.MessageArray = spMessage;
 
                                         oMessageWindow.MessageQueue_Enqueue(tmpMD);
                                         continue;
                                     }
 
-                                    else if (spData[k].Contains("~EntitleDiv|")){
-                                        String Ent = spData[k].Replace("~EntitleDiv|", "");
+                                    else if (frames[k].Contains("~EntitleDiv|")){
+                                        String Ent = frames[k].Replace("~EntitleDiv|", "");
                                         foreach (String ent in Ent.Split(new Char[] { '*' }, StringSplitOptions.RemoveEmptyEntries)){
                                             String[] entdata = ent.Split(new Char[] { '|' });
                                             Entitlement tempEnt = new Entitlement();
@@ -126,9 +126,9 @@ namespace Selvaria
                                         continue;
                                     }
 
-                                    else if (spData[k].Contains("~INTRADAY|")){
+                                    else if (frames[k].Contains("~INTRADAY|")){
                                         try{
-                                            String[] data = spData[k].Replace("~INTRADAY|", "").Split('|');
+                                            String[] data = frames[k].Replace("~INTRADAY|", "").Split('|');
                                             double low;
                                             double.TryParse(data[1], out low);
                                             double high;
@@ -159,13 +159,13 @@ namespace Selvaria
                                         catch { }
                                         continue;
                                     }
-                                    else if (spData[k].Contains("~MKTSUM")){
+                                    else if (frames[k].Contains("~MKTSUM")){
                                         //~MKTSUM|SDM-0119|50.25|Circuit Buy|11118|50.25|200|8891|12111|50.00|200|4181|17521|50.35|1503|10|5652|49.15|50.30|0.00|0.35||Y|$
-                                        oSymbolSummary.UpdateMktSummary(spData[k].Replace("~MKTSUM|", ""));
+                                        oSymbolSummary.UpdateMktSummary(frames[k].Replace("~MKTSUM|", ""));
                                     }
-                                    if (spData[k].Contains("~CINTRA|")){
+                                    if (frames[k].Contains("~CINTRA|")){
                                         try{
-                                            String[] data = CompressString.UnZip(spData[k].Replace("~CINTRA|", "")).Split('|');
+                                            String[] data = CompressString.UnZip(frames[k].Replace("~CINTRA|", "")).Split('|');
                                             double low;
                                             double.TryParse(data[1], out low);
                                             double high;
@@ -197,9 +197,9 @@ namespace Selvaria
                                         catch { }
                                         continue;
                                     }
-                                    else if (spData[k].Contains("~CAPITALSTAKE|")){
+                                    else if (frames[k].Contains("~CAPITALSTAKE|")){
                                         try{
-                                            String[] data = spData[k].Split(':', '|');
+                                            String[] data = frames[k].Split(':', '|');
                                             String URL = data[data.Length - 2];
                                             URL = "http:" + URL.Replace("\\", "").Replace("\"", "").Replace("}", "");
                                             if (data.Length > 6 && data[6].Length > 2)
@@ -212,20 +212,20 @@ namespace Selvaria
                                         catch { }
                                         continue;
                                     }
-                                    else if (spData[k].Contains("~WEBXS_SELVARIA|")){
-                                        OpenWebAddress(AES.Decrypt(spData[k].Split('|')[1], Info.Login.SessionID));
+                                    else if (frames[k].Contains("~WEBXS_SELVARIA|")){
+                                        OpenWebAddress(AES.Decrypt(frames[k].Split('|')[1], Info.Login.SessionID));
                                     }
 
-                                    if (spData[k].Contains("~BALANCE|")){
+                                    if (frames[k].Contains("~BALANCE|")){
                                         try{
-                                            oCashWithDrawal.update(spData[k].Replace("~BALANCE|", ""));
+                                            oCashWithDrawal.update(frames[k].Replace("~BALANCE|", ""));
                                         }
                                         catch { }
                                     }
 
-                                    else if (spData[k].Contains("~DISCONNECTED|")){
+                                    else if (frames[k].Contains("~DISCONNECTED|")){
                                         try{
-                                            disconnectMessage = spData[k].Replace("~DISCONNECTED|", "");
+                                            disconnectMessage = frames[k].Replace("~DISCONNECTED|", "");
                                             MarketWatch.oSocket.Close();
                                             oSocket.Close();
                                             running = false;
@@ -233,23 +233,23 @@ namespace Selvaria
                                         }
                                         catch { }
                                     }
-                                    else if (spData[k].Contains("~ONLINELIST")){
+                                    else if (frames[k].Contains("~ONLINELIST")){
                                         if (oClientList != null) {
-                                            oClientList.update(spData[k]);
+                                            oClientList.update(frames[k]);
                                         }
                                     }
-                                    else if (spData[k].Contains("~CLIENTINFO|")){
-                                        oClientInfo.update(spData[k]);
+                                    else if (frames[k].Contains("~CLIENTINFO|")){
+                                        oClientInfo.update(frames[k]);
                                     }
-                                    else if (spData[k].Contains("~TICKER|")){
-                                        Ticker = spData[k].Split('|')[5];
+                                    else if (frames[k].Contains("~TICKER|")){
+                                        Ticker = frames[k].Split('|')[5];
                                     }
-                                    else if (spData[k].Contains("~AU")){
-                                        oMessageWindow.updateAnnou(spData[k]);
+                                    else if (frames[k].Contains("~AU")){
+                                        oMessageWindow.updateAnnou(frames[k]);
                                     }
-                                    else if (spData[k].Contains("~OrderPlace|")){
+                                    else if (frames[k].Contains("~OrderPlace|")){
                                         try{
-                                            String[] orderData = spData[k].Split('|');
+                                            String[] orderData = frames[k].Split('|');
 
                                             if (orderData.Length > 14 && orderData[14].Contains("venue")){
                                                 continue;
@@ -260,7 +260,7 @@ namespace Selvaria
                                             }
 
                                             MessageData tmpMD = new MessageData(1);
-                                            tmpMD.MessageString = spData[k];
+                                            tmpMD.MessageString = frames[k];
                                             tmpMD.MessageArray = orderData;
 
                                             oMessageWindow.MessageQueue_Enqueue(tmpMD);
@@ -297,7 +297,7 @@ namespace Selvaria
                                                 if (orderData[17] == "NDM"){
                                                     if (!oNDMOutstanding.IsDisposed){
                                                         try{
-                                                            oNDMOutstanding.add(spData[k]);
+                                                            oNDMOutstanding.add(frames[k]);
                                                         }
                                                         catch { }
                                                     }
@@ -305,28 +305,27 @@ namespace Selvaria
                                                 else{
                                                     if (!oOutStanding.IsDisposed){
                                                         try{
-                                                            oOutStanding.add(spData[k]);
+                                                            oOutStanding.add(frames[k]);
                                                         }
                                                         catch { }
                                                     }
                                                     if (!oOpenOrder.IsDisposed){
                                                         try{
-                                                            oOpenOrder.add(spData[k]);
+                                                            oOpenOrder.add(frames[k]);
                                                         }
                                                         catch { }
                                                     }
                                                 }
 
-                                                String[] tmpPara = new String[] { orderData[1], orderData[12], orderData[15], orderData[17], orderData[10], orderData[11], orderData[5], " ", orderData[6] };
-                                                htOrderno[orderData[10]] = tmpPara;
+                                                htOrderno[orderData[10]] = new String[] { orderData[1], orderData[12], orderData[15], orderData[17], orderData[10], orderData[11], orderData[5], " ", orderData[6] };
 
                                             }
                                         }
                                         catch { }
                                     }
 
-                                    else if (spData[k].Contains("~COMPANYINFO|")){
-                                        Info.Login.CompanyInfo = AES.Decrypt(spData[k].Split('|')[1], "COMPANYINFO");
+                                    else if (frames[k].Contains("~COMPANYINFO|")){
+                                        Info.Login.CompanyInfo = AES.Decrypt(frames[k].Split('|')[1], "COMPANYINFO");
                                         String[] coData = Info.Login.CompanyInfo.Split('|');
                                         Info.Login.CompanyName = coData[1];
                                         Info.Login.FixId = coData[7];
@@ -334,12 +333,12 @@ namespace Selvaria
                                         Info.Login.CDC_PARTID = coData[11];
                                     }
 
-                                    else if (spData[k].Contains("~ARISK|")){
-                                        oAccountRisk.update(spData[k].Replace("~ARISK|", ""));
+                                    else if (frames[k].Contains("~ARISK|")){
+                                        oAccountRisk.update(frames[k].Replace("~ARISK|", ""));
                                     }
-                                    else if (spData[k].Contains("~CCLST|")){
+                                    else if (frames[k].Contains("~CCLST|")){
                                         try{
-                                            String data = spData[k].Replace("~CCLST|", "");
+                                            String data = frames[k].Replace("~CCLST|", "");
 
                                             String zipData = CompressString.UnZip(data);
                                             foreach (String tmpData in zipData.Split(new Char[] { '*' }, StringSplitOptions.RemoveEmptyEntries)){
@@ -357,16 +356,16 @@ namespace Selvaria
                                         catch (Exception ex){
                                         }
                                     }
-                                    else if (spData[k].Contains("~TRECHOLDER")){
-                                        String[] trecHolders = spData[k].Replace("~TRECHOLDER|", "").Split(new Char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
+                                    else if (frames[k].Contains("~TRECHOLDER")){
+                                        String[] trecHolders = frames[k].Replace("~TRECHOLDER|", "").Split(new Char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
                                         for (int tk = 0; tk < trecHolders.Length; tk++){
                                             ht_ListedTRECHolder.Add(trecHolders[tk], trecHolders[tk]);
                                         }
                                     }
 
-                                    if (spData[k].Contains("~TRADERLIST|")){
+                                    if (frames[k].Contains("~TRADERLIST|")){
                                         try{
-                                            String data = spData[k].Replace("~TRADERLIST|", "");
+                                            String data = frames[k].Replace("~TRADERLIST|", "");
                                             foreach (String tmpData in data.Split(new Char[] { '*' }, StringSplitOptions.RemoveEmptyEntries)){
                                                 String[] clientData = tmpData.Split(new Char[] { '|' });
                                                 Client tempClient = new Client();
@@ -383,13 +382,13 @@ namespace Selvaria
                                         catch (Exception ex){
                                         }
                                     }
-                                    else if (spData[k].Contains("~TRADERLISTCOMP|")){
+                                    else if (frames[k].Contains("~TRADERLISTCOMP|")){
                                         lblClientCount.Text = String.Format("Client(s)..{0}", ht_ListedClient.Count);
                                         ClientListComplete = true;
                                     }
 
-                                    if (spData[k].Contains("~CHANGEPWD")){
-                                        String[] data = spData[k].Split('|');
+                                    if (frames[k].Contains("~CHANGEPWD")){
+                                        String[] data = frames[k].Split('|');
                                         MessageData tmpMD = new MessageData(3);
                                         tmpMD.MessageString = data[3];
                                         oMessageWindow.MessageQueue_Enqueue(tmpMD);
@@ -398,21 +397,21 @@ namespace Selvaria
                                         }
                                     }
 
-                                    else if (spData[k].Contains("~ETFFORMATION|")){
-                                        String[] data = spData[k].Split(new Char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
+                                    else if (frames[k].Contains("~ETFFORMATION|")){
+                                        String[] data = frames[k].Split(new Char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
                                         ETFContainer.oContainer.Add(data[1], data[2]);
                                     }
 
-                                    else if (spData[k].Contains("~LOGO|")){
-                                        String[] data = spData[k].Split(new Char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
+                                    else if (frames[k].Contains("~LOGO|")){
+                                        String[] data = frames[k].Split(new Char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
                                         using (Stream stream1 = new MemoryStream(Convert.FromBase64String(data[1])))
                                         using (Image tmpImage1 = Image.FromStream(stream1)){
                                             bitmapBB = new Bitmap(tmpImage1);
                                         }
                                     }
 
-                                    else if (spData[k].Contains("~SECTOR01|")){
-                                        foreach (String tmpData in spData[k].Replace("~SECTOR01|", "").Split(new Char[] { '*' }, StringSplitOptions.RemoveEmptyEntries)){
+                                    else if (frames[k].Contains("~SECTOR01|")){
+                                        foreach (String tmpData in frames[k].Replace("~SECTOR01|", "").Split(new Char[] { '*' }, StringSplitOptions.RemoveEmptyEntries)){
                                             String[] sectorData = tmpData.Split(new Char[] { '|' });
                                             Sector tempSector = new Sector();
                                             tempSector.Code = sectorData[0];
@@ -422,8 +421,8 @@ namespace Selvaria
                                         }
                                     }
 
-                                    else if (spData[k].Contains("~SYMBOL01|")){
-                                        foreach (String tmpData in spData[k].Replace("~SYMBOL01|", "").Split(new Char[] { '*' }, StringSplitOptions.RemoveEmptyEntries)){
+                                    else if (frames[k].Contains("~SYMBOL01|")){
+                                        foreach (String tmpData in frames[k].Replace("~SYMBOL01|", "").Split(new Char[] { '*' }, StringSplitOptions.RemoveEmptyEntries)){
                                             String[] symbolData = tmpData.Split(new Char[] { '|' });
                                             Symbols tempSym = new Symbols();
                                             tempSym.Code = symbolData[0];
@@ -441,8 +440,8 @@ namespace Selvaria
                                         }
                                     }
 
-                                    else if (spData[k].Contains("~CAPSPARA")){
-                                        String[] data = spData[k].Replace("~CAPSPARA|", "").Split(new string[] { "*" }, StringSplitOptions.None);
+                                    else if (frames[k].Contains("~CAPSPARA")){
+                                        String[] data = frames[k].Replace("~CAPSPARA|", "").Split(new string[] { "*" }, StringSplitOptions.None);
                                         foreach (String tmpData in data){
                                             String[] capData = tmpData.Split(new string[] { "|" }, StringSplitOptions.None);
                                             CapInfo tmpInfo = new CapInfo();
@@ -457,9 +456,9 @@ namespace Selvaria
                                         }
                                     }
 
-                                    else if (spData[k].Contains("~INDEXDATA")){
+                                    else if (frames[k].Contains("~INDEXDATA")){
                                         try{
-                                            String[] indexdata = spData[k].Replace("~INDEXDATA|", "").Split(new string[] { "|" }, StringSplitOptions.None);
+                                            String[] indexdata = frames[k].Replace("~INDEXDATA|", "").Split(new string[] { "|" }, StringSplitOptions.None);
                                             for (int tk = 0; tk < indexdata.Length - 1; tk++){
                                                 FillIndeces(indexdata[tk]);
                                             }
@@ -469,85 +468,85 @@ namespace Selvaria
                                         }
                                     }
 
-                                    else if (spData[k].Contains("~HOLDING|")){
+                                    else if (frames[k].Contains("~HOLDING|")){
                                         try{
                                             if (oHolding != null && !oHolding.IsDisposed){
-                                                oHolding.update(spData[k].Replace("~HOLDING|", ""));
+                                                oHolding.update(frames[k].Replace("~HOLDING|", ""));
                                             }
                                         }
                                         catch { }
                                     }
-                                    else if (spData[k].Contains("~MARGINEQ|")){
+                                    else if (frames[k].Contains("~MARGINEQ|")){
                                         try{
-                                            oTradeMarginEq.update(spData[k].Replace("~MARGINEQ|", ""));
+                                            oTradeMarginEq.update(frames[k].Replace("~MARGINEQ|", ""));
                                         }
                                         catch { }
                                     }
 
-                                    else if (spData[k].Contains("~EQUATION|")){
+                                    else if (frames[k].Contains("~EQUATION|")){
                                         try{
                                             if (oNetEquity != null && !oNetEquity.IsDisposed){
-                                                oNetEquity.update(spData[k].Replace("~EQUATION|", ""));
+                                                oNetEquity.update(frames[k].Replace("~EQUATION|", ""));
                                             }
                                         }
                                         catch { }
                                     }
 
-                                    else if (spData[k].Contains("~PRICELST|")){
-                                        oPriceList.update(CompressString.UnZip(spData[k].Replace("~PRICELST|", "")));
+                                    else if (frames[k].Contains("~PRICELST|")){
+                                        oPriceList.update(CompressString.UnZip(frames[k].Replace("~PRICELST|", "")));
                                     }
-                                    else if (spData[k].Contains("~COUTSTANDING|")){
-                                        String data = CompressString.UnZip(spData[k].Replace("~COUTSTANDING|", ""));
+                                    else if (frames[k].Contains("~COUTSTANDING|")){
+                                        String data = CompressString.UnZip(frames[k].Replace("~COUTSTANDING|", ""));
                                         oOutStanding.update(data);
                                         oOpenOrder.update(data);
                                     }
-                                    else if (spData[k].Contains("~CPSX_CANCEL|")){
-                                        oAutoCanceledOrder.update(CompressString.UnZip(spData[k].Replace("~CPSX_CANCEL|", "")));
+                                    else if (frames[k].Contains("~CPSX_CANCEL|")){
+                                        oAutoCanceledOrder.update(CompressString.UnZip(frames[k].Replace("~CPSX_CANCEL|", "")));
                                     }
-                                    else if (spData[k].Contains("~CNDMOUTST|")){
-                                        oNDMOutstanding.update(CompressString.UnZip(spData[k].Replace("~CNDMOUTST|", "")));
+                                    else if (frames[k].Contains("~CNDMOUTST|")){
+                                        oNDMOutstanding.update(CompressString.UnZip(frames[k].Replace("~CNDMOUTST|", "")));
                                     }
-                                    else if (spData[k].Contains("~CNDMREQ|")){
-                                        oNDMRequest.update(CompressString.UnZip(spData[k].Replace("~CNDMREQ|", "")));
+                                    else if (frames[k].Contains("~CNDMREQ|")){
+                                        oNDMRequest.update(CompressString.UnZip(frames[k].Replace("~CNDMREQ|", "")));
                                     }
-                                    else if (spData[k].Contains("~CTRADELOG|")){
-                                        processTradelog(CompressString.UnZip(spData[k].Replace("~CTRADELOG|", "")));
+                                    else if (frames[k].Contains("~CTRADELOG|")){
+                                        processTradelog(CompressString.UnZip(frames[k].Replace("~CTRADELOG|", "")));
                                     }
-                                    else if (spData[k].Contains("~TRADELOG|")){
-                                        processTradelog(spData[k].Replace("~TRADELOG|", ""));
+                                    else if (frames[k].Contains("~TRADELOG|")){
+                                        processTradelog(frames[k].Replace("~TRADELOG|", ""));
                                     }
-                                    else if (spData[k].Contains("~RECTI|")){
-                                        oRectificationOrder.update(spData[k].Replace("~RECTI|", ""));
+                                    else if (frames[k].Contains("~RECTI|")){
+                                        oRectificationOrder.update(frames[k].Replace("~RECTI|", ""));
                                     }
 
-                                    else if (spData[k].Contains("~TLOGCMP|")){
+                                    else if (frames[k].Contains("~TLOGCMP|")){
                                         oTradeLog.update();
                                     }
 
-                                    else if (spData[k].Contains("~TNETPOS|")){
-                                        oTradingSummary.update(spData[k].Replace("~TNETPOS|", ""));
+                                    else if (frames[k].Contains("~TNETPOS|")){
+                                        oTradingSummary.update(frames[k].Replace("~TNETPOS|", ""));
                                     }
-                                    else if (spData[k].Contains("~CLGR|")){
+                                    else if (frames[k].Contains("~CLGR|")){
                                         try{
-                                            oStatement.Update(CompressString.UnZip(spData[k].Replace("~CLGR|", "")));
+                                            oStatement.Update(CompressString.UnZip(frames[k].Replace("~CLGR|", "")));
                                         }
                                         catch { }
                                     }
-                                    else if (spData[k].Contains("~SWPF|")){
+                                    else if (frames[k].Contains("~SWPF|")){
                                         try{
-                                            oSymbolPortFolio.Update(spData[k].Replace("~SWPF|", ""));
+                                            oSymbolPortFolio.Update(frames[k].Replace("~SWPF|", ""));
                                         }
                                         catch { }
                                     }
-                                    else if (spData[k].Contains("~NEP|")){
+                                    else if (frames[k].Contains("~NEP|")){
                                         try{
-                                            oCompletePosition.Update(spData[k].Replace("~NEP|", ""));
+                                            oCompletePosition.Update(frames[k].Replace("~NEP|", ""));
                                         }
                                         catch { }
                                     }
-                                    else if (spData[k].Contains("~OEP|")){
+                                    else if (frames[k].Contains("~OEP|")){
                                         try{
-                                            oOpenPosition.Update(spData[k].Replace("~OEP|", ""));
+                                            oOpenPosition.Update(frames[k].Replace("~OEP|", ""));
                                         }
                                         catch { }
                                     }
@@ -556,7 +555,7 @@ namespace Selvaria
                                     ex.ToString();
                                 }
                             }
-                            readData = spData[spData.Length - 1];
+                            readData = frames[frames.Length - 1];
                         }
                     }
                     catch (Exception ex){
@@ -624,11 +623,11 @@ namespace Selvaria
 
                         if (readData.Contains("$")){
                             readData = readData.Trim('\0');
-                            String[] spData = readData.Split('$');
-                            for (int k = 0; k < spData.Length - 1; k++){
+                            String[] frames = readData.Split('$');
+                            for (int k = 0; k < frames.Length - 1; k++){
                                 try{
-                                    if (spData[k].Contains("~GFPW|")){
-                                        String[] Data = spData[k].Split('|');
+                                    if (frames[k].Contains("~GFPW|")){
+                                        String[] Data = frames[k].Split('|');
                                         lblFPMessage.Text = Data[1];
                                         if (Data[1].Contains("Invalid")){
                                             cmdPwdRequest.Enabled = true;
@@ -644,8 +643,8 @@ namespace Selvaria
                                         catch { }
                                         break;
                                     }
-                                    else if (spData[k].Contains("~SU|")){
-                                        String[] Data = spData[k].Split('|');
+                                    else if (frames[k].Contains("~SU|")){
+                                        String[] Data = frames[k].Split('|');
                                         lblSUMessage.Text = Data[1];
                                         if (Data[1].Contains("Invalid")){
                                             cmdSignSubmit.Enabled = true;
@@ -667,7 +666,7 @@ namespace Selvaria
                                     ex.ToString();
                                 }
                             }
-                            readData = spData[spData.Length - 1];
+                            readData = frames[frames.Length - 1];
                         }
                     }
                     catch (Exception ex){
