@@ -741,8 +741,8 @@ namespace Selvaria
                     // Free merging lets rows whose four cells hold the same text, with
                     // AllowMerging set, show as one wide cell.
                     grdAnnou.AllowMerging = AllowMergingEnum.Free;
-                    string SymbolNameShort, CompanyName;
-                    Me.ReturnSymbolDetail(Symbol, out SymbolNameShort, out CompanyName);
+                    string Book, CompanyName;
+                    Me.ReturnSymbolDetail(Symbol, out Book, out CompanyName);
 
                     // Each announcement is inserted at the top as a block: a header row, a title
                     // row, detail rows, then a separator, which pushes older blocks down. With two
