@@ -1006,10 +1006,8 @@ namespace Selvaria
 
         public static void LaunchBrowser(string type,string title, string text, string url)
         {            
-            string file = "SelvariaFundaGraph.exe";
-            // Only Notification.exe is started; the first assignment is overwritten. The exe runs
-            // only for type "NOTIFY" or "GRAPH".
-            file = "Notification.exe";
+            // The exe runs only for type "NOTIFY" or "GRAPH".
+            string file = "Notification.exe";
             try
             {
                 if (File.Exists(file))
@@ -1039,7 +1037,7 @@ namespace Selvaria
             {
                 // A Win32 error from Process.Start, such as an exe that cannot run, triggers a new
                 // download of the exe.
-                if (err.Message.ToString().Contains("Win32"))
+                if (err.Message.Contains("Win32"))
                 {
                     DownLoader f = new DownLoader();
                     f.Show();
