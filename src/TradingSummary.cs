@@ -394,23 +394,23 @@ namespace Selvaria
                 }
                 else
                 {
-                    int buyQty1 = 0, sellQty1 = 0;
+                    int rowBuyQty = 0, rowSellQty = 0;
                     // Columns 2 to 5 are read by position as buy qty, buy rate, sell qty and sell
                     // rate. Convert.ToInt32 rounds fractional volumes and throws on text.
-                    buyQty1 = Convert.ToInt32(grd[i, 2]);
-                    sellQty1 = Convert.ToInt32(grd[i, 4]);
+                    rowBuyQty = Convert.ToInt32(grd[i, 2]);
+                    rowSellQty = Convert.ToInt32(grd[i, 4]);
 
-                    totBuyQty += buyQty1;
-                    totSellQty += sellQty1;
+                    totBuyQty += rowBuyQty;
+                    totSellQty += rowSellQty;
 
-                    buyQty += buyQty1;
-                    sellQty += sellQty1;
+                    buyQty += rowBuyQty;
+                    sellQty += rowSellQty;
 
-                    totBuyVal += Convert.ToDouble(grd[i, 3]) * buyQty1;
-                    totSellVal += Convert.ToDouble(grd[i, 5]) * sellQty1;
+                    totBuyVal += Convert.ToDouble(grd[i, 3]) * rowBuyQty;
+                    totSellVal += Convert.ToDouble(grd[i, 5]) * rowSellQty;
 
-                    buyVal += Convert.ToDouble(grd[i, 3]) * buyQty1;
-                    sellVal += Convert.ToDouble(grd[i, 5]) * sellQty1;
+                    buyVal += Convert.ToDouble(grd[i, 3]) * rowBuyQty;
+                    sellVal += Convert.ToDouble(grd[i, 5]) * rowSellQty;
                 }
             }
 
@@ -504,27 +504,27 @@ namespace Selvaria
                     // group sums from it.
                     i++;
                     subTotal1 = grd[i, col1].ToString();
-                    int buyQty1 = 0, sellQty1 = 0;
-                    buyQty1 = Convert.ToInt32(grd[i, 2]);
-                    sellQty1 = Convert.ToInt32(grd[i, 4]);
+                    int rowBuyQty = 0, rowSellQty = 0;
+                    rowBuyQty = Convert.ToInt32(grd[i, 2]);
+                    rowSellQty = Convert.ToInt32(grd[i, 4]);
 
-                    totBuyQty = buyQty1;
-                    totSellQty = sellQty1;
+                    totBuyQty = rowBuyQty;
+                    totSellQty = rowSellQty;
 
-                    totBuyVal = Convert.ToDouble(grd[i, 3]) * buyQty1;
-                    totSellVal = Convert.ToDouble(grd[i, 5]) * sellQty1;
+                    totBuyVal = Convert.ToDouble(grd[i, 3]) * rowBuyQty;
+                    totSellVal = Convert.ToDouble(grd[i, 5]) * rowSellQty;
                 }
                 else
                 {
-                    int buyQty1 = 0, sellQty1 = 0;
-                    buyQty1 = Convert.ToInt32(grd[i, 2]);
-                    sellQty1 = Convert.ToInt32(grd[i, 4]);
+                    int rowBuyQty = 0, rowSellQty = 0;
+                    rowBuyQty = Convert.ToInt32(grd[i, 2]);
+                    rowSellQty = Convert.ToInt32(grd[i, 4]);
 
-                    totBuyQty += buyQty1;
-                    totSellQty += sellQty1;
+                    totBuyQty += rowBuyQty;
+                    totSellQty += rowSellQty;
 
-                    totBuyVal += Convert.ToDouble(grd[i, 3]) * buyQty1;
-                    totSellVal += Convert.ToDouble(grd[i, 5]) * sellQty1;
+                    totBuyVal += Convert.ToDouble(grd[i, 3]) * rowBuyQty;
+                    totSellVal += Convert.ToDouble(grd[i, 5]) * rowSellQty;
                 }
                 // The grand-total sums run over every visited row, including the rows just
                 // inserted, because of the i++ above.
@@ -596,15 +596,15 @@ namespace Selvaria
                     }
 
                     // Adds this subtotal's own figures to the running client sums.
-                    int buyQty1 = 0, sellQty1 = 0;
-                    buyQty1 = Convert.ToInt32(grd[i, 2]);
-                    sellQty1 = Convert.ToInt32(grd[i, 4]);
+                    int rowBuyQty = 0, rowSellQty = 0;
+                    rowBuyQty = Convert.ToInt32(grd[i, 2]);
+                    rowSellQty = Convert.ToInt32(grd[i, 4]);
 
-                    totBuyQty += buyQty1;
-                    totSellQty += sellQty1;
+                    totBuyQty += rowBuyQty;
+                    totSellQty += rowSellQty;
 
-                    totBuyVal += Convert.ToDouble(grd[i, 3]) * buyQty1;
-                    totSellVal += Convert.ToDouble(grd[i, 5]) * sellQty1;
+                    totBuyVal += Convert.ToDouble(grd[i, 3]) * rowBuyQty;
+                    totSellVal += Convert.ToDouble(grd[i, 5]) * rowSellQty;
                 }
             }
 
